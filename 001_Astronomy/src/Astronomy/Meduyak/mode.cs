@@ -1,0 +1,11 @@
+using System;
+using Astronomy;
+
+namespace Astronomy.Meduyak
+{
+    [Flags]
+    public enum mode
+    {
+        None=0,Aberration=1,Nutation=2,All=3,Short=4,LP=8
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace dateAstronomy
+{
+    public interface ICloneable<T>
+    {
+        T Clone();
+    }
+}

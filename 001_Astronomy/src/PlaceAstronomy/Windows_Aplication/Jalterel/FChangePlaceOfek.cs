@@ -1,0 +1,32 @@
+using System;
+using System.Windows.Forms;
+using HebrewDate;
+
+namespace PlaceAstronomy.Jalterel
+{
+    partial class FChangePlaceOfek : FChangePlace
+    {
+        public FChangePlaceOfek(place startSelectedItem) : base(startSelectedItem)
+        {
+            InitializeComponent();
+        }
+
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+            place p = (Changer as dateAstronomy.Jalterel.FChangeItem.ItemsChanger<place>).ItemFromSource();
+            FOfek f;
+            if (p == null)
+                f = new FOfek();
+            else
+                f = new FOfek(p, p.OfekNire);
+            if (f.ShowDialog() == DialogResult.Retry)
+                DialogResult = DialogResult.Retry;
+        }
+
+        private void RBmodify_CheckedChanged(object sender, EventArgs e)
+        {
+            button2.Visible = RBmodify.Checked;
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using PlaceAstronomy;
+
+namespace HebrewDate.Holiday
+{
+    public class gshamim : Iholiday
+    {
+
+        public bool hazkaratGeshem, shelatGeshem;
+        
+        public gshamim()
+        { }
+
+        public gshamim(date d, place the_place)
+        {
+            byte num_hodechNicsan = d.hodeshNisan;
+            hazkaratGeshem = !(num_hodechNicsan <= 7 && !(num_hodechNicsan == 1 && d.yom < 15)) || num_hodechNicsan == 7 && d.yom > 21;
+            if (the_place.houl)
+            {
+                int tkufatNisan = new tkufot.tkufatShmuel(d.shana, moladot.tirgum.None, 0).day[2] + 59;
+                shelatGeshem = num_hodechNicsan > 7 && tkufatNisan <= d.days || num_hodechNicsan == 1 && d.yom < 15;
+            }
+            else
+                shelatGeshem = !(num_hodechNicsan <= 8 && !(num_hodechNicsan == 8 && d.yom > 6)) || num_hodechNicsan == 1 && d.yom < 15;
+        }
+
+
+        public string stringhazkara
+        {
+            get { return hazkaratGeshem ? holiday.listName[HebrewDate.hagim.mashivHaroua] : holiday.listName[HebrewDate.hagim.MoridHatal]; }
+
+        }
+
+        public string stringSheela
+        {
+            get { return shelatGeshem ? holiday.listName[HebrewDate.hagim.BarehAlenu] : holiday.listName[HebrewDate.hagim.barhenu]; }
+        }
+
+        public string result(date d, int options)
+        {
+            gshamim Gshamim = new gshamim(d, place.fix_place);
+            return options == 0 ? Gshamim.stringhazkara : Gshamim.stringSheela;
+        }
+    }
+}
