@@ -1,9 +1,7 @@
 using System.Xml.Linq;
 using NetunimXML;
 using HebrewDate.Holiday;
-using HebrewDate.ObjectText;
 using Degrees;
-using mathyTypes;
 
 namespace zmanim
 {

@@ -29,7 +29,7 @@ namespace Astronomy.Pashut
         }
         protected override coordinate3D days_longitude_latitude(double days_grinich_ephemric)
         {
-            double t = (days_grinich_ephemric + 347997.5 - 2415020) / 36525, t2 = t * t,
+            double t = (days_grinich_ephemric + 347997.5 - 2451545) / 36525, t2 = t * t,
                 t3 = t2 * t, t4 = t3 * t;
             double lm = 134.9634114 + 477198.8676313 * t + 0.008997 * t2 + t3 / 69699 - t4 / 14712000 + 180,
                 D = 2 * (297.8502042 + 445267.1115168 * t - 0.00163 * t2 + t3 / 545868 - t4 / 113065000),
@@ -67,7 +67,7 @@ namespace Astronomy.Pashut
         {
             get
             {
-                double t = (DaysEG + 347997.5 - 2415020) / 36525, t2 = t * t,
+                double t = (DaysEG + 347997.5 - 2451545) / 36525, t2 = t * t,
                 t3 = t2 * t, t4 = t3 * t;
                 return 218.3164591 + t * 481267.88134236 - t2 * 0.0013268 + t3 / 538841 - t4 / 65194000;
             }

@@ -28,7 +28,7 @@ namespace PlaceAstronomy
         {
             return cur_place == null ? 0 : places.Keys.ToList().IndexOf(cur_place.name);
         }
-        const string PathData = "\\data\\Arim.kal";
+        const string PathData = "/data/Arim.kal";
 
         public static SortedDictionary<string, place> places;
         /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using Geometry;
 using PlaceAstronomy;
 
 namespace Astronomy.Meduyak

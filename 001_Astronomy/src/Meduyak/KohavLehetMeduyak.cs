@@ -1,8 +1,6 @@
 using System;
-using Geometry;
 using Astronomy.Meduyak.Netunim;
 using System.Linq;
-using Astronomy.Meduyak.Yerahim;
 using PlaceAstronomy;
 
 namespace Astronomy.Meduyak
@@ -70,7 +68,7 @@ namespace Astronomy.Meduyak
         {
             coordinate3D temp = helioCentricPositionLP(days_grinich_ephemric);
             if (Mode != mode.LP && Mode != mode.Short) transformeLP(days_grinich_ephemric, temp);
-            if (Nutation) temp.longitude = (Degrees.degrees)(temp.longitude + new Astronomy.Meduyak.Yerahim.nutation(days_grinich_ephemric).Value);
+            if (Nutation) temp.longitude = (Degrees.degrees)(temp.longitude + new Astronomy.Meduyak.nutation(days_grinich_ephemric).Value);
             return temp;
         }
 
@@ -108,7 +106,7 @@ namespace Astronomy.Meduyak
         {
             double ofsetConst = 0;
             double timeEG = days_grinich_ephemric;
-            theEarth = new Erets(cur_place, Mode == mode.Short ? mode.Short : mode.VSOP, timeEG);
+            theEarth = new Erets(cur_place, Mode == mode.Short ? mode.Short : mode.LP, timeEG);
             double distanceEarthFromSun = theEarth.distanceHelioCentric;
             coordinate3D ans = new coordinate3D();
             for (int iteration = 0; iteration < 2; iteration++)

@@ -127,7 +127,7 @@ namespace PlaceAstronomy.Shaon
 
             if (parameters [2] != 0)
                 ret += ((parameters[2]) + 7 - new date(ret).yom_shavoua) % 7;
-            return ret - 1;
+            return ret;
         }
 
         private int newDateGvul(int[] parameters, bool loasi, int year)

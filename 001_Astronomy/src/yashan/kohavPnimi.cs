@@ -1,4 +1,3 @@
-using Geometry;
 using PlaceAstronomy;
 
 namespace Astronomy.yashan

@@ -77,7 +77,7 @@ namespace galgal
 
         private void checkCenter()
         {
-            if (starCenter != planets.Average) merkazOmed = new PointF(width / 2, height / 2) + pointStar(stars[starCenter], 180);
+            if (starCenter != planets.None) merkazOmed = new PointF(width / 2, height / 2) + pointStar(stars[starCenter], 180);
             else merkazOmed = new PointF(width / 2, height / 2);
             merkaz = merkazOmed + tossefetMerkaz;
         }
@@ -97,11 +97,11 @@ namespace galgal
         {
             switch (i)
             {
-                case 0: return planets.Average;
+                case 0: return planets.None;
                 case 1: return planets.Moon;
-                case 2: return planets.Mercury;
+                case 2: return planets.Merkury;
                 case 3: return planets.Venus;
-                case 4: return planets.Sun;
+                case 4: return planets.sun;
                 case 5: return planets.Mars;
                 case 6: return planets.Jupiter;
                 case 7: return planets.Saturn;
@@ -170,7 +170,7 @@ namespace galgal
                 var planet = intToStar(i);
                 stars.Add(planet, yashan.kohavYashan.newStar(planet, 0));
             }
-            starMetsuyar = starCenter = planets.Average;
+            starMetsuyar = starCenter = planets.None;
             this.width = width;
             this.height = height;
             this.ERETS = ERETS;
@@ -202,7 +202,7 @@ namespace galgal
             takePlaceOfStars(time);
             if (mehak) canvas.FillRectangle(Bempty, 0, 0, width, height);
             checkCenter();
-            if (starMetsuyar != planets.Average) tsayer_galgal(starMetsuyar, true);
+            if (starMetsuyar != planets.None) tsayer_galgal(starMetsuyar, true);
             else
             {
                 tsayer_Mazalot(0, BmazalotKavoua, 2);
@@ -239,7 +239,7 @@ namespace galgal
 
         protected virtual void tsayer_galgal(planets planet, bool equant = false)
         {
-            if (planet == planets.Mercury) tsayerMercury(equant);
+            if (planet == planets.Merkury) tsayerMercury(equant);
             else
             {
                 var star = stars[planet];
@@ -287,7 +287,7 @@ namespace galgal
 
         protected virtual void tsayerMercury(bool equant)
         {
-            var star = stars[planets.Mercury];
+            var star = stars[planets.Merkury];
             float
                 hakafa = (float)((star.godelHakafa) * ERETS),
                 yehida = (float)((star.equant * ERETS)),

@@ -84,7 +84,7 @@ namespace galgal
             switch (star.sug)
             {
                 case planets.Moon: ellipsePoint(point, star.yetsiatMerkaz * ERETS / 2); break;
-                case planets.Mercury: ellipsePoint(point, ((star as yashan.mercuryYashan).meanYetsiatMerkaz) * ERETS / 2); break;
+                case planets.Merkury: ellipsePoint(point, ((star as yashan.mercuryYashan).meanYetsiatMerkaz) * ERETS / 2); break;
                 default: ellipsePoint(point, star.yetsiatMerkaz * ERETS); break;
             }
         }

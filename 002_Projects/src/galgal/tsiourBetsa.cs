@@ -30,7 +30,7 @@ namespace galgal
         {
             PointF Mgadol = this.Mgadol(star);
             PointF Mhakafa = merkaz + pointHakafa(star);
-            gadol = sunYashan.mode == sunYashan.tsura.tavMikom;
+            gadol = sunYashan.mode == sunYashan.tsura.hakafa;
 
             if (gadol)
             {
@@ -38,7 +38,7 @@ namespace galgal
                 FixeddrawString(Mhakafa, t.ToString(), 10, Brushes.Black);
             }
             ellipsePoint(Mhakafa, gadol ? 20 : 10);
-            if (yahid && !rakHakafa && star.sug == planets.tikvah)
+            if (yahid && !rakHakafa && star.sug == planets.Moon)
                 drawEllipse(yetsiat_merkaz, Phakafa, merkaz, star.govah);
             endtsiour(Mgadol, Mhakafa, star, yetsiat_merkaz, yahid);
         }
@@ -54,7 +54,7 @@ namespace galgal
         }
         protected override void tsayer_galgal(planets planet, Boolean equant = false)
         {
-            if (planet == planets.kohav)//mercury special
+            if (planet == planets.Merkury)//mercury special
                 tsayerMercury(equant);
             else
             {
@@ -62,7 +62,7 @@ namespace galgal
                 tsayer_galgal((float)(star.godelGalgal * ERETS), (float)((star.godelHakafa + star.radGuf / star.ERETS) * 2 * ERETS),
                     star, (float)(star.yetsiatMerkaz * ERETS),
                   equant,
-                   star.katanLongitude, planet == planets.tikvah ? -1 * star.mMaslulnahon : star.mMaslulnahon);
+                   star.katanLongitude, planet == planets.Moon ? -1 * star.mMaslulnahon : star.mMaslulnahon);
             }
         }
         protected override void endMerkury(PointF MGadol, PointF MigulKatan, PointF Mhakafa, kohavYashan star, float yehida, float gadol, float hakafa)

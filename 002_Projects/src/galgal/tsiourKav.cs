@@ -45,7 +45,7 @@ namespace galgal
                 drawEllipse((float)radius, Pgadol, merkaz, star.lonkatanMemerkazo);
                 PointF MigulKatan = merkaz + pointHakafa2(star);
                 ellipsePoint(MigulKatan, 10);
-                if (star.sug == planets.kohav)
+                if (star.sug == planets.Merkury)
                 {
                     PointF MigulKatan2 = MmerkuryIgulKatan(star);
                     drawEllipse(star.equant * ERETS * 2, Phakafa2, MigulKatan, star.govah - 180 + 360);
@@ -56,15 +56,15 @@ namespace galgal
             }
             else drawEllipse((float)radius, Pgadol, Mgadol, star.lonkatanMemerkazo);
             ellipsePoint(Mhakafa, 10);
-            if (star.sug != planets.yareah || sunYashan.mode == sunYashan.tsura.tavMikom)
+            if (star.sug != planets.sun || sunYashan.mode == sunYashan.tsura.hakafa)
                 drawEllipse(ovi / 2, Phakafa, Mhakafa, maslulnahon);
-            if (yahid && !rakHakafa && star.sug == planets.tikvah)
+            if (yahid && !rakHakafa && star.sug == planets.Moon)
                 drawEllipse(yetsiat_merkaz, Phakafa, merkaz, star.govah);
             endtsiour(Mgadol, Mhakafa, star, yetsiat_merkaz, yahid);
         }
         protected override void tsayer_Mazalot(double start, Brush brush, int godel)
         {
-            Astronomy.yashan.kohavYashan shabtai = stars[planets.shabtai];
+            Astronomy.yashan.kohavYashan shabtai = stars[planets.Saturn];
             float r = (float)((shabtai.godelGalgal + shabtai.godelHakafa * (godel+1) + shabtai.yetsiatMerkaz) * ERETS);
             RectangleF rect = new RectangleF(-r, -r, r * 2, r * 2);
             Point point = new Point(0, (int)(-r + shabtai.godelHakafa * ERETS / 2));
@@ -82,7 +82,7 @@ namespace galgal
         }
         protected override void tsayerMercury(bool equant)
         {
-            Astronomy.yashan.kohavYashan mercury = stars[planets.kohav];
+            Astronomy.yashan.kohavYashan mercury = stars[planets.Merkury];
             tsayer_galgal((float)(mercury.godelGalgal * ERETS), (float)((mercury.godelHakafa + mercury.radGuf / mercury.ERETS) * 2 * ERETS), mercury, (float)(mercury.yetsiatMerkaz * ERETS), equant, mercury.katanLongitude, mercury.mMaslulnahon);
             float hakafa = (float)(mercury.godelHakafa * ERETS);
             float yehida = (float)(mercury.equant * ERETS);

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
-using Astronomy.Degrees;
-using Astronomy.Hour;
+using Degrees;
+using Hour;
 using PlaceAstronomy;
 using PlaceAstronomy.Ofek;
 
@@ -1026,7 +1026,7 @@ namespace Astronomy
         /// <returns></returns>
         public double? zman(int shkia, double merhakOfek)
         {
-            return zman(Days, shkia, merhakOfek, false, view.geo, true, sugOfek.astronomy);
+            return zman(shkia, Days, merhakOfek, false, view.geo, true, sugOfek.astronomy);
         }
 
         /// <summary>
@@ -1051,7 +1051,7 @@ namespace Astronomy
         {
             get
             {
-                var h = zman(Days, -1, 0.5667, true);
+                var h = zman(-1, Days, -0.5667, true);
                 return h.HasValue ? (hour)h.Value : null;
             }
         }
@@ -1063,7 +1063,7 @@ namespace Astronomy
         {
             get
             {
-                var h = zman(Days, 1, 0.5667, true);
+                var h = zman(1, Days, -0.5667, true);
                 return h.HasValue ? (hour)h.Value : null;
             }
         }
@@ -1273,7 +1273,7 @@ namespace Astronomy
         {
             get
             {
-                var h = zman(Days, -1, 0.5667, true, view.geo, true, sugOfek.harhofman2);
+                var h = zman(-1, Days, 0.5667, true, view.geo, true, sugOfek.harhofman2);
                 return h.HasValue ? (hour)h.Value : null;
             }
         }
@@ -1288,7 +1288,7 @@ namespace Astronomy
         {
             get
             {
-                var h = zman(Days, 1, 0.5667, true, view.geo, true, sugOfek.harhofman2);
+                var h = zman(1, Days, 0.5667, true, view.geo, true, sugOfek.harhofman2);
                 return h.HasValue ? (hour)h.Value : null;
             }
         }
@@ -1302,7 +1302,7 @@ namespace Astronomy
         {
             get
             {
-                var h = zman(Days, -1, 0.5667, true, view.geo, true, sugOfek.nire);
+                var h = zman(-1, Days, 0.5667, true, view.geo, true, sugOfek.nire);
                 return h.HasValue ? (hour)h.Value : null;
             }
         }
@@ -1313,7 +1313,7 @@ namespace Astronomy
         {
             get
             {
-                var h = zman(Days, 1, 0.5667, true, view.geo, true, sugOfek.nire);
+                var h = zman(1, Days, 0.5667, true, view.geo, true, sugOfek.nire);
                 return h.HasValue ? (hour)h.Value : null;
             }
         }

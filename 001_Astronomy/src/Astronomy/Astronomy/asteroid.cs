@@ -1,4 +1,4 @@
-using Astronomy.Meduyak.Degrees;
+using Degrees;
 using PlaceAstronomy;
 using System;
 using System.ComponentModel;

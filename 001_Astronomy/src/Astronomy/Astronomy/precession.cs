@@ -1,4 +1,4 @@
-using Astronomy.Meduyak.Degrees;
+using Degrees;
 using System;
 
 namespace Astronomy.Meduyak

@@ -1,6 +1,5 @@
 using System;
 using Astronomy.yashan;
-using mathyTypes;
 using System.ComponentModel;
 using Degrees;
 

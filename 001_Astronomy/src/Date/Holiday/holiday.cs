@@ -6,7 +6,7 @@ namespace HebrewDate.Holiday
 {
    public class holiday: Iholiday
    {
-      private const string PathData = @"\data\PrateyYom.kal";
+      private const string PathData = "/data/PrateyYom.kal";
       static public Container pLoadHoliday;
 
       static public Dictionary<hagim, string> listName;

@@ -11,7 +11,7 @@ namespace zmanim
     public class ZmanErouaMishtamesh : zman
     {
 
-        public const string path = "\\data\\erouim.kal";
+        public const string path = "/data/erouim.kal";
 
         public static List<erouaMishtamesh> listErouim;
 

@@ -344,7 +344,7 @@ namespace PlaceAstronomy.Jalterel
                 for (int i = 0; i < disk.Length; i++)
                     if (File.Exists(pathWeb = $@"{disk[i]}:\pdf\Hindex.html"))
                         return;
-                if (!File.Exists(pathWeb = Environment.CurrentDirectory + "\\data\\LouhotHay\\index.html"))
+                if (!File.Exists(pathWeb = Environment.CurrentDirectory + "/data/LouhotHay/index.html"))
                     pathWeb = "about:blank";
             }
         }

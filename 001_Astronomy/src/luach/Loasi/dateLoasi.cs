@@ -1,5 +1,4 @@
 using System;
-using HebrewDate.Jalterel.Calendar;
 
 namespace HebrewDate.Loasi
 {

@@ -67,7 +67,7 @@ namespace galgal
         {
             get
             {
-                return starCenter== planets.mazalot
+                return starCenter== planets.None
                     ? gCoordinate.mazalot 
                     : (gCoordinate)(kohav)stars[starCenter];
             }

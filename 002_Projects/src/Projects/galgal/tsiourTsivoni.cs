@@ -21,7 +21,7 @@ namespace galgal
             Brum = new LinearGradientBrush(rectangleBrush, Color.DimGray, Color.DarkGray, LinearGradientMode.Vertical);
             Bmazalot = new LinearGradientBrush(rectangleBrush, Color.Blue, Color.DeepSkyBlue, LinearGradientMode.ForwardDiagonal);
             LinearGradientBrush hakafaBrush = new LinearGradientBrush(new Rectangle(0, 0, 20, 20),Color.Red, Color.DarkRed, LinearGradientMode.ForwardDiagonal);
-            hakafaBrush.Blend = new Blend();
+            hakafaBrush.Blend = new Blend { Factors = new float[] { 0, 1 }, Positions = new float[] { 0, 1 } };
             Bhakafa = hakafaBrush;
             Bgadol = new LinearGradientBrush(rectangleBrush, Color.Green, Color.LimeGreen, LinearGradientMode.ForwardDiagonal);
             BrumPnimi = new LinearGradientBrush(rectangleBrush, Color.Purple, Color.MediumPurple, LinearGradientMode.ForwardDiagonal);

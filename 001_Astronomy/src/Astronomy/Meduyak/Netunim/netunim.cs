@@ -8,7 +8,7 @@ namespace Astronomy.Meduyak.Netunim
 {
     static class netunimAstronomy
     {
-        const string path = @"\data\ephemeris.kal";
+        const string path = "/data/ephemeris.kal";
         static double[][,] L_parMoon, B_parMoon, R_parMoon;
         static double[,][,] L_par, B_par, R_par;
         static int[,] nutation_par, pluto_par;

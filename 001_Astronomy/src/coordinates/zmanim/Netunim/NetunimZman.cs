@@ -8,7 +8,7 @@ namespace zmanim.Netunim
     {
         #region XMLnezarim
 
-        public static String startPath { get { return Environment.CurrentDirectory + "\\zmanim\\default.zmn"; } }
+        public static String startPath { get { return Environment.CurrentDirectory + "/zmanim/default.zmn"; } }
 
         public override bool bdokChanged(String name, bool saveLastPath = true, Func<String, bool> mysave = null)
         {
@@ -41,7 +41,7 @@ namespace zmanim.Netunim
         {
             get
             {
-                return base.defaultDirectory + "\\zmanim";
+                return base.defaultDirectory + "/zmanim";
             }
         }
 

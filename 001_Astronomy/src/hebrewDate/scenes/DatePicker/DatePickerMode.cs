@@ -1,4 +1,3 @@
-using HebrewDate.Properties;
 using System;
 
 namespace HebrewDate.Jalterel.DatePicker

@@ -1,5 +1,5 @@
 using System;
-using Astronomy.Degrees;
+using Degrees;
 using Astronomy.yashan;
 using PlaceAstronomy;
 

@@ -173,7 +173,7 @@ namespace Astronomy.Meduyak
 		public static kohav new_kohav (double time, int sug, mode Mode,place cur_place=null)
 		{
 			kohav result;			
-			if (sug <= (int)planets.neptun)
+			if (sug <= (int)planets.Neptune)
 				result= new KohavLehetMeduyak(time, (planets)sug,Mode, cur_place);
 			else
 				switch (sug) {

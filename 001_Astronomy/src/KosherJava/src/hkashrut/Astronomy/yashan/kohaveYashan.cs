@@ -1,4 +1,4 @@
-using Astronomy.Degrees;
+using Degrees;
 using PlaceAstronomy;
 
 namespace Astronomy.yashan

@@ -1,5 +1,5 @@
 using System;
-using static Astronomy.Degrees;
+using Degrees;
 
 namespace Astronomy.yashan
 {

@@ -1,6 +1,5 @@
 using Astronomy;
 using Degrees;
-using Library;
 using System;
 namespace Astronomy.yashan
 {

@@ -1,0 +1,100 @@
+using System;
+using System.Globalization;
+using Astronomy;
+using Astronomy.yashan;
+using HebrewDate;
+using HebrewDate.Loasi;
+using moladot;
+using PlaceAstronomy;
+using tkufot;
+
+namespace example
+{
+    /// <summary>
+    /// A short console program that plays the library's caller.
+    /// </summary>
+    static class Program
+    {
+        static int Main(string[] args)
+        {
+            Console.OutputEncoding = System.Text.Encoding.UTF8;
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            try
+            {
+                switch (args.Length > 0 ? args[0] : "")
+                {
+                    case "day" when args.Length >= 2:
+                        day(args[1], placeOf(args, 2));
+                        return 0;
+                    case "sky" when args.Length >= 3:
+                        sky(args[1], args[2], placeOf(args, 3));
+                        return 0;
+                }
+                Console.WriteLine("usage: example day YYYY-MM-DD [place name] | sky YYYY-MM-DD HH:MM [place name]");
+            }
+            catch (FormatException e)
+            {
+                Console.WriteLine(e.Message);
+            }
+            return 1;
+        }
+
+        static place placeOf(string[] args, int from)
+        {
+            if (args.Length <= from) return place.fix_place;
+            string name = string.Join(" ", args, from, args.Length - from);
+            if (!place.places.ContainsKey(name)) throw new FormatException("unknown place: " + name);
+            return place.places[name];
+        }
+
+        static int daysOf(string yyyyMMdd)
+        {
+            DateTime d;
+            if (!DateTime.TryParseExact(yyyyMMdd, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
+                throw new FormatException("wrong date: " + yyyyMMdd + " (YYYY-MM-DD)");
+            return new dateLoasi(d.Day, d.Month, d.Year).days;
+        }
+
+        static string hourOf(double days)
+        {
+            return new Hour.hour(days, Hour.hour.Jalterel.seconds).ToString();
+        }
+
+        static void day(string yyyyMMdd, place Place)
+        {
+            date d = new date(daysOf(yyyyMMdd));
+            Console.WriteLine("date: " + d + " (" + new dateLoasi(d) + ")");
+            Console.WriteLine("place: " + Place.name + " (" + Place.oreh + ", " + Place.rohav + ")");
+
+            int roshHodesh = d.days - d.yom + 1;
+            double raw = new molad(roshHodesh + 2, tirgum.None, 0).time;
+            Console.WriteLine("molad: " + new date((int)raw) + ", " + new Hour.hourMolad(raw) + " from 18:00 (Jerusalem mean time)");
+            double ezrahi = new molad(roshHodesh + 2, tirgum.Ezrahi, roshHodesh, Place).time;
+            Console.WriteLine("molad, place clock: " + new date((int)ezrahi) + " " + hourOf(ezrahi));
+            double amiti = new moladAstronomy(ezrahi, new Astronomy.Pashut.sun(), new Astronomy.Pashut.moon(), Place, false).time;
+            Console.WriteLine("true molad, place clock: " + new date((int)amiti) + " " + hourOf(amiti));
+
+            string[] names = { "Nisan", "Tammuz", "Tishri", "Tevet" };
+            tkufa shmuel = new tkufatShmuel(d.shana, tirgum.Ezrahi, d.days, Place), ravAda = new tkufatRavAda(d.shana, tirgum.Ezrahi, d.days, Place);
+            foreach (int i in new[] { 2, 3, 0, 1 })
+                Console.WriteLine("tkufat " + names[i] + ": Shmuel " + new date(shmuel.day[i]) + " " + hourOf(shmuel.time[i])
+                    + " | Rav Ada " + new date(ravAda.day[i]) + " " + hourOf(ravAda.time[i]));
+
+            kohav sun = new Astronomy.Pashut.sun(d.days, Place);
+            Console.WriteLine("sunrise: " + sun.zriha + "  sunset: " + sun.shkia);
+        }
+
+        static void sky(string yyyyMMdd, string hhmm, place Place)
+        {
+            TimeSpan t;
+            if (!TimeSpan.TryParseExact(hhmm, "h\\:mm", CultureInfo.InvariantCulture, out t))
+                throw new FormatException("wrong time: " + hhmm + " (HH:MM)");
+            double time = daysOf(yyyyMMdd) + t.TotalDays;
+            foreach (planets p in new[] { planets.sun, planets.Moon, planets.Merkury, planets.Venus, planets.Mars, planets.Jupiter, planets.Saturn })
+            {
+                kohavYashan star = kohavYashan.newStar(p, time, Place);
+                Console.WriteLine(star.name + ": longitude " + star.longitude + ", latitude " + star.latitude);
+            }
+        }
+    }
+}

@@ -1,0 +1,100 @@
+using System;
+using System.Drawing;
+using Astronomy;
+using Astronomy.yashan;
+using HebrewDate;
+using HebrewDate.Loasi;
+using moladot;
+using PlaceAstronomy;
+using tkufot;
+using Xunit;
+
+namespace tests
+{
+    public class CoreTests : LibraryTest
+    {
+        [Fact]
+        public void AncientPositionsFollowTheSky()
+        {
+            double time = civil(23, 9, 2025) + 0.5;
+            var sun = kohavYashan.newStar(planets.sun, time);
+            Assert.InRange((double)sun.longitude, 179, 182);
+            var moon = kohavYashan.newStar(planets.Moon, time);
+            var nextDay = kohavYashan.newStar(planets.Moon, time + 1);
+            Assert.InRange(((double)nextDay.longitude - moon.longitude + 360) % 360, 11, 16);
+            foreach (planets p in new[] { planets.Merkury, planets.Venus, planets.Mars, planets.Jupiter, planets.Saturn })
+                Assert.InRange((double)kohavYashan.newStar(p, time).longitude, 0, 360);
+        }
+
+        [Fact]
+        public void HebrewAndCivilDatesAgree()
+        {
+            var roshHashana = new date(1, 1, 5786);
+            Assert.Equal(civil(23, 9, 2025), roshHashana.days);
+            Assert.Equal(3, roshHashana.yom_shavoua);
+            var back = new dateLoasi(roshHashana);
+            Assert.Equal((23, 9, 2025), (back.day, back.month, back.year));
+            Assert.Equal("שלישי א' תשרי ה'-תשפ\"ו", roshHashana.ToString());
+        }
+
+        [Fact]
+        public void MeanMoladOfTishri5786()
+        {
+            double raw = new molad(civil(23, 9, 2025) + 2, tirgum.None, 0).time;
+            Assert.Equal(civil(22, 9, 2025) + (18 + 187 / 1080.0) / 24, raw, 6);
+            Assert.Equal(2, new date((int)raw).yom_shavoua);
+        }
+
+        [Fact]
+        public void MoladInThePlaceClock()
+        {
+            var jerusalemStandard = new place(35.234f, 31.776f, 2, null, null, 0, "", false);
+            double ezrahi = new molad(civil(23, 9, 2025) + 2, tirgum.Ezrahi, civil(23, 9, 2025), jerusalemStandard).time;
+            Assert.Equal(civil(22, 9, 2025) + (12 + 10 / 60.0 + (7 / 1080.0) - 35.234 / 15 + 2) / 24, ezrahi, 5);
+        }
+
+        [Fact]
+        public void TkufotOfShmuelAndRavAda()
+        {
+            // Shmuel: tkufat Nisan 5785 at 18:00 Monday 7 April 2025, the start of the Hebrew Tuesday
+            Assert.Equal(civil(8, 4, 2025), new tkufatShmuel(5785, tirgum.None).time[0], 6);
+            // Rav Ada: tkufat Nisan of year 1 is 9 hours 642 parts before molad Nisan, and 19 years are 235 months
+            var tishri1 = new molad(1, tirgum.None, 0);
+            double moladNisan1 = tishri1.time + 6 * tishri1.LentghMonth;
+            Assert.Equal(moladNisan1 - (9 + 642 / 1080.0) / 24, new tkufatRavAda(1, tirgum.None).time[0], 6);
+            Assert.Equal(235 * 29.53059413580247,
+                new tkufatRavAda(5800, tirgum.None).time[0] - new tkufatRavAda(5781, tirgum.None).time[0], 6);
+        }
+
+        [Fact]
+        public void SunriseAndSunsetAtJerusalem()
+        {
+            var jerusalem = new place(35.235f, 31.778f, 2, null, null, 754, "", false);
+            var sun = new Astronomy.Pashut.sun(civil(21, 12, 2025), jerusalem);
+            Assert.InRange(((TimeSpan)sun.zriha).TotalMinutes, 6 * 60 + 35 - 2, 6 * 60 + 35 + 2);
+            Assert.InRange(((TimeSpan)sun.shkia).TotalMinutes, 16 * 60 + 39 - 2, 16 * 60 + 39 + 2);
+        }
+
+        [Fact]
+        public void DaylightSavingStartsOnItsDay()
+        {
+            var jerusalem = place.places["ירושלים"];
+            Assert.Equal(2, jerusalem.ezor(civil(27, 3, 2025) + 0.5 - 2 / 24.0));
+            Assert.Equal(3, jerusalem.ezor(civil(28, 3, 2025) + 0.5 - 2 / 24.0));
+            Assert.Equal(3, jerusalem.ezor(civil(25, 10, 2025) + 0.5 - 2 / 24.0));
+            Assert.Equal(2, jerusalem.ezor(civil(26, 10, 2025) + 0.5 - 2 / 24.0));
+        }
+
+        [Fact]
+        public void GalgalDrawsTheSpheres()
+        {
+            var picture = new galgal.tsiourTsivoni(300, 300, 1);
+            picture.refresh(civil(23, 9, 2025));
+            var colours = new System.Collections.Generic.HashSet<int>();
+            for (int x = 0; x < 300; x += 5)
+                for (int y = 0; y < 300; y += 5)
+                    colours.Add(picture.daf.GetPixel(x, y).ToArgb());
+            Assert.True(colours.Count > 3);
+        }
+    }
+}

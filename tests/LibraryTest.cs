@@ -1,0 +1,20 @@
+using System;
+
+namespace tests
+{
+    /// <summary>
+    /// The library reads its data files from the current directory, as its program does.
+    /// </summary>
+    public abstract class LibraryTest
+    {
+        protected LibraryTest()
+        {
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+        }
+
+        protected static int civil(int day, int month, int year)
+        {
+            return new HebrewDate.Loasi.dateLoasi(day, month, year).days;
+        }
+    }
+}
