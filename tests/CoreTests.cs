@@ -38,6 +38,27 @@ namespace tests
         }
 
         [Fact]
+        public void CalendarRulesAtTheEdges()
+        {
+            // a table that starts in Tishri of a deficient year (5781) keeps Tishri's 30 days
+            int tishri5781 = new date(1, 1, 5781).days;
+            Assert.Equal(30, new HebrewDate.Louah.louah(tishri5781)[tishri5781 + 29, HebrewDate.Louah.propertyDateB.yom]);
+            // a civil month past the year's end
+            Assert.Equal(civil(1, 3, 2025), civil(1, 15, 2024));
+        }
+
+        [Fact]
+        public void DateWithTime()
+        {
+            var newYork = new place(-74.006f, 40.7128f, -5, null, null, 10, "", false);
+            var evening = new HebrewDate.DateWithHour.dateEzrahi(civil(21, 6, 2025), 0.9, newYork);
+            Assert.True(evening.tset > evening.shkia.Value);
+            Assert.Equal(evening.days + 1, (evening + 1).days);
+            Assert.Equal(evening.days + 1, (new HebrewDate.DateWithHour.dateEzrahi(evening.days) + 1).days);
+            Assert.Equal(1, evening.yomAddToIvri);
+        }
+
+        [Fact]
         public void MeanMoladOfTishri5786()
         {
             double raw = new molad(civil(23, 9, 2025) + 2, tirgum.None, 0).time;

@@ -85,7 +85,7 @@ namespace HebrewDate.Loasi
         /// <returns>תאריך</returns>
         public static int dateDays(int yom, int hodesh, int shana)
         {
-            if (hodesh > 15)
+            if (hodesh >= 15)
             {
                 shana += hodesh / 12;
                 hodesh = hodesh % 12;

@@ -64,7 +64,7 @@ namespace HebrewDate.Louah
         private static int male(int Hodesh, int seder_shana, int Meuberet)
         {
             if (Hodesh > 5 && Meuberet == 1) Hodesh--;
-            if (Hodesh > 3) return Hodesh % 2;
+            if (Hodesh > 3 || Hodesh == 1) return Hodesh % 2;
             switch (seder_shana)
             {
                 case -1: return 0;

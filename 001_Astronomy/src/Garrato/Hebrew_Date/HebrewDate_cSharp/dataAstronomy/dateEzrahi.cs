@@ -76,7 +76,7 @@ namespace HebrewDate.DateWithHour
                 double sunset = shkia.Value;
                 double fixedDelay = sunset + 0.009375;
                 double proportionalDelay = sunset + (sunset - zriha.Value) / 720 * 13.5;
-                double sunAngle = theSun.new_kohav(days, null).zman(1, -3.6521).Value;
+                double sunAngle = theSun.new_kohav(days, the_place).zman(1, -3.6521).Value;
                 return Math.Min(fixedDelay, Math.Min(proportionalDelay, sunAngle));
             }
         }
@@ -149,7 +149,7 @@ namespace HebrewDate.DateWithHour
             else if (old.Ona != null)
                 return new dateEzrahi(newDays, old.Ona.Value);
             else
-                return new dateEzrahi((int)old.yom, old.num_hodesh);
+                return new dateEzrahi(newDays);
         }
 
         public override int CompareTo(date other)
