@@ -88,6 +88,14 @@ namespace tests
         }
 
         [Fact]
+        public void TrueTkufaIsTheEquinox()
+        {
+            // the March equinox of 2026: 20 March, 14:46 UT
+            var amitit = new tkufaAmitit(5786, new Astronomy.Pashut.sun());
+            Assert.InRange(amitit.time[0], civil(20, 3, 2026) + (16 + 46 / 60.0 - 0.25) / 24, civil(20, 3, 2026) + (16 + 46 / 60.0 + 0.25) / 24);
+        }
+
+        [Fact]
         public void SunriseAndSunsetAtJerusalem()
         {
             var jerusalem = new place(35.235f, 31.778f, 2, null, null, 754, "", false);
