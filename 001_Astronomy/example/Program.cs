@@ -1,8 +1,11 @@
 using System;
 using System.Globalization;
+using System.Windows.Forms;
 using Astronomy;
 using Astronomy.yashan;
 using HebrewDate;
+using HebrewDate.Jalterel;
+using HebrewDate.Jalterel.DatePicker;
 using HebrewDate.Loasi;
 using moladot;
 using PlaceAstronomy;
@@ -15,6 +18,7 @@ namespace example
     /// </summary>
     static class Program
     {
+        [STAThread]
         static int Main(string[] args)
         {
             Console.OutputEncoding = System.Text.Encoding.UTF8;
@@ -29,8 +33,11 @@ namespace example
                     case "sky" when args.Length >= 3:
                         sky(args[1], args[2], placeOf(args, 3));
                         return 0;
+                    case "show" when args.Length >= 2 && args[1] == "pickers":
+                        showPickers();
+                        return 0;
                 }
-                Console.WriteLine("usage: example day YYYY-MM-DD [place name] | sky YYYY-MM-DD HH:MM [place name]");
+                Console.WriteLine("usage: example day YYYY-MM-DD [place name] | sky YYYY-MM-DD HH:MM [place name] | show pickers");
             }
             catch (FormatException e)
             {
@@ -95,6 +102,19 @@ namespace example
                 kohavYashan star = kohavYashan.newStar(p, time, Place);
                 Console.WriteLine(star.name + ": longitude " + star.longitude + ", latitude " + star.latitude);
             }
+        }
+
+        static void showPickers()
+        {
+            var picker = new TimePicker { sug = 2, Location = new System.Drawing.Point(10, 10) };
+            var take = new TakeDate { Location = new System.Drawing.Point(10, 130) };
+            picker.timeChanged += (child, parent, e) => Console.WriteLine("time: " + picker.time + " = " + new date((int)picker.time)
+                + " (" + new dateLoasi((int)picker.time) + ") " + hourOf(picker.time));
+            var form = new Form { Text = "pickers", ClientSize = new System.Drawing.Size(220, 250) };
+            form.Controls.Add(picker);
+            form.Controls.Add(take);
+            form.FormClosed += (s, e) => Console.WriteLine("TakeDate: day " + take.day + ", month " + take.month + ", weekday " + take.dayOfWeek + (take.loasi ? " (civil)" : " (Hebrew)"));
+            Application.Run(form);
         }
     }
 }

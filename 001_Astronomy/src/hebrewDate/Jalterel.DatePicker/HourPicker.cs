@@ -114,7 +114,7 @@ namespace HebrewDate.Jalterel.DatePicker
             this.Thour.ReadOnly = true;
             this.Thour.Size = new System.Drawing.Size(35, 20);
             this.Thour.TabIndex = 24;
-            this.Thour.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.Thour.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.Thour.SelectedItemChanged += new System.EventHandler(this.hour_SelectedIndexChanged);
             // 
             // minute
@@ -186,7 +186,7 @@ namespace HebrewDate.Jalterel.DatePicker
             this.Tminute.ReadOnly = true;
             this.Tminute.Size = new System.Drawing.Size(35, 20);
             this.Tminute.TabIndex = 23;
-            this.Tminute.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.Tminute.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.Tminute.SelectedItemChanged += new System.EventHandler(this.minute_SelectedIndexChanged);
             // 
             // second
@@ -258,7 +258,7 @@ namespace HebrewDate.Jalterel.DatePicker
             this.Tsecond.ReadOnly = true;
             this.Tsecond.Size = new System.Drawing.Size(35, 20);
             this.Tsecond.TabIndex = 22;
-            this.Tsecond.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.Tsecond.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.Tsecond.SelectedItemChanged += new System.EventHandler(this.second_SelectedIndexChanged);
             // 
             // HourPicker

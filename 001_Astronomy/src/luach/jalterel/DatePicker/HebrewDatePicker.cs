@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using HebrewDate.Jalterel.Calendar;
 using HebrewDate.Holiday;
 
 namespace HebrewDate.Jalterel.DatePicker
@@ -20,9 +19,9 @@ namespace HebrewDate.Jalterel.DatePicker
 		{
 			bool haver = dateBsisi.meuberet(shana);
 			oreh_shana = haver ? 13 : 12;
-			if (haver && newHodesh > 5)
+			if (haver && Thodesh.Items.Count - 2 != 13 && newHodesh > 5)
 				newHodesh += 1;
-			else if (Thodesh.Items.Count - 2 == 13 && newHodesh > 6)
+			else if (!haver && Thodesh.Items.Count - 2 == 13 && newHodesh > 6)
 				newHodesh -= 1;
 			string[] result = new string[oreh_shana + 2];
 			for (int i = 1; i <= oreh_shana; i++)
@@ -53,7 +52,7 @@ namespace HebrewDate.Jalterel.DatePicker
 			get	{	return new date(yom, hodesh, shana);		}
 			set
 			{
-              if (value == time)
+              if (value.days == time.days)
 					return;
                 al_tiga_bedate = true;
                shana = value.shana;

@@ -145,7 +145,7 @@ namespace HebrewDate.Jalterel.DatePicker
         {
             get
             {
-                return new dateEzrahi((int)time, time, hideSecond ? hour.Jalterel.withoutSecond : hour.Jalterel.withSecond);
+                return new dateEzrahi((int)time, time, hideSecond ? hour.Jalterel.none : hour.Jalterel.seconds);
             }
         }
         /// <summary> מספר הימים מבריאת העולם
