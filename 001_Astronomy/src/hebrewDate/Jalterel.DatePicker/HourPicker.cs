@@ -77,6 +77,7 @@ namespace HebrewDate.Jalterel.DatePicker
             this.panel1.Controls.Add(this.Tsecond);
             this.panel1.Location = new System.Drawing.Point(55, 1);
             this.panel1.Name = "panel1";
+            this.panel1.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.panel1.Size = new System.Drawing.Size(107, 26);
             this.panel1.TabIndex = 23;
             // 

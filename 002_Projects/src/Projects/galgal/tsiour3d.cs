@@ -16,7 +16,7 @@ namespace galgal
         {
             return point(star, mazalot, ERETS);
         }
-        public gCoordinate transformeViewReverse(gCoordinate star) { return new coordinate3D(this.longitude + 180, -this.latitude, distance).transformeView(star) as gCoordinate; }
+        public gCoordinate transformeViewReverse(gCoordinate star) { var view = new coordinate3D(this.longitude + 180, -this.latitude, distance).transformeView(star); return new gCoordinate(view.longitude, view.latitude, view.distance); }
         public static gCoordinate transformeEquinox(coordinate newEquinox, coordinate3D old, double sivuvPole=0)
         {
             var toadGafeshMishni = math.atan(math.tan(-sivuvPole) / math.sin(-newEquinox.latitude));
