@@ -28,7 +28,7 @@ namespace HebrewDate.Holiday
       return ToString(pratim, separator);
     }
 
-    public string ToString(Thuna pratim, string separator)
+    public string ToString(Thuna pratim, string separator = " ")
     {
       Func<int, string> gim;
       if (pratim.HasFlag(Thuna.loGimatria)) gim = i => i.ToString();

@@ -7,6 +7,11 @@ namespace HebrewDate
     public class date : dateBsisi, IComparable<date>
     {
         public static Astronomy.kohav theSun;
+        /// <summary>
+        /// מספרי החודשים מניסן (hodeshNisan)
+        /// </summary>
+        public const int SH_NISAN = 1, SH_IYAR = 2, SH_SIVAN = 3, SH_TAMOUZ = 4, SH_AV = 5, SH_ELOUL = 6, SH_TISHRI = 7,
+            SH_MEJESHVAN = 8, SH_KISLEV = 9, SH_TEVET = 10, SH_SHVAT = 11, SH_ADAR1 = 12, SH_ADAR = 13;
         protected static Louah.louah Louah;
         public virtual PlaceAstronomy.place the_place
         {

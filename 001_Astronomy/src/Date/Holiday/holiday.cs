@@ -239,7 +239,7 @@ namespace HebrewDate.Holiday
             results.Add(hagim.roshHodesh);
          if (!(h == 6 || h == 9 || h == 1 || h == 7) && (j == 29 && n > 0 && n < 6 || j == 28 && n == 5 || j == 27 && n == 5)) results.Add(hagim.KipurKatan);
 
-         if (houl && d.days == new tkufot.tkufatShmuel(d.shana).day[2] + 59) results.Add(hagim.gshamim);
+         if (houl && d.days == new tkufot.tkufatShmuel(d.shana, moladot.tirgum.None).day[2] + 59) results.Add(hagim.gshamim);
 
          if (sugyom == sugDay.hol && results.Count != 0) sugyom = sugDay.eroua;
       }

@@ -69,7 +69,7 @@ namespace HebrewDate.Holiday
                     }
                     break;
             }
-            if (Value == hazkarotTfila.none && (cYom == 1 && cHodesh != 7 || cYom == 30))
+            if (Value == hazkarotTfila.None && (cYom == 1 && cHodesh != 7 || cYom == 30))
                 Value = hazkarotTfila.yaaleVeyavo;
         }
 

@@ -26,13 +26,13 @@ namespace HebrewDate.Holiday
 
         public string stringhazkara
         {
-            get { return hazkaratGeshem ? holiday.listName[HebrewDate.hagim.mashivHaroua] : holiday.listName[HebrewDate.hagim.MoridHatal]; }
+            get { return hazkaratGeshem ? holiday.listName[hagim.mashivHaroua] : holiday.listName[hagim.MoridHatal]; }
 
         }
 
         public string stringSheela
         {
-            get { return shelatGeshem ? holiday.listName[HebrewDate.hagim.BarehAlenu] : holiday.listName[HebrewDate.hagim.barhenu]; }
+            get { return shelatGeshem ? holiday.listName[hagim.BarehAlenu] : holiday.listName[hagim.barhenu]; }
         }
 
         public string result(date d, int options)

@@ -1,6 +1,5 @@
 using PlaceAstronomy;
 using zmanim;
-using HebrewDate.Jalterel.Calendar;
 
 namespace HebrewDate.Holiday
 {
