@@ -58,16 +58,16 @@ namespace HebrewDate.Holiday
          switch (h)
          {
             case date.SH_NISAN:
-               if (tsioni && d.shana > 5708 && (j == 27 && n != 1 || j == 28 && n == 2)) results.Add(hagim.yomHashoa);
+               if (tsioni && d.shana > 5708 && (j == 27 && n != 1 && n != 6 || j == 28 && n == 2 || j == 26 && n == 5)) results.Add(hagim.yomHashoa);
                switch (j)
                {
                   case 14: results.Add(hagim.erevPessah); sugyom = sugDay.erevYomTov; return;
                   case 15: results.Add(hagim.pessah1); sugyom = sugDay.yomTov; return;
                   case 16: if (houl) { results.Add(hagim.pessah2); sugyom = sugDay.yomTov; } else { results.Add(hagim.holHamoedPesah1); sugyom = sugDay.holHamoed; } return;
-                  case 17: results.Add((hagim)((short)(hagim.erevPessah + 3)) - i); sugyom = sugDay.holHamoed; return;
-                  case 18: results.Add((hagim)((short)(hagim.erevPessah + 4)) - i); sugyom = sugDay.holHamoed; return;
-                  case 19: results.Add((hagim)((short)(hagim.erevPessah + 5)) - i); sugyom = sugDay.holHamoed; return;
-                  case 20: results.Add((hagim)((short)(hagim.erevPessah + 6)) - i); sugyom = sugDay.erevYomTov; return;
+                  case 17: results.Add((hagim)((short)(hagim.erevPessah + 4)) - i); sugyom = sugDay.holHamoed; return;
+                  case 18: results.Add((hagim)((short)(hagim.erevPessah + 5)) - i); sugyom = sugDay.holHamoed; return;
+                  case 19: results.Add((hagim)((short)(hagim.erevPessah + 6)) - i); sugyom = sugDay.holHamoed; return;
+                  case 20: results.Add((hagim)((short)(hagim.erevPessah + 7)) - i); sugyom = sugDay.erevYomTov; return;
                   case 21: results.Add(hagim.pessah7); sugyom = sugDay.yomTov; return;
                   case 22: if (houl) { results.Add(hagim.pessah8); sugyom = sugDay.yomTov; return; } break;
                }
@@ -140,10 +140,10 @@ namespace HebrewDate.Holiday
                   case 14: results.Add(hagim.erevSukot); sugyom = sugDay.erevYomTov; return;
                   case 15: results.Add(hagim.sukot1); sugyom = sugDay.yomTov; return;
                   case 16: if (houl) { results.Add(hagim.sukot2); sugyom = sugDay.yomTov; } else { results.Add(hagim.holHamoedSukot1); sugyom = sugDay.holHamoed; } return;
-                  case 17: results.Add((hagim)(hagim.erevSukot + 3) - i); sugyom = sugDay.holHamoed; return;
-                  case 18: results.Add((hagim)(hagim.erevSukot + 4) - i); sugyom = sugDay.holHamoed; return;
-                  case 19: results.Add((hagim)(hagim.erevSukot + 5) - i); sugyom = sugDay.holHamoed; return;
-                  case 20: results.Add((hagim)(hagim.erevSukot + 6) - i); sugyom = sugDay.holHamoed; return;
+                  case 17: results.Add((hagim)(hagim.erevSukot + 4) - i); sugyom = sugDay.holHamoed; return;
+                  case 18: results.Add((hagim)(hagim.erevSukot + 5) - i); sugyom = sugDay.holHamoed; return;
+                  case 19: results.Add((hagim)(hagim.erevSukot + 6) - i); sugyom = sugDay.holHamoed; return;
+                  case 20: results.Add((hagim)(hagim.erevSukot + 7) - i); sugyom = sugDay.holHamoed; return;
 
                   case 21: results.Add(hagim.hoshanRaba); sugyom = sugDay.erevYomTov; return;
                   case 22: results.Add(hagim.shminiAtseret); sugyom = sugDay.yomTov; return;

@@ -39,7 +39,7 @@ namespace HebrewDate.Holiday
                     if (d.yom == 24) return Siofshavua;
                     break;
                 case 10:
-                    if (d.yom < (date.haser(d.num_hodesh - 1) ? 3 : 4)) return 1;
+                    if (d.yom < (date.haser(d.num_hodesh - 1) ? 4 : 3)) return 1;
                     break;
                 case 11:
                     if (d.yom == 15) return 1;

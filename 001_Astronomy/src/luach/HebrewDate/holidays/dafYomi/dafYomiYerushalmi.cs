@@ -17,7 +17,7 @@ namespace HebrewDate.Holiday
             if (new holiday(d, PlaceAstronomy.place.JM, false).Hagim.Any(h => h == hagim.av9 || h == hagim.Kipur))
                 return null;
 			days = days + 673 - (d.shana - 1) * 2;
-			if (d.hodeshNisan > 5 || d.yom > 9 && d.hodeshNisan == 5)
+			if (d.hodeshNisan == 6 || d.yom > 9 && d.hodeshNisan == 5)
 				days--;
 			if (d.yom > 10 | d.hodesh > 1)
 				days--;
