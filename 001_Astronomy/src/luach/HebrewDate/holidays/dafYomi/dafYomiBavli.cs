@@ -12,6 +12,8 @@ namespace HebrewDate.Holiday
         }
         protected override int? metsaDays(int days)
         {
+            if (days < 2075676) return null; // 11.9.1923, first cycle
+            if (days < 2094590) { int i = (days - 2075676) % 2702; return i < 455 ? i : i + 9; } // to 24.6.1975: Shekalim 13 dapim
             return (days + 1013) % 2711;
         }
 
