@@ -3,6 +3,8 @@ using System.Globalization;
 using Astronomy;
 using Astronomy.yashan;
 using HebrewDate;
+using HebrewDate.DateWithHour;
+using HebrewDate.Holiday;
 using HebrewDate.Loasi;
 using moladot;
 using PlaceAstronomy;
@@ -82,6 +84,21 @@ namespace example
 
             kohav sun = new Astronomy.Pashut.sun(d.days, Place);
             Console.WriteLine("sunrise: " + sun.zriha + "  sunset: " + sun.shkia);
+
+            holiday.tsioni = true;
+            holiday hag = new holiday(d, Place, true);
+            Console.WriteLine("holidays: " + hag + " (" + hag.SugYom + ", " + (Place.houl ? "abroad" : "Israel") + ")");
+            date shabat = d + (7 - d.yom_shavoua) % 7;
+            shabatParasha p = new parasha(shabat, Place, true).value;
+            if (p != null)
+                Console.WriteLine("parasha " + shabat + ": " + p.Parasha + " | haftara Ashkenaz: " + p.haftara(0) + " | Sefarad: " + p.haftara(1) + (p.special == "" ? "" : " | " + p.special));
+            string tahanun = new tahanoun(d).ToString();
+            Console.WriteLine("tahanun: " + (tahanun == "" ? "said" : tahanun));
+            Console.WriteLine("prayer: " + new hazkaratTfila(new dateEzrahi(d.days, 0, Place)));
+            gshamim rain = new gshamim(d, Place);
+            Console.WriteLine("rain: " + rain.stringhazkara + " | " + rain.stringSheela);
+            Console.WriteLine("daf yomi: " + new dafYomiBavli(d.days) + " | Yerushalmi: " + new dafYomiYerushalmi(d.days));
+            Console.WriteLine("mishna yomit: " + new MishnaYomit(d.days));
         }
 
         static void sky(string yyyyMMdd, string hhmm, place Place)

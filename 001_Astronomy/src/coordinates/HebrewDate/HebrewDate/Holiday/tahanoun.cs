@@ -3,7 +3,7 @@ namespace HebrewDate.Holiday
     /// <summary>
     /// הקובע אם נאמר תחנון בתפילה 
     /// </summary>
-    class tahanoun : Iholiday
+    public class tahanoun : Iholiday
     {
         private date theDate; private int value;
         public tahanoun() { }
