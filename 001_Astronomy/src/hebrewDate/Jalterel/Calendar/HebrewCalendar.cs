@@ -116,7 +116,12 @@ namespace HebrewDate.Jalterel.Calendar
         public virtual void changeYear(int shinuy)
         {
             if (ivri)
-                time = new date(1, (int)firstDate.hodesh, firstDate.shana + shinuy);
+            {
+                int hodesh = firstDate.hodesh;
+                if (hodesh > (date.meuberet(firstDate.shana) ? 6 : 5)) // from Adar II (Adar in a common year) on, Adar I is kept as Adar
+                    hodesh += (date.meuberet(firstDate.shana + shinuy) ? 1 : 0) - (date.meuberet(firstDate.shana) ? 1 : 0);
+                time = new date(1, hodesh, firstDate.shana + shinuy);
+            }
             else
                 time = new Loasi.dateLoasi(1,(int)month, Shana + shinuy);
         }
