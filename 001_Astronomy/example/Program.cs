@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Windows.Forms;
 using Astronomy;
 using Astronomy.yashan;
 using HebrewDate;
@@ -31,8 +32,11 @@ namespace example
                     case "sky" when args.Length >= 3:
                         sky(args[1], args[2], placeOf(args, 3));
                         return 0;
+                    case "show" when args.Length >= 2:
+                        show(args[1], args.Length > 2 ? new date(daysOf(args[2])) : date.today);
+                        return 0;
                 }
-                Console.WriteLine("usage: example day YYYY-MM-DD [place name] | sky YYYY-MM-DD HH:MM [place name]");
+                Console.WriteLine("usage: example day YYYY-MM-DD [place name] | sky YYYY-MM-DD HH:MM [place name] | show calendar [YYYY-MM-DD]");
             }
             catch (FormatException e)
             {
@@ -112,6 +116,24 @@ namespace example
                 kohavYashan star = kohavYashan.newStar(p, time, Place);
                 Console.WriteLine(star.name + ": longitude " + star.longitude + ", latitude " + star.latitude);
             }
+        }
+
+        static void show(string window, date d)
+        {
+            Control control;
+            switch (window)
+            {
+                case "calendar":
+                    control = new HebrewDate.Jalterel.Calendar.JaltereltHebrewCalendar(d);
+                    break;
+                default:
+                    throw new FormatException("unknown window: " + window);
+            }
+            Form form = new Form();
+            form.Text = window;
+            form.ClientSize = control.Size;
+            form.Controls.Add(control);
+            Application.Run(form);
         }
     }
 }
