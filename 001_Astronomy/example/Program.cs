@@ -35,11 +35,11 @@ namespace example
                     case "sky" when args.Length >= 3:
                         sky(args[1], args[2], placeOf(args, 3));
                         return 0;
-                    case "show" when args.Length >= 2 && args[1] == "pickers":
-                        showPickers();
+                    case "show" when args.Length >= 2:
+                        show(args[1], args.Length > 2 ? new date(daysOf(args[2])) : date.today);
                         return 0;
                 }
-                Console.WriteLine("usage: example day YYYY-MM-DD [place name] | sky YYYY-MM-DD HH:MM [place name] | show pickers");
+                Console.WriteLine("usage: example day YYYY-MM-DD [place name] | sky YYYY-MM-DD HH:MM [place name] | show pickers|calendar [YYYY-MM-DD]");
             }
             catch (FormatException e)
             {
@@ -121,16 +121,30 @@ namespace example
             }
         }
 
-        static void showPickers()
+        static void show(string window, date d)
         {
-            var picker = new TimePicker { sug = 2, Location = new System.Drawing.Point(10, 10) };
-            var take = new TakeDate { Location = new System.Drawing.Point(10, 130) };
-            picker.timeChanged += (child, parent, e) => Console.WriteLine("time: " + picker.time + " = " + new date((int)picker.time)
-                + " (" + new dateLoasi((int)picker.time) + ") " + hourOf(picker.time));
-            var form = new Form { Text = "pickers", ClientSize = new System.Drawing.Size(220, 250) };
-            form.Controls.Add(picker);
-            form.Controls.Add(take);
-            form.FormClosed += (s, e) => Console.WriteLine("TakeDate: day " + take.day + ", month " + take.month + ", weekday " + take.dayOfWeek + (take.loasi ? " (civil)" : " (Hebrew)"));
+            Form form = new Form();
+            form.Text = window;
+            switch (window)
+            {
+                case "pickers":
+                    var picker = new TimePicker { sug = 2, Location = new System.Drawing.Point(10, 10) };
+                    var take = new TakeDate { Location = new System.Drawing.Point(10, 130) };
+                    picker.timeChanged += (child, parent, e) => Console.WriteLine("time: " + picker.time + " = " + new date((int)picker.time)
+                        + " (" + new dateLoasi((int)picker.time) + ") " + hourOf(picker.time));
+                    form.ClientSize = new System.Drawing.Size(220, 250);
+                    form.Controls.Add(picker);
+                    form.Controls.Add(take);
+                    form.FormClosed += (s, e) => Console.WriteLine("TakeDate: day " + take.day + ", month " + take.month + ", weekday " + take.dayOfWeek + (take.loasi ? " (civil)" : " (Hebrew)"));
+                    break;
+                case "calendar":
+                    var calendar = new HebrewDate.Jalterel.Calendar.JaltereltHebrewCalendar(d);
+                    form.ClientSize = calendar.Size;
+                    form.Controls.Add(calendar);
+                    break;
+                default:
+                    throw new FormatException("unknown window: " + window);
+            }
             Application.Run(form);
         }
     }
