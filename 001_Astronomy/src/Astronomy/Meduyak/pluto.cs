@@ -62,18 +62,18 @@ namespace Astronomy.Meduyak
             double S = 50.08 + 1222.1138 * T;
             double P = 238.96 + 144.96 * T;
             double temp1 = 0, temp2 = 0, temp3 = 0;
-            for (int i = 0; i < par_pluto.GetLength(1); i++)
+            for (int i = 0; i < par_pluto.GetLength(0); i++)
             {
-                double sin =math.sin(par_pluto[0, i] * J + par_pluto[1, i] * S + par_pluto[2, i] * P);
-                double cos =math.cos(par_pluto[0, i] * J + par_pluto[1, i] * S + par_pluto[2, i] * P);
-                temp1 += par_pluto[3, i] * sin + par_pluto[4, i] * cos;
-                temp2 += par_pluto[5, i] * sin + par_pluto[6, i] * cos;
-                temp3 += par_pluto[7, i] * sin + par_pluto[8, i] * cos;
+                double sin =math.sin(par_pluto[i, 0] * J + par_pluto[i, 1] * S + par_pluto[i, 2] * P);
+                double cos =math.cos(par_pluto[i, 0] * J + par_pluto[i, 1] * S + par_pluto[i, 2] * P);
+                temp1 += par_pluto[i, 3] * sin + par_pluto[i, 4] * cos;
+                temp2 += par_pluto[i, 5] * sin + par_pluto[i, 6] * cos;
+                temp3 += par_pluto[i, 7] * sin + par_pluto[i, 8] * cos;
             }
 
-            res.longitude = temp1 / 1e6 + 238.956785 + 144.96 * T;
-            res.latitude = temp2 / 1e6-3.908202;
-            res.distance = 40.7247248 + temp3 / 1e7;
+            res.longitude = temp1 / 1e6 + 238.958116 + 144.96 * T;
+            res.latitude = temp2 / 1e6-3.908239;
+            res.distance = 40.7241346 + temp3 / 1e7;
             
             precession.precesion_longitude(2103547.5, days_grinich_ephemric, res);
             return res;
