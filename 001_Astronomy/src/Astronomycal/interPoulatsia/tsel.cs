@@ -37,10 +37,10 @@ namespace Astronomy
         {
             get
             {
-                if (hatsiTsel)                 //צל חצי
+                if (!hatsiTsel)                //צל שלם
                     return 1.02 * math.asin((parent.ERETS / parent.distance + parent.ERETS / parent.theSun.distance - parent.theSun.radGuf / parent.theSun.distance) / parent.UA);
                 else
-                {                      //צל שלם
+                {                      //צל חצי
                     double l = parent.theSun.distance / (1 + parent.theSun.radGuf / parent.ERETS);
                     return 1.02 * math.asin(parent.ERETS / parent.UA * (l + parent.distance) / l / parent.distance);
                 }
