@@ -88,8 +88,8 @@ namespace Astronomy.Meduyak
         {
             get
             {
-                if (Mode != mode.All && Mode != mode.Aberration) DaysEG += 385000.57 / UA * 0.0057755183;
-                double t = (DaysEG + 347997.5 - 2451545) / 36525, t2 = t * t,
+                double light = Mode != mode.All && Mode != mode.Aberration ? 385000.57 / UA * 0.0057755183 : 0;
+                double t = (DaysEG + light + 347997.5 - 2451545) / 36525, t2 = t * t,
                     t3 = t2 * t, t4 = t3 * t;
                 return 218.31665 + 481267.88134236 * t - 0.0013268 * t2 + 0.000001856 * t3 - 0.00000001534 * t4;
             }
