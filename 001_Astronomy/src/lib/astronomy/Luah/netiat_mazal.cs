@@ -32,7 +32,7 @@ namespace Astronomy
 
 			double time2 = time / 100.0, time2_2 = time2 * time2, time2_3 = time2_2 * time2;
             if (System.Math.Abs(time2) < 1)
-                Value = 23.43929111 + (-4680.93 * time2 - 1.55 * time2_2 + 1999.25 * time2_3 - 51.38 * time2_2 * time2_3 - 249.67 * time2_2 * time2_3 - 39.05 * time2_3 * time2_3 + 7.12 * time2_3 * time2_2 * time2_2
+                Value = 23.43929111 + (-4680.93 * time2 - 1.55 * time2_2 + 1999.25 * time2_3 - 51.38 * time2_2 * time2_2 - 249.67 * time2_2 * time2_3 - 39.05 * time2_3 * time2_3 + 7.12 * time2_3 * time2_2 * time2_2
                                         + 27.87 * time2_3 * time2_3 * time2_2 + 5.79 * time2_3 * time2_3 * time2_3 + 2.45 * time2_3 * time2_3 * time2_2 * time2_2) / 3600.0;
             else
                 Value = 23.4392911 + (-46.815 * time - 0.00059 * time * time + 0.001813 * time * time * time) / 3600.0;
@@ -73,7 +73,7 @@ namespace Astronomy
                 L = 280.465 + 36000.7698 * time;
                 l = 218.3165 + 481267.8813 * time;
                 n = 125.04452 - 1934.136261 * time + 0.0020708 * time * time + time * time * time / 450000;
-                Value += (9.2 * math.cos(n) - 0.57 * math.cos(2 * L) + 0.1 * math.cos(2 * l) - 0.09 * math.cos(2 * n)) / 3600;
+                Value += (9.2 * math.cos(n) + 0.57 * math.cos(2 * L) + 0.1 * math.cos(2 * l) - 0.09 * math.cos(2 * n)) / 3600;
             }
 		}
 	}
