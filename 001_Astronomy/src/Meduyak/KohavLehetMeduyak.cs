@@ -84,8 +84,9 @@ namespace Astronomy.Meduyak
                 {
                     LE1 = longitude;
                 }
-                double SE = 28.075216 - 0.12998 * DaysEG + 0.0004 * DaysEG * DaysEG;
-                double ME = 169.50847 + 13.94681 * DaysEG + 0.0412 * DaysEG * DaysEG;
+                double t = (DaysEG + 347997.5 - 2451545) / 365250.0;
+                double SE = 28.075216 - 0.12998 * t + 0.0004 * t * t;
+                double ME = 169.50847 + 13.94681 * t + 0.0412 * t * t;
                 double AE = math.acos((HelioImAberation.distance * HelioImAberation.distance + distance * distance - theEarth.distanceHelioCentric * theEarth.distanceHelioCentric) / (2 * HelioImAberation.distance * distance));
                 switch (sug)
                 {
