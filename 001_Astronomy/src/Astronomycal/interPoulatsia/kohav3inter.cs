@@ -15,7 +15,7 @@ namespace Astronomy.interPoulatsia
         {
             for (int i = 0; i < Bases.Length; i++)
                 Bases[i] = (KohavInter)pNew(sug.new_kohav(sug.DaysEG + (i - 1) * 2 * sug.intervalInterpoulatsia));
-            Base = Bases[0].Base;
+            Bases[0].Base.CopyTo(Base, 0);
         }
         public kohav3inter(kohav3inter makor, double timeEG, PlaceAstronomy.place newPlace)
             : base(makor, timeEG, newPlace)
@@ -46,7 +46,7 @@ namespace Astronomy.interPoulatsia
         {
             var x = (DaysEG - Bases[centerInter].Base[2].DaysEG) / intervalInterpoulatsia;
             if (Math.Abs(x) >= 3) { bneBase(DaysEG); x = 0; }
-            Base = Bases[(int)(x + 3) / 2].Base;
+            Bases[(int)(x + 3) / 2].Base.CopyTo(Base, 0);
             return base.interPoulatsia( parameters);
         }
         public override kohav new_kohav(double timeEG, PlaceAstronomy.place cur_place = null)
