@@ -123,7 +123,7 @@ namespace Astronomy.Meduyak
 
         public override double intervalInterpoulatsia
         {
-            get { return 1000d; }
+            get { return 1d; }
         }
 
         public override kohav new_kohav(double timeEG, place cur_place = null)
