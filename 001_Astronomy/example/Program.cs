@@ -1,6 +1,8 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using Astronomy;
+using Astronomy.Meduyak;
 using Astronomy.yashan;
 using HebrewDate;
 using HebrewDate.Loasi;
@@ -27,10 +29,14 @@ namespace example
                         day(args[1], placeOf(args, 2));
                         return 0;
                     case "sky" when args.Length >= 3:
-                        sky(args[1], args[2], placeOf(args, 3));
+                        int index;
+                        if (args.Length > 3 && int.TryParse(args[args.Length - 1], out index))
+                            sky(args[1], args[2], placeOf(args.Take(args.Length - 1).ToArray(), 3), index);
+                        else
+                            sky(args[1], args[2], placeOf(args, 3), -1);
                         return 0;
                 }
-                Console.WriteLine("usage: example day YYYY-MM-DD [place name] | sky YYYY-MM-DD HH:MM [place name]");
+                Console.WriteLine("usage: example day YYYY-MM-DD [place name] | sky YYYY-MM-DD HH:MM [place name] [precise body 0-41]");
             }
             catch (FormatException e)
             {
@@ -80,11 +86,11 @@ namespace example
                 Console.WriteLine("tkufat " + names[i] + ": Shmuel " + new date(shmuel.day[i]) + " " + hourOf(shmuel.time[i])
                     + " | Rav Ada " + new date(ravAda.day[i]) + " " + hourOf(ravAda.time[i]));
 
-            kohav sun = new Astronomy.Pashut.sun(d.days, Place);
-            Console.WriteLine("sunrise: " + sun.zriha + "  sunset: " + sun.shkia);
+            kohav sun = new Astronomy.Pashut.sun(d.days, Place), precise = new sunMeduyak(d.days, mode.All, Place);
+            Console.WriteLine("sunrise: " + sun.zriha + "  sunset: " + sun.shkia + "  (precise: " + precise.zriha + "  " + precise.shkia + ")");
         }
 
-        static void sky(string yyyyMMdd, string hhmm, place Place)
+        static void sky(string yyyyMMdd, string hhmm, place Place, int index)
         {
             TimeSpan t;
             if (!TimeSpan.TryParseExact(hhmm, "h\\:mm", CultureInfo.InvariantCulture, out t))
@@ -94,6 +100,13 @@ namespace example
             {
                 kohavYashan star = kohavYashan.newStar(p, time, Place);
                 Console.WriteLine(star.name + ": longitude " + star.longitude + ", latitude " + star.latitude);
+            }
+            Console.WriteLine("precise (index name: longitude, latitude, distance in AU, right ascension, declination, magnitude):");
+            for (int i = index < 0 ? 0 : index; i <= (index < 0 ? 41 : index); i++)
+            {
+                kohav star = Diyuk.new_kohav(time, i, mode.All, Place);
+                Console.WriteLine(i + " " + star.name + ": " + star.longitude + ", " + star.latitude + ", " + star.distance.ToString("F6")
+                    + ", " + star.RA + ", " + star.Declination + ", " + star.magnitude.ToString("F2"));
             }
         }
     }
