@@ -1,5 +1,8 @@
 using System;
 
+// the drawing library under Mono (libgdiplus with pango) is not safe to use from two threads at once
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace tests
 {
     /// <summary>
