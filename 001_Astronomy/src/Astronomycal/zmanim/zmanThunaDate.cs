@@ -5,6 +5,7 @@ using System.Xml.Linq;
 using Degrees;
 using System;
 using Astronomy;
+using Holiday = HebrewDate.Holiday;
 
 namespace zmanim
 {

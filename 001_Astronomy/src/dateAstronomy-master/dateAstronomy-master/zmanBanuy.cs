@@ -51,7 +51,7 @@ namespace zmanim
         }
         public static zman haftara(bool ashkenaz, zman.tnaeyJalterel t = zman.tnaeyJalterel.allways)
         {
-            return new zmanParasha((ashkenaz ? zmanParasha.sugHishuv.tora : zmanParasha.sugHishuv.tanAshk), "הפטרה", t);
+            return new zmanParasha((ashkenaz ? zmanParasha.sugHishuv.haftaraAshkenaz : zmanParasha.sugHishuv.haftaraSfarad), "הפטרה", t);
         }
         public static zman dafYomi(zman.tnaeyJalterel t = zman.tnaeyJalterel.allways)
         {

@@ -31,7 +31,7 @@ namespace zmanim
         }
 
 
-        public zmanParent(int[] parents, string n, Jalterel h, place p, int ID, tnaeyJalterel t) : base(n, h, p, ID, t)
+        public zmanParent(int[] parents, string n, hour.Jalterel h, place p, int ID, tnaeyJalterel t) : base(n, h, p, ID, t)
         {
             this.parents = parents;
         }
