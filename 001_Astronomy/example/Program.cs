@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.IO;
 using Astronomy;
 using Astronomy.yashan;
 using HebrewDate;
@@ -7,6 +8,7 @@ using HebrewDate.Loasi;
 using moladot;
 using PlaceAstronomy;
 using tkufot;
+using zmanim;
 
 namespace example
 {
@@ -18,6 +20,7 @@ namespace example
         static int Main(string[] args)
         {
             Console.OutputEncoding = System.Text.Encoding.UTF8;
+            string zmanimFile = option(ref args, "--zmanim"), saveFile = option(ref args, "--save");
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             try
             {
@@ -25,18 +28,28 @@ namespace example
                 {
                     case "day" when args.Length >= 2:
                         day(args[1], placeOf(args, 2));
+                        zmanimOf(daysOf(args[1]), placeOf(args, 2), zmanimFile, saveFile);
                         return 0;
                     case "sky" when args.Length >= 3:
                         sky(args[1], args[2], placeOf(args, 3));
                         return 0;
                 }
-                Console.WriteLine("usage: example day YYYY-MM-DD [place name] | sky YYYY-MM-DD HH:MM [place name]");
+                Console.WriteLine("usage: example day YYYY-MM-DD [place name] [--zmanim FILE.zmn] [--save FILE.zmn] | sky YYYY-MM-DD HH:MM [place name]");
             }
             catch (FormatException e)
             {
                 Console.WriteLine(e.Message);
             }
             return 1;
+        }
+
+        static string option(ref string[] args, string name)
+        {
+            int i = Array.IndexOf(args, name);
+            if (i < 0 || i + 1 >= args.Length) return null;
+            string value = args[i + 1];
+            args = Array.FindAll(args, a => a != name && a != value);
+            return Path.GetFullPath(value);
         }
 
         static place placeOf(string[] args, int from)
@@ -82,6 +95,40 @@ namespace example
 
             kohav sun = new Astronomy.Pashut.sun(d.days, Place);
             Console.WriteLine("sunrise: " + sun.zriha + "  sunset: " + sun.shkia);
+        }
+
+        static void zmanimOf(int days, place Place, string zmanimFile, string saveFile)
+        {
+            if (zmanimFile == null) defaultZmanim();
+            else if (!zman.load(zmanimFile)) throw new FormatException("cannot load " + zmanimFile);
+            if (saveFile != null && !zman.save(saveFile)) throw new FormatException("cannot save " + saveFile);
+            foreach (zman z in zman.zmanimLaehatsig)
+            {
+                string result = z.Result(days, Place).ToString();
+                if (result != "") Console.WriteLine(z + ": " + result);
+            }
+        }
+
+        static void defaultZmanim()
+        {
+            const zman.tnaeyJalterel shabatHag = zman.tnaeyJalterel.shabat | zman.tnaeyJalterel.yomTov;
+            zman.Clear();
+            foreach (zman z in new[] { zmanBanuy.dateIvri(), zmanBanuy.prateyHayom(), zmanBanuy.parashatShavoua(), zmanBanuy.haftara(true),
+                zmanBanuy.amudHashahar(zmanBanuy.sugDakot.maalot, zmanBanuy.mil._18), zmanBanuy.hanahatTfilin(), zmanBanuy.nets(sugOfek.astronomy),
+                named(zmanBanuy.KriatShma(zmanBanuy.ShotHayom.MA), "מג\"א"), named(zmanBanuy.KriatShma(zmanBanuy.ShotHayom.GRA), "גר\"א"),
+                named(zmanBanuy.tfila(zmanBanuy.ShotHayom.MA), "מג\"א"), named(zmanBanuy.tfila(zmanBanuy.ShotHayom.GRA), "גר\"א"),
+                zmanBanuy.musaf(t: shabatHag | zman.tnaeyJalterel.holHamoed), zmanBanuy.hatsot(), zmanBanuy.thilatMinha(),
+                zmanBanuy.plagHaminha(zmanBanuy.ShotHayom.GRA), zmanBanuy.shkia(sugOfek.astronomy),
+                zmanBanuy.Geonim(zmanBanuy.sugDakot.maalot, zmanBanuy.mil._18), named(zmanBanuy.tsetHakohavim(zmanBanuy.sihtaTsetKohavim.Shabat, t: shabatHag), "שבת"),
+                zmanBanuy.RabenuTam(zmanBanuy.sugDakot.shavot, zmanBanuy.mil._18), zmanBanuy.zmanYareah(tirgum.Ezrahi),
+                zmanBanuy.dafYomi(), new ZmanErouaMishtamesh("אירועים", zman.tnaeyJalterel.allways) })
+                z.Add().hahlefMikoum(zman.AllZmanim.Count);
+        }
+
+        static zman named(zman z, string shita)
+        {
+            z.name += " (" + shita + ")";
+            return z;
         }
 
         static void sky(string yyyyMMdd, string hhmm, place Place)

@@ -212,7 +212,7 @@ namespace zmanim
         }
         public static zman plagHaminha(ShotHayom SH, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
         {
-            return shaaZman(SH, 11.75, "פלג המנחה", p, h, t);
+            return shaaZman(SH, 10.75, "פלג המנחה", p, h, t);
         }
         public enum sihtaTsetKohavim
         {
