@@ -60,6 +60,7 @@ namespace zmanim
         private zmanMoladTkufa(XElement element)
             : base(element)
         { Tirgum = (moladot.tirgum)System.Enum.Parse(typeof(moladot.tirgum), element.Element("tirgum").Value);
+            week = (bool)element.Element("week");
             InitialiseChild((bool)element.Element("BshkiaMoon"));
         }
 
@@ -73,6 +74,7 @@ namespace zmanim
             XElement retVal = base.ToElement(name);
             retVal.Add(new XElement("BshkiaMoon", ((zmanLevana)childs[1]).BshkiaMoon));
             retVal.Add(new XElement("tirgum", Tirgum));
+            retVal.Add(new XElement("week", week));
             return retVal;
         }
 

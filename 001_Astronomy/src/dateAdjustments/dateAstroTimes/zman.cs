@@ -145,7 +145,7 @@ namespace zmanim
             switch (h.SugYom)
             {
                 case sugDay.hol:
-                    return tnayJalterel.HasFlag(tnaeyJalterel.ragil);
+                    return tnayJalterel.HasFlag(tnaeyJalterel.ragil) || tnayJalterel.HasFlag(tnaeyJalterel.hol);
 
                 case sugDay.eroua:
                     return tnayJalterel.HasFlag(tnaeyJalterel.eroua);
@@ -206,7 +206,7 @@ namespace zmanim
 
         public virtual XElement ToElement(string name = null)
         {
-            return new XElement("zman", new XAttribute("sug", GetType().Name), new XAttribute("name", this.name) , new XElement("tnayJalterel" , tnayJalterel));
+            return new XElement("zman", new XAttribute("sug", GetType().FullName.Remove(0, "zmanim.".Length)), new XAttribute("name", this.name) , new XElement("tnayJalterel" , tnayJalterel));
         }
         public virtual Isaveble FromElement(XElement element)
         {

@@ -205,7 +205,7 @@ namespace zmanim
         {
             return new zmanLehoumra(true, new[]
                 {
-                    ((zmanHour)shaaZman(ShotHayom.GRA, 6.5, "" , p, h, tn)).ID,
+                    ((zmanHour)shaaZman(ShotHayom.GRA, 6.5, "" , p, h, tn).Add()).ID,
                     ((zmanHour)(new zmanShavot(((zmanHour)hatsot(p, h, tn)).ID, 5d / 240,
                                                   false, "", h, p, tn)).Add()).ID
                 }, "תחילת זמן מנחה", h, p, t);

@@ -34,9 +34,10 @@ namespace zmanim
 
         public override double? hishuv(double time, place Place, bool iteratsia = true)
         {
+            Place = takePlace(Place);
             if (moon)
-                return theMoon.hourTfila.Value;
-            var shem = theSun.hourTfila;
+                return theMoon.new_kohav(time, Place).hourTfila?.Value;
+            var shem = theSun.new_kohav(time, Place).hourTfila;
             if (shem != null)
             {
                 tsel = false;
@@ -45,7 +46,7 @@ namespace zmanim
             else
             {
                 tsel = true;
-                return theSun.hourTselTfila.Value;
+                return theSun.new_kohav(time, Place).hourTselTfila.Value;
             }
         }
         protected override object result(double time, place place)

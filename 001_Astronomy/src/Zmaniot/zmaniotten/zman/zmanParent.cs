@@ -55,6 +55,7 @@ namespace zmanim
                 {
                     if (zmanHour.ZmanimHour[elem] is zmanParent)
                     {
+                        yield return zmanHour.ZmanimHour[elem];
                         foreach (zmanHour I in (zmanHour.ZmanimHour[elem] as zmanParent).foreFathers())
                             yield return I;
                     }

@@ -34,7 +34,7 @@ namespace zmanim
         public override double? hishuv(double time, place Place, bool iteratsia = true)
         {
             Place = takePlace(Place);
-            var Molad = new moladot.molad(time + 1, Tirgum, time, Place, theSun);
+            var Molad = new moladot.molad(time + 2 + (week ? 6 : 0), Tirgum, time, Place, theSun);
             double timeP = Molad.time;
             switch (Delay)
             {
@@ -47,10 +47,10 @@ namespace zmanim
             if (delayWeek < 0 || delayWeek > (week ? 6 : 0)) return null;
             if (BshkiaMoon)
             {
-                var timeShkiaNullable = theMoon.new_kohav(timeP, Place).zman(1, timeP);
-                var sunTime = theSun.new_kohav(timeP, Place).zman(1, timeP);
+                var timeShkiaNullable = theMoon.new_kohav(timeP, Place).zman(1, timeP, -0.5667, true, Astronomy.kohav.view.topo);
+                var sunTime = theSun.new_kohav(timeP, Place).zman(1, timeP, -0.5667, true);
                 if (shkiamahar = !timeShkiaNullable.HasValue || timeShkiaNullable.Value < sunTime.Value)
-                    timeShkiaNullable = theMoon.new_kohav(timeP, Place).zman(1, timeP + 1);
+                    timeShkiaNullable = theMoon.new_kohav(timeP, Place).zman(1, timeP + 1, -0.5667, true, Astronomy.kohav.view.topo);
                 hourShkia = timeShkiaNullable.HasValue ? (Hour.hour)timeShkiaNullable.Value : null;
             }
             return timeP;

@@ -143,7 +143,7 @@ namespace Hour
         {
             double h = Value * 24;
             if (sug.HasFlag(Jalterel.h12))
-                h %= 12;
+                h = (h + 11) % 12 + 1;
             int hour = (int)h;
             double Minutes = (h - hour) * 60;
             bool sfarotLoKfulotHour = sug.HasFlag(Jalterel.sfarotLoKfulotHour);

@@ -62,7 +62,7 @@ namespace zmanim
             Place = takePlace(Place);
             if (sugHishuv == erouim.tkufa)
             {
-                double[] tkufotT = new tkufaAmitit(new date((int)time).shana, theSun).time;
+                double[] tkufotT = new tkufaAmitit(new date((int)time).shana, (Isun)theSun.new_kohav(time, Place)).time;
                 numTkufa = tkufotT.ToList().FindIndex(d => (int)d == (int)time);
                 return numTkufa == -1 ? new double?() : tkufotT[numTkufa];
             }
@@ -108,6 +108,14 @@ namespace zmanim
         #region NetunimXML
         private zmanAstronomy(XElement element) : base(element)
         {
+            sugHishuv = (erouim)Enum.Parse(typeof(erouim), element.Element("sugHishuv").Value);
+        }
+
+        public override XElement ToElement(string name = null)
+        {
+            XElement result = base.ToElement(name);
+            result.Add(new XElement("sugHishuv", sugHishuv));
+            return result;
         }
 
         public override Isaveble FromElement(XElement element)

@@ -43,7 +43,8 @@ namespace zmanim
 
         public override double? hishuv(double time, place Place, bool iteratsia = true)
         {
-            double? ho = theSun.new_kohav(time, takePlace(Place)).zman(shkia, time, -maalot, SD, View, true, ofek, iteratsia);
+            // a whole day is asked in the clock of its noon, which a daylight-saving change at night does not move
+            double? ho = theSun.new_kohav(time, takePlace(Place)).zman(shkia, iteratsia ? (int)time + 0.5 : time, -maalot, SD, View, true, ofek, iteratsia);
             return ho.HasValue ? (int)time + ho.Value : new double?();
         }
 
