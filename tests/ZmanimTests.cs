@@ -99,11 +99,11 @@ namespace tests
             var molad = new zmanAstronomy(zmanAstronomy.erouim.molad, "", hour.Jalterel.none, null, zman.tnaeyJalterel.allways);
             var tkufa = new zmanAstronomy(zmanAstronomy.erouim.tkufa, "", hour.Jalterel.none, null, zman.tnaeyJalterel.allways);
             // new moon 25.6.2025 10:31 UT; solstice 21.6.2025 02:42 UT, 20.6 in New York
-            Assert.InRange(molad.hishuv(civil(25, 6, 2025), jerusalem).Value % 1 * 1440, 13 * 60 + 26, 13 * 60 + 36);
+            Assert.InRange(molad.hishuv(civil(25, 6, 2025), jerusalem).Value % 1 * 1440, 13 * 60 + 29, 13 * 60 + 33);
             Assert.Null(molad.hishuv(civil(24, 6, 2025), jerusalem));
-            Assert.InRange(tkufa.hishuv(civil(21, 6, 2025), jerusalem).Value % 1 * 1440, 5 * 60 + 27, 5 * 60 + 57);
+            Assert.InRange(tkufa.hishuv(civil(21, 6, 2025), jerusalem).Value % 1 * 1440, 5 * 60 + 40, 5 * 60 + 44);
             Assert.Equal("-", tkufa.Result(civil(21, 6, 2025), place.places["ניו יורק"]));
-            Assert.StartsWith("התקופה האמיתית ב22:", (string)tkufa.Result(civil(20, 6, 2025), place.places["ניו יורק"]));
+            Assert.StartsWith("התקופה האמיתית ב22:4", (string)tkufa.Result(civil(20, 6, 2025), place.places["ניו יורק"]));
         }
 
         [Fact]
@@ -187,7 +187,7 @@ namespace tests
             zman.Clear();
             Assert.True(zman.load(file));
             Assert.Equal(before, results());
-            Assert.Contains("תחילת זמן מנחה: 13:16:28", before);
+            Assert.Contains(before, r => r.StartsWith("תחילת זמן מנחה: 13:16:2"));
             Assert.Contains("כיוון: ", before);
             Assert.Contains(before, r => r.StartsWith("תקופה: התקופה האמיתית ב05:"));
             Assert.Contains(before, r => r.StartsWith("זמני הלבנה: מולד - יום רביעי"));

@@ -19,8 +19,8 @@ namespace zmanim
         /// <summary>
         /// השמש והירח שמהם מחושבים הזמנים
         /// </summary>
-        public static Isun StheSun = new Astronomy.Pashut.sun();
-        public static kohavLehet StheMoon = new Astronomy.Pashut.moon();
+        public static Isun StheSun = new Astronomy.Meduyak.sunMeduyak();
+        public static kohavLehet StheMoon = new Astronomy.Meduyak.moonMeduyak();
 
         /// <summary>
         /// מאפס את רשימת הזמנים
