@@ -108,7 +108,7 @@ namespace example
                 Console.WriteLine("tkufat " + names[i] + ": Shmuel " + new date(shmuel.day[i]) + " " + hourOf(shmuel.time[i])
                     + " | Rav Ada " + new date(ravAda.day[i]) + " " + hourOf(ravAda.time[i]));
 
-            kohav sun = new Astronomy.Pashut.sun(d.days, Place), precise = new sunMeduyak(d.days, mode.All, Place);
+            kohav sun = new Astronomy.Pashut.sun(d.days + 0.5, Place), precise = new sunMeduyak(d.days + 0.5, mode.All, Place);
             Console.WriteLine("sunrise: " + sun.zriha + "  sunset: " + sun.shkia + "  (precise: " + precise.zriha + "  " + precise.shkia + ")");
 
             holiday.tsioni = true;
