@@ -1,0 +1,59 @@
+using System;
+using System.Windows.Forms;
+using Astronomy;
+using Astronomy.Jalterel;
+using Astronomy.Meduyak;
+using Astronomy.Meduyak.jalterel;
+using HebrewDate.Jalterel.DatePicker;
+using Xunit;
+
+namespace tests
+{
+    public class ViewerTests : LibraryTest
+    {
+        static kohav choose(Form f, int index)
+        {
+            ((ComboBox)f.Controls["comboBox1"]).SelectedIndex = index;
+            return grid(f, "propertyGrid1");
+        }
+
+        static kohav grid(Form f, string name)
+        {
+            return (kohav)((PropertyGrid)f.Controls[name]).SelectedObject;
+        }
+
+        [Fact]
+        public void EachIndexGivesItsBody()
+        {
+            using (var precise = new FormAstronomyMeduyak())
+            using (var plain = new FormAstronomy())
+                for (int i = 0; i < 42; i++)
+                {
+                    kohav k = choose(precise, i), p = choose(plain, i);
+                    string text = (string)((ComboBox)precise.Controls["comboBox1"]).Items[i];
+                    string kind = i <= 6 ? "KohavLehetMeduyak" : i <= 10 ? new[] { "pluto", "sunMeduyak", "moonMeduyak", "TselMeduyak" }[i - 7]
+                        : i <= 14 ? "astroidYadoua" : i <= 28 ? "KohavShevetYadoua" : "gvulMazalotAstronomy";
+                    Assert.Equal(kind, k.GetType().Name);
+                    Assert.Equal(i <= 9 ? text : i == 10 ? "צל" : i <= 14 ? ((astroidYadoua.astroids)(i - 11)).ToString()
+                        : i <= 28 ? ((KohavShevetYadoua.stars)(i - 15)).ToString() : (gvul)(i - 29) + "'s stars", k.name);
+                    Assert.Equal(i <= 4 ? "Astronomy.yashan" : i == 8 || i == 9 ? "Astronomy.Pashut" : null, p?.GetType().Namespace);
+                    if (p != null) Assert.Equal(text, p.name);
+                }
+        }
+
+        [Fact]
+        public void ATimeStepRecomputesTheBody()
+        {
+            using (var f = new FormAstronomyMeduyak())
+                foreach (int i in new[] { 9, 3, 15 })
+                {
+                    kohav k = choose(f, i);
+                    ((TimePicker)f.Controls["timePicker1"]).time = k.Days + 1;
+                    kohav next = grid(f, "propertyGrid1"), inter = grid(f, "propertyGrid2");
+                    Assert.Equal(k.Days + 1, next.Days, 6);
+                    Assert.NotEqual((double)k.longitude, (double)next.longitude);
+                    Assert.Equal(next.longitude, inter.longitude, 4);
+                }
+        }
+    }
+}
