@@ -42,8 +42,14 @@ namespace example
                     case "show" when args.Length >= 2 && args[1] == "pickers":
                         showPickers();
                         return 0;
+                    case "show" when args.Length >= 2 && args[1] == "astronomy":
+                        Application.Run(new Astronomy.Jalterel.FormAstronomy());
+                        return 0;
+                    case "show" when args.Length >= 2 && args[1] == "meduyak":
+                        Application.Run(new Astronomy.Meduyak.jalterel.FormAstronomyMeduyak());
+                        return 0;
                 }
-                Console.WriteLine("usage: example day YYYY-MM-DD [place name] | sky YYYY-MM-DD HH:MM [place name] [precise body 0-41] | show pickers");
+                Console.WriteLine("usage: example day YYYY-MM-DD [place name] | sky YYYY-MM-DD HH:MM [place name] [precise body 0-41] | show pickers|astronomy|meduyak");
             }
             catch (FormatException e)
             {
