@@ -121,7 +121,7 @@ namespace Astronomy.Meduyak
 
 		public override kohav new_kohav(double timeEG, place cur_place = null)
 		{
-			return new gvulMazalotAstronomy(timeEG, netia_dest, sug);
+			return new gvulMazalotAstronomy(timeEG + transferTime, netia_dest, sug);
 		}
 	}
 }

@@ -128,7 +128,7 @@ namespace Astronomy.Meduyak
 
         public override kohav new_kohav(double timeEG, place cur_place = null)
         {
-            return new KohavShevetYadoua(timeEG, star, Mode);
+            return new KohavShevetYadoua(timeEG + transferTime, star, Mode);
         }
 
         public override string name
