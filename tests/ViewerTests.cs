@@ -53,7 +53,7 @@ namespace tests
                     Assert.Equal(k.Days + 1, next.Days, 6);
                     Assert.NotEqual((double)k.longitude, (double)next.longitude);
                     Assert.Equal(next.longitude, inter.longitude, 4);
-                    Assert.Equal(next.azimut, inter.azimut, 3);
+                    Assert.Equal(next.heightT, inter.heightT, 2);
                 }
         }
     }

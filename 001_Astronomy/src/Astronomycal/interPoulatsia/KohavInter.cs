@@ -172,7 +172,7 @@ namespace Astronomy.interPoulatsia
         {
             get
             {
-                return interPoulatsia(Base.Select(b => b.distance));
+                return double.IsInfinity(Base[2].distance) ? Base[2].distance : interPoulatsia(Base.Select(b => b.distance));
             }
         }
         public override degreesRA RA
