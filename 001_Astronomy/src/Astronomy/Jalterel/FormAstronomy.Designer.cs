@@ -100,7 +100,6 @@ namespace Astronomy.Jalterel
             // 
             this.timePicker1.Location = new System.Drawing.Point(3, 0);
             this.timePicker1.Name = "timePicker1";
-            this.timePicker1.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.timePicker1.Size = new System.Drawing.Size(191, 74);
             this.timePicker1.sug = ((byte)(3));
             this.timePicker1.TabIndex = 1;
