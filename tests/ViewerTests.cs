@@ -54,6 +54,7 @@ namespace tests
                     Assert.NotEqual((double)k.longitude, (double)next.longitude);
                     Assert.Equal(next.longitude, inter.longitude, 4);
                     Assert.Equal(next.heightT, inter.heightT, 2);
+                    Assert.Equal(next.DeclinationN, inter.DeclinationN, 2);
                 }
         }
     }

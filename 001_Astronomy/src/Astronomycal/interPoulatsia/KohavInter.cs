@@ -62,7 +62,7 @@ namespace Astronomy.interPoulatsia
         }
         public override Isun newSun()
         {
-            if (kis == null) kis = new sunInterpoulatsia((Base[2] as kohavLehet).newSun());
+            if (kis == null) kis = new sunInterpoulatsia(Base[2].newSun());
             return kis.new_kohav(DaysEG, null) as Isun;
         }
 
