@@ -1,5 +1,8 @@
 using System;
 
+// the library keeps its calendar and settings in statics, as a one-threaded program does
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace tests
 {
     /// <summary>
