@@ -1,6 +1,7 @@
 using System;
 
 // the drawing library under Mono (libgdiplus with pango) is not safe to use from two threads at once
+// the library keeps its calendar and settings in statics, as a one-threaded program does
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace tests

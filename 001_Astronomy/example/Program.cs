@@ -49,7 +49,7 @@ namespace example
                         show(args[1], args.Length > 2 ? new date(daysOf(args[2])) : date.today);
                         return 0;
                 }
-                Console.WriteLine("usage: example day YYYY-MM-DD [place name] [--zmanim FILE.zmn] [--save FILE.zmn] | sky YYYY-MM-DD HH:MM [place name] [precise body 0-41] | show pickers|calendar [YYYY-MM-DD]");
+                Console.WriteLine("usage: example day YYYY-MM-DD [place name] [--zmanim FILE.zmn] [--save FILE.zmn] | sky YYYY-MM-DD HH:MM [place name] [precise body 0-41] | show pickers|calendar|astronomy|meduyak [YYYY-MM-DD]");
             }
             catch (FormatException e)
             {
@@ -202,6 +202,12 @@ namespace example
                     var calendar = new HebrewDate.Jalterel.Calendar.JaltereltHebrewCalendar(d);
                     form.ClientSize = calendar.Size;
                     form.Controls.Add(calendar);
+                    break;
+                case "astronomy":
+                    form = new Astronomy.Jalterel.FormAstronomy();
+                    break;
+                case "meduyak":
+                    form = new Astronomy.Meduyak.jalterel.FormAstronomyMeduyak();
                     break;
                 default:
                     throw new FormatException("unknown window: " + window);

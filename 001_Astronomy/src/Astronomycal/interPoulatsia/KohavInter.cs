@@ -62,7 +62,7 @@ namespace Astronomy.interPoulatsia
         }
         public override Isun newSun()
         {
-            if (kis == null) kis = new sunInterpoulatsia((Base[2] as kohavLehet).newSun());
+            if (kis == null) kis = new sunInterpoulatsia(Base[2].newSun());
             return kis.new_kohav(DaysEG, null) as Isun;
         }
 
@@ -172,7 +172,7 @@ namespace Astronomy.interPoulatsia
         {
             get
             {
-                return interPoulatsia(Base.Select(b => b.distance));
+                return double.IsInfinity(Base[2].distance) ? Base[2].distance : interPoulatsia(Base.Select(b => b.distance));
             }
         }
         public override degreesRA RA
