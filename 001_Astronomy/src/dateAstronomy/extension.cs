@@ -32,5 +32,14 @@ namespace dateAstronomy
             }
             return low;
         }
+
+        /// <summary>
+        /// ערך המאפיין בשם הנתון של העצם, או null כשאין מאפיין כזה
+        /// </summary>
+        public static object GetPropertyValue(Type type, object obj, string name, object[] index)
+        {
+            var property = type.GetProperty(name);
+            return property == null ? null : property.GetValue(obj, index);
+        }
     }
 }

@@ -34,7 +34,7 @@ namespace PlaceAstronomy.Ofek
         public Isaveble FromElement(XElement element)
         {
             var thePlace = place.places[element.Attribute("place").Value];
-            var result = element.Elements("date").Select(d => new DateWithHour.dateEzrahi((int)(double)d, (double)d, hour.Jalterel.seconds)).ToList();
+            var result = element.Elements("date").Select(d => new HebrewDate.DateWithHour.dateEzrahi((int)(double)d, (double)d, hour.Jalterel.seconds)).ToList();
             return new netuneyOfek(result, thePlace);
         }
 
@@ -54,7 +54,7 @@ namespace PlaceAstronomy.Ofek
         /// <summary>
         /// רשימת תאריכים שהיינו מחפשים
         /// </summary>
-        public List<DateWithHour.dateEzrahi> list { get; private set; }
+        public List<HebrewDate.DateWithHour.dateEzrahi> list { get; private set; }
         public place parent { get; private set; }
         #endregion
 
@@ -62,20 +62,20 @@ namespace PlaceAstronomy.Ofek
 
         /// <summary>רק שמירה</summary>
         [Obsolete("רק שמירה", true)] public netuneyOfek() { }
-        public netuneyOfek(IEnumerable<DateWithHour.dateEzrahi> list, place parent)
+        public netuneyOfek(IEnumerable<HebrewDate.DateWithHour.dateEzrahi> list, place parent)
         {
-            this.list = new List<DateWithHour.dateEzrahi>(list.OrderBy(d => d));
+            this.list = new List<HebrewDate.DateWithHour.dateEzrahi>(list.OrderBy(d => d));
             this.parent = parent;
         }
 
         #endregion
 
         #region logic
-        public ofek ToOfek(out SortedDictionary<DateWithHour.dateEzrahi, float> dateNekudotT,
-            out SortedDictionary<DateWithHour.dateEzrahi, float> dateNekudotD)
+        public ofek ToOfek(out SortedDictionary<HebrewDate.DateWithHour.dateEzrahi, float> dateNekudotT,
+            out SortedDictionary<HebrewDate.DateWithHour.dateEzrahi, float> dateNekudotD)
         {
-            dateNekudotD = new SortedDictionary<DateWithHour.dateEzrahi, float>();
-            dateNekudotT = new SortedDictionary<DateWithHour.dateEzrahi, float>();
+            dateNekudotD = new SortedDictionary<HebrewDate.DateWithHour.dateEzrahi, float>();
+            dateNekudotT = new SortedDictionary<HebrewDate.DateWithHour.dateEzrahi, float>();
             var Nekudot = new SortedDictionary<float, float>();
             var NekudotD = new SortedDictionary<float, float>();
             KeyValuePair<float, float> NekudaTemp;
@@ -98,13 +98,13 @@ namespace PlaceAstronomy.Ofek
         }
 
 
-        private static List<DateWithHour.dateEzrahi> fromHtml(List<string> text, int mShana, int meuberet, bool shkia,
+        private static List<HebrewDate.DateWithHour.dateEzrahi> fromHtml(List<string> text, int mShana, int meuberet, bool shkia,
             bool hafouh, ref int indexStart)
         {
             indexStart = text.FindIndex(indexStart, s => s.Length > 1 && int.TryParse(s[1].ToString(), out int temp));
             if (indexStart == -1 || text.Count - indexStart < 30)
                 throw new InvalidCastException("אירעה טעות בהעתקה");
-            var list = new List<DateWithHour.dateEzrahi>();
+            var list = new List<HebrewDate.DateWithHour.dateEzrahi>();
             int start, dir;
             if (hafouh)
             {
@@ -136,13 +136,13 @@ namespace PlaceAstronomy.Ofek
 
         }
 
-        private static bool addList(string S, date d, List<DateWithHour.dateEzrahi> list, bool shkia, int indexChar)
+        private static bool addList(string S, date d, List<HebrewDate.DateWithHour.dateEzrahi> list, bool shkia, int indexChar)
         {
             if (int.TryParse(S.Substring(indexChar, 1), out int hours)
                 && int.TryParse(S.Substring(indexChar + 2, 2), out int min)
                 && int.TryParse(S.Substring(indexChar + 5, 2), out int sec))
             {
-                list.Add(new DateWithHour.dateEzrahi(d.days + (shkia ? .5 : 0) + hours / 24.0 + min / 1440.0 + sec / 86400.0, hour.Jalterel.seconds));
+                list.Add(new HebrewDate.DateWithHour.dateEzrahi(d.days + (shkia ? .5 : 0) + hours / 24.0 + min / 1440.0 + sec / 86400.0, hour.Jalterel.seconds));
                 return true;
             }
             return false;
@@ -151,7 +151,7 @@ namespace PlaceAstronomy.Ofek
         {
             var text = Text.Split('\n').ToList();
             int mShana = 5000 + date.fromGimatria(text[0].Split(' ').Last()), meuberet = dateBsisi.meuberet(mShana) ? 1 : 0;
-            List<DateWithHour.dateEzrahi> list = null;
+            List<HebrewDate.DateWithHour.dateEzrahi> list = null;
             int index = 0;
             switch (sug)
             {
@@ -177,7 +177,7 @@ namespace PlaceAstronomy.Ofek
             int index = text.FindIndex(s => s != "" && int.TryParse(s.TrimStart(' ')[0].ToString(), out temp));
             if (index == -1 || text.Count - index < 446 + meuberet * 30)
                 throw new InvalidCastException("אירעה טעות בהעקתה");
-            var list = new List<DateWithHour.dateEzrahi>();
+            var list = new List<HebrewDate.DateWithHour.dateEzrahi>();
             for (int q = 0; q < (sug == 2 ? 2 : 1); q++)
             {
                 bool shkia = false;
@@ -210,7 +210,7 @@ namespace PlaceAstronomy.Ofek
 
         /// <summary>מוצא האם זוהי נקודת גג או תחתית
         /// </summary>
-        private bool isTsafon(DateWithHour.dateEzrahi d, out KeyValuePair<float, float> result)
+        private bool isTsafon(HebrewDate.DateWithHour.dateEzrahi d, out KeyValuePair<float, float> result)
         {
             theSun = new sunMeduyak((double)d, mode.All, parent);
             var Nekoda = new KeyValuePair<float, float>((float)Math.Round(theSun.azimutT, 5),
@@ -218,7 +218,7 @@ namespace PlaceAstronomy.Ofek
             result = Nekoda;
             return (Degrees.degrees)theSun.RA < 90 || (Degrees.degrees)theSun.RA > 270;
         }
-        public void Add(DateWithHour.dateEzrahi d)
+        public void Add(HebrewDate.DateWithHour.dateEzrahi d)
         {
             if (!list.Any(old => old.CompareTo(d) == 0)) list.Add(d);
             list.Sort();
