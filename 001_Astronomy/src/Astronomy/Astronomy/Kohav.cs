@@ -1302,7 +1302,7 @@ namespace Astronomy
         {
             get
             {
-                var h = zman(-1, Days, 0.5667, true, view.geo, true, sugOfek.nire);
+                var h = zman(-1, Days, 0, true, view.geo, true, sugOfek.nire);
                 return h.HasValue ? (hour)h.Value : null;
             }
         }
@@ -1313,7 +1313,7 @@ namespace Astronomy
         {
             get
             {
-                var h = zman(1, Days, 0.5667, true, view.geo, true, sugOfek.nire);
+                var h = zman(1, Days, 0, true, view.geo, true, sugOfek.nire);
                 return h.HasValue ? (hour)h.Value : null;
             }
         }
