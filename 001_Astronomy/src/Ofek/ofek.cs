@@ -154,7 +154,7 @@ namespace PlaceAstronomy.Ofek
             List<string> keep = new List<string>();
             for (int i = 0; i < Lazimut.Count; i++)
             {
-                string str = Lazimut[i].ToString("F4");
+                string str = Lazimut[i].ToString("F4", System.Globalization.CultureInfo.InvariantCulture);
                 if (keep.Contains(str))
                     continue;
                 else
@@ -162,7 +162,7 @@ namespace PlaceAstronomy.Ofek
                 element.Add(
                     new XElement("nekuda",
                             new XElement("azimut", str),
-                            new XElement("height", Lheight[i].ToString("F4"))
+                            new XElement("height", Lheight[i].ToString("F4", System.Globalization.CultureInfo.InvariantCulture))
                 ));
             }
             return element;

@@ -25,7 +25,7 @@ namespace PlaceAstronomy.Ofek
             var result = new XElement(NameElement, new XAttribute("place", parent.name));
             foreach (var VARIABLE in list)
             {
-                result.Add(new XElement("date", ((double)VARIABLE).ToString("F6")));
+                result.Add(new XElement("date", ((double)VARIABLE).ToString("F6", System.Globalization.CultureInfo.InvariantCulture)));
 
             }
             return result;
