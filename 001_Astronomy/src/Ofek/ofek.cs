@@ -29,8 +29,9 @@ namespace PlaceAstronomy.Ofek
                 mezegAvir mezeg = new mezegAvir(theSun);
                 if (har == sugOfek.harhofman2)
                 {
-                    mezeg.pressure = mezeg.pressure * Math.Exp(cur_place.govah / 7143f) / 1013.25;
-                    mezeg.temperature = (mezeg.temperature + 0.005688 * cur_place.govah + 273.15) / 273.15;
+                    double pressure = mezeg.pressure * Math.Exp(cur_place.govah / 7143f) / 1013.25;
+                    double temperature = (mezeg.temperature + 0.005688 * cur_place.govah + 273.15) / 273.15;
+                    return 0.574280588 + 0.0348 * math.sqrt(cur_place.govah) * pressure / temperature;
                 }
                 return 162.521406404 * mezeg.pressure / 1010 / (273 + mezeg.temperature); ;
             }
