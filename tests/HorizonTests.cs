@@ -44,7 +44,7 @@ namespace tests
         {
             // לוחות חי: a line per cell, the months of a day and three more lines; afternoon hours
             int year = 5785;
-            var text = new StringBuilder("שקיעה תשפ\"ה\n");
+            var text = new StringBuilder("שקיעה תשפ\"ה\n  \n");
             for (int day = 1; day <= 30; day++)
             {
                 for (int month = 1; month <= 12; month++)

@@ -174,7 +174,7 @@ namespace PlaceAstronomy.Ofek
             var text = Text.Split('\n').ToList();
             int mShana = 5000 + date.fromGimatria(text[0].Split(' ').Last()), meuberet = dateBsisi.meuberet(mShana) ? 1 : 0;
             int temp;
-            int index = text.FindIndex(s => s != "" && int.TryParse(s.TrimStart(' ')[0].ToString(), out temp));
+            int index = text.FindIndex(s => s.TrimStart(' ') != "" && int.TryParse(s.TrimStart(' ')[0].ToString(), out temp));
             if (index == -1 || text.Count - index < 446 + meuberet * 30)
                 throw new InvalidCastException("אירעה טעות בהעקתה");
             var list = new List<HebrewDate.DateWithHour.dateEzrahi>();
