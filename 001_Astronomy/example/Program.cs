@@ -42,8 +42,11 @@ namespace example
                     case "show" when args.Length >= 2 && args[1] == "pickers":
                         showPickers();
                         return 0;
+                    case "show" when args.Length >= 2 && args[1] == "ofek":
+                        showOfek(placeOf(args, 2));
+                        return 0;
                 }
-                Console.WriteLine("usage: example day YYYY-MM-DD [place name] | sky YYYY-MM-DD HH:MM [place name] [precise body 0-41] | show pickers");
+                Console.WriteLine("usage: example day YYYY-MM-DD [place name] | sky YYYY-MM-DD HH:MM [place name] [precise body 0-41] | show pickers | show ofek [place name]");
             }
             catch (FormatException e)
             {
@@ -128,6 +131,14 @@ namespace example
             form.Controls.Add(take);
             form.FormClosed += (s, e) => Console.WriteLine("TakeDate: day " + take.day + ", month " + take.month + ", weekday " + take.dayOfWeek + (take.loasi ? " (civil)" : " (Hebrew)"));
             Application.Run(form);
+        }
+
+        static void showOfek(place Place)
+        {
+            var form = new PlaceAstronomy.Jalterel.FOfek(Place, Place.OfekNire);
+            Console.WriteLine("FOfek: " + form.ShowDialog() + ", " + Place.OfekNire);
+            kohav sun = new sunMeduyak(new dateLoasi(DateTime.Today.Day, DateTime.Today.Month, DateTime.Today.Year).days + 0.5, mode.All, Place);
+            Console.WriteLine("today: sunrise " + sun.zriha + ", over the visible horizon " + sun.zrihaNire + "; sunset " + sun.shkia + ", " + sun.shkiaNire);
         }
     }
 }
