@@ -86,9 +86,10 @@ namespace dateAstronomy.Jalterel
 				flag |= (right ? TextFormatFlags.Right : TextFormatFlags.Left);
 
 			
-			float Kz = print? 6f: 1f;
-
-			TextRenderer.DrawText(G, texto, print ? printFont : Font, new Rectangle((int)(left * Kz), (int)(top * Kz), (int)(WidthColumns[x] * Kz), (int)(HeightRows[y] * Kz)), ForeColor.Color, Reka.Color, flag);
+			if (print)
+				G.DrawString(texto, Font, ForeColor, new RectangleF(left, top, WidthColumns[x], HeightRows[y]), new StringFormat { LineAlignment = StringAlignment.Center, Alignment = TextCentered ? StringAlignment.Center : right ? StringAlignment.Far : StringAlignment.Near });
+			else
+				TextRenderer.DrawText(G, texto, Font, new Rectangle((int)left, (int)top, (int)WidthColumns[x], (int)HeightRows[y]), ForeColor.Color, Reka.Color, flag);
 
 		}
 
