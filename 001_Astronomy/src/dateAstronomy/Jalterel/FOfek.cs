@@ -100,11 +100,11 @@ namespace PlaceAstronomy.Jalterel
 
                 int k = (int)((start1 + marginW / yehidaW) / delayGridW) + 1;
                 for (; k * delayGridW - marginW / yehidaW < end1; k++)
-                    drawGridH((k * delayGridW - start1) * yehidaW, k);
+                    drawGridH(marginW + (k * delayGridW - start1) * yehidaW, k);
 
                 k = (int)((end2 + marginW / yehidaW) / delayGridW) + 1;
                 for (; k * delayGridW - marginW / yehidaW < start2; k++)
-                    drawGridH(center + (k * delayGridW - end2) * yehidaW, k);
+                    drawGridH(marginW + center + (k * delayGridW - end2) * yehidaW, k);
 
                 k = (int)((minH - marginW / yehidaH2) / yehidaH) + 1;
                 for (; k * yehidaH < maxH; k++)
@@ -230,6 +230,7 @@ namespace PlaceAstronomy.Jalterel
         private void button4_Click(object sender, EventArgs e)
         {
             this.theQfek.parent.OfekNire = theQfek;
+            changed = false;
             this.DialogResult = System.Windows.Forms.DialogResult.Retry;
         }
         private void checkBox1_CheckedChanged(object sender, EventArgs e)
