@@ -139,6 +139,24 @@ namespace example
             Console.WriteLine("FOfek: " + form.ShowDialog() + ", " + Place.OfekNire);
             kohav sun = new sunMeduyak(new dateLoasi(DateTime.Today.Day, DateTime.Today.Month, DateTime.Today.Year).days + 0.5, mode.All, Place);
             Console.WriteLine("today: sunrise " + sun.zriha + ", over the visible horizon " + sun.zrihaNire + "; sunset " + sun.shkia + ", " + sun.shkiaNire);
+
+            // the horizon's points in the library's grid, printed through a print preview
+            var o = Place.OfekNire;
+            var data = new object[3, o.azimutT.Count + o.azimutD.Count + 1];
+            data[0, 0] = "אזימוט"; data[1, 0] = "רום"; data[2, 0] = "השמש הולכת";
+            for (int i = 0; i < o.azimutT.Count + o.azimutD.Count; i++)
+            {
+                bool t = i < o.azimutT.Count;
+                data[0, i + 1] = t ? o.azimutT[i] : o.azimutD[i - o.azimutT.Count];
+                data[1, i + 1] = t ? o.heightT[i] : o.heightD[i - o.azimutT.Count];
+                data[2, i + 1] = t ? "לצפון" : "לדרום";
+            }
+            var grid = new dateAstronomy.Jalterel.simpleGridText();
+            grid.setdata(data);
+            var document = new System.Drawing.Printing.PrintDocument { DocumentName = o.ToString() };
+            document.BeginPrint += (s, e) => grid.BeginPrint();
+            document.PrintPage += (s, e) => grid.PrintPage(e);
+            new PrintPreviewDialog { Document = document }.ShowDialog();
         }
     }
 }
