@@ -42,7 +42,7 @@ namespace PlaceAstronomy.Shaon
         }
         public override void changeToAnother(shaonKaits old)
         {
-            name = name;
+            name = old.name;
             base.changeToAnother(old);
         }
 

@@ -220,8 +220,8 @@ namespace PlaceAstronomy.Jalterel
 
                 if (parent.start.day < 1) throw new ChangeItemException("לא נבחר יום שבו מתחיל השעון", parent.start.CBday);
                 if (parent.start.month < 1) throw new ChangeItemException("לא נבחר חודש שבו מתחיל השעון", parent.start.CBmonth);
-                if (parent.end.day < 1) throw new ChangeItemException("לא נבחר חודש שבו נגמר השעון", parent.end.CBday);
-                if (parent.end.month < 1) throw new ChangeItemException("לא נבחר יום שבו נגמר השעון", parent.end.CBmonth);
+                if (parent.end.day < 1) throw new ChangeItemException("לא נבחר יום שבו נגמר השעון", parent.end.CBday);
+                if (parent.end.month < 1) throw new ChangeItemException("לא נבחר חודש שבו נגמר השעון", parent.end.CBmonth);
 
                 if (shaonKaits.sheonim.ContainsKey(name) && (!modeChange || oldItem.name != name))
                     throw new ChangeItemException("השם הזה כבר קיים ברשימת השעונים. בחר שם אחר", parent.TBname);
@@ -235,7 +235,9 @@ namespace PlaceAstronomy.Jalterel
 
             protected override bool ChangeItem(shaonKaits newItem, shaonKaits oldItem)
             {
+                shaonKaits.sheonim.Remove(oldItem.name);
                 oldItem.changeToAnother(newItem);
+                shaonKaits.sheonim.Add(oldItem.name, oldItem);
                 return true;
             }
 

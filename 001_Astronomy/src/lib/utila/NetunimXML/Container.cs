@@ -9,7 +9,7 @@ namespace NetunimXML {
 		public Container(string path, bool compress)
 		{
 			element=new XElement("temp");
-			XMLExtension.TryLoad(element, System.Environment.CurrentDirectory + ( this.path= path), compress);
+			XMLExtension.TryLoad(element, this.path = System.Environment.CurrentDirectory + path, compress);
 		}
 		public void freeMemory()
 		{
