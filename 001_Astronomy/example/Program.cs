@@ -45,8 +45,14 @@ namespace example
                     case "show" when args.Length >= 2 && args[1] == "ofek":
                         showOfek(placeOf(args, 2));
                         return 0;
+                    case "show" when args.Length >= 2 && args[1] == "places":
+                        showPlaces(args.Length > 2 && args[2] == "ofek");
+                        return 0;
+                    case "show" when args.Length >= 2 && args[1] == "shaon":
+                        Application.Run(new PlaceAstronomy.Jalterel.FChangeShaon(null));
+                        return 0;
                 }
-                Console.WriteLine("usage: example day YYYY-MM-DD [place name] | sky YYYY-MM-DD HH:MM [place name] [precise body 0-41] | show pickers | show ofek [place name]");
+                Console.WriteLine("usage: example day YYYY-MM-DD [place name] | sky YYYY-MM-DD HH:MM [place name] [precise body 0-41] | show pickers | show ofek [place name] | show places [ofek] | show shaon");
             }
             catch (FormatException e)
             {
@@ -130,6 +136,17 @@ namespace example
             form.Controls.Add(picker);
             form.Controls.Add(take);
             form.FormClosed += (s, e) => Console.WriteLine("TakeDate: day " + take.day + ", month " + take.month + ", weekday " + take.dayOfWeek + (take.loasi ? " (civil)" : " (Hebrew)"));
+            Application.Run(form);
+        }
+
+        static void showPlaces(bool ofek)
+        {
+            var take = new PlaceAstronomy.Jalterel.takePlace { ChangeOfek = ofek, Location = new System.Drawing.Point(10, 10) };
+            take.SelectedIndexChanged += (s, e) => Console.WriteLine("place: " + (take.place == null ? "none" : take.place.name + " (" + take.place.oreh
+                + ", " + take.place.rohav + ", zone " + take.place.Ezor + ", clock " + take.place.shaon + ")"));
+            take.buttonChangeClick += (s, e) => Console.WriteLine("editor: " + e.result);
+            var form = new Form { Text = "places", ClientSize = new System.Drawing.Size(200, 100) };
+            form.Controls.Add(take);
             Application.Run(form);
         }
 

@@ -122,8 +122,6 @@ namespace dateAstronomy.Jalterel
             // 
             // FChangeItem
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(436, 370);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel1);
