@@ -1,17 +1,21 @@
 using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Astronomy;
 using Astronomy.Meduyak;
 using Astronomy.yashan;
 using HebrewDate;
+using HebrewDate.DateWithHour;
+using HebrewDate.Holiday;
 using HebrewDate.Jalterel;
 using HebrewDate.Jalterel.DatePicker;
 using HebrewDate.Loasi;
 using moladot;
 using PlaceAstronomy;
 using tkufot;
+using zmanim;
 
 namespace example
 {
@@ -24,6 +28,7 @@ namespace example
         static int Main(string[] args)
         {
             Console.OutputEncoding = System.Text.Encoding.UTF8;
+            string zmanimFile = option(ref args, "--zmanim"), saveFile = option(ref args, "--save");
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             try
             {
@@ -31,6 +36,7 @@ namespace example
                 {
                     case "day" when args.Length >= 2:
                         day(args[1], placeOf(args, 2));
+                        zmanimOf(daysOf(args[1]), placeOf(args, 2), zmanimFile, saveFile);
                         return 0;
                     case "sky" when args.Length >= 3:
                         int index;
@@ -45,14 +51,29 @@ namespace example
                     case "show" when args.Length >= 2 && args[1] == "ofek":
                         showOfek(placeOf(args, 2));
                         return 0;
+                    case "show" when args.Length >= 2 && args[1] == "places":
+                        showPlaces(args.Length > 2 && args[2] == "ofek");
+                        return 0;
+                    case "show" when args.Length >= 2 && args[1] == "shaon":
+                        Application.Run(new PlaceAstronomy.Jalterel.FChangeShaon(null));
+                        return 0;
                 }
-                Console.WriteLine("usage: example day YYYY-MM-DD [place name] | sky YYYY-MM-DD HH:MM [place name] [precise body 0-41] | show pickers | show ofek [place name]");
+                Console.WriteLine("usage: example day YYYY-MM-DD [place name] [--zmanim FILE.zmn] [--save FILE.zmn] | sky YYYY-MM-DD HH:MM [place name] [precise body 0-41] | show pickers | show ofek [place name] | show places [ofek] | show shaon");
             }
             catch (FormatException e)
             {
                 Console.WriteLine(e.Message);
             }
             return 1;
+        }
+
+        static string option(ref string[] args, string name)
+        {
+            int i = Array.IndexOf(args, name);
+            if (i < 0 || i + 1 >= args.Length) return null;
+            string value = args[i + 1];
+            args = Array.FindAll(args, a => a != name && a != value);
+            return Path.GetFullPath(value);
         }
 
         static place placeOf(string[] args, int from)
@@ -98,6 +119,55 @@ namespace example
 
             kohav sun = new Astronomy.Pashut.sun(d.days, Place), precise = new sunMeduyak(d.days, mode.All, Place);
             Console.WriteLine("sunrise: " + sun.zriha + "  sunset: " + sun.shkia + "  (precise: " + precise.zriha + "  " + precise.shkia + ")");
+
+            holiday.tsioni = true;
+            holiday hag = new holiday(d, Place, true);
+            Console.WriteLine("holidays: " + hag + " (" + hag.SugYom + ", " + (Place.houl ? "abroad" : "Israel") + ")");
+            date shabat = d + (7 - d.yom_shavoua) % 7;
+            shabatParasha p = new parasha(shabat, Place, true).value;
+            if (p != null)
+                Console.WriteLine("parasha " + shabat + ": " + p.Parasha + " | haftara Ashkenaz: " + p.haftara(0) + " | Sefarad: " + p.haftara(1) + (p.special == "" ? "" : " | " + p.special));
+            string tahanun = new tahanoun(d).ToString();
+            Console.WriteLine("tahanun: " + (tahanun == "" ? "said" : tahanun));
+            Console.WriteLine("prayer: " + new hazkaratTfila(new dateEzrahi(d.days, 0, Place)));
+            gshamim rain = new gshamim(d, Place);
+            Console.WriteLine("rain: " + rain.stringhazkara + " | " + rain.stringSheela);
+            Console.WriteLine("daf yomi: " + new dafYomiBavli(d.days) + " | Yerushalmi: " + new dafYomiYerushalmi(d.days));
+            Console.WriteLine("mishna yomit: " + new MishnaYomit(d.days));
+        }
+
+        static void zmanimOf(int days, place Place, string zmanimFile, string saveFile)
+        {
+            if (zmanimFile == null) defaultZmanim();
+            else if (!zman.load(zmanimFile)) throw new FormatException("cannot load " + zmanimFile);
+            if (saveFile != null && !zman.save(saveFile)) throw new FormatException("cannot save " + saveFile);
+            foreach (zman z in zman.zmanimLaehatsig)
+            {
+                string result = z.Result(days, Place).ToString();
+                if (result != "") Console.WriteLine(z + ": " + result);
+            }
+        }
+
+        static void defaultZmanim()
+        {
+            const zman.tnaeyJalterel shabatHag = zman.tnaeyJalterel.shabat | zman.tnaeyJalterel.yomTov;
+            zman.Clear();
+            foreach (zman z in new[] { zmanBanuy.dateIvri(), zmanBanuy.prateyHayom(), zmanBanuy.parashatShavoua(), zmanBanuy.haftara(true),
+                zmanBanuy.amudHashahar(zmanBanuy.sugDakot.maalot, zmanBanuy.mil._18), zmanBanuy.hanahatTfilin(), zmanBanuy.nets(sugOfek.astronomy),
+                named(zmanBanuy.KriatShma(zmanBanuy.ShotHayom.MA), "מג\"א"), named(zmanBanuy.KriatShma(zmanBanuy.ShotHayom.GRA), "גר\"א"),
+                named(zmanBanuy.tfila(zmanBanuy.ShotHayom.MA), "מג\"א"), named(zmanBanuy.tfila(zmanBanuy.ShotHayom.GRA), "גר\"א"),
+                zmanBanuy.musaf(t: shabatHag | zman.tnaeyJalterel.holHamoed), zmanBanuy.hatsot(), zmanBanuy.thilatMinha(),
+                zmanBanuy.plagHaminha(zmanBanuy.ShotHayom.GRA), zmanBanuy.shkia(sugOfek.astronomy),
+                zmanBanuy.Geonim(zmanBanuy.sugDakot.maalot, zmanBanuy.mil._18), named(zmanBanuy.tsetHakohavim(zmanBanuy.sihtaTsetKohavim.Shabat, t: shabatHag), "שבת"),
+                zmanBanuy.RabenuTam(zmanBanuy.sugDakot.shavot, zmanBanuy.mil._18), zmanBanuy.zmanYareah(tirgum.Ezrahi),
+                zmanBanuy.dafYomi(), new ZmanErouaMishtamesh("אירועים", zman.tnaeyJalterel.allways) })
+                z.Add().hahlefMikoum(zman.AllZmanim.Count);
+        }
+
+        static zman named(zman z, string shita)
+        {
+            z.name += " (" + shita + ")";
+            return z;
         }
 
         static void sky(string yyyyMMdd, string hhmm, place Place, int index)
@@ -130,6 +200,17 @@ namespace example
             form.Controls.Add(picker);
             form.Controls.Add(take);
             form.FormClosed += (s, e) => Console.WriteLine("TakeDate: day " + take.day + ", month " + take.month + ", weekday " + take.dayOfWeek + (take.loasi ? " (civil)" : " (Hebrew)"));
+            Application.Run(form);
+        }
+
+        static void showPlaces(bool ofek)
+        {
+            var take = new PlaceAstronomy.Jalterel.takePlace { ChangeOfek = ofek, Location = new System.Drawing.Point(10, 10) };
+            take.SelectedIndexChanged += (s, e) => Console.WriteLine("place: " + (take.place == null ? "none" : take.place.name + " (" + take.place.oreh
+                + ", " + take.place.rohav + ", zone " + take.place.Ezor + ", clock " + take.place.shaon + ")"));
+            take.buttonChangeClick += (s, e) => Console.WriteLine("editor: " + e.result);
+            var form = new Form { Text = "places", ClientSize = new System.Drawing.Size(200, 100) };
+            form.Controls.Add(take);
             Application.Run(form);
         }
 

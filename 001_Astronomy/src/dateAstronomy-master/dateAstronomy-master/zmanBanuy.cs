@@ -51,7 +51,7 @@ namespace zmanim
         }
         public static zman haftara(bool ashkenaz, zman.tnaeyJalterel t = zman.tnaeyJalterel.allways)
         {
-            return new zmanParasha((ashkenaz ? zmanParasha.sugHishuv.tora : zmanParasha.sugHishuv.tanAshk), "הפטרה", t);
+            return new zmanParasha((ashkenaz ? zmanParasha.sugHishuv.haftaraAshkenaz : zmanParasha.sugHishuv.haftaraSfarad), "הפטרה", t);
         }
         public static zman dafYomi(zman.tnaeyJalterel t = zman.tnaeyJalterel.allways)
         {
@@ -205,14 +205,14 @@ namespace zmanim
         {
             return new zmanLehoumra(true, new[]
                 {
-                    ((zmanHour)shaaZman(ShotHayom.GRA, 6.5, "" , p, h, tn)).ID,
+                    ((zmanHour)shaaZman(ShotHayom.GRA, 6.5, "" , p, h, tn).Add()).ID,
                     ((zmanHour)(new zmanShavot(((zmanHour)hatsot(p, h, tn)).ID, 5d / 240,
                                                   false, "", h, p, tn)).Add()).ID
                 }, "תחילת זמן מנחה", h, p, t);
         }
         public static zman plagHaminha(ShotHayom SH, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
         {
-            return shaaZman(SH, 11.75, "פלג המנחה", p, h, t);
+            return shaaZman(SH, 10.75, "פלג המנחה", p, h, t);
         }
         public enum sihtaTsetKohavim
         {
