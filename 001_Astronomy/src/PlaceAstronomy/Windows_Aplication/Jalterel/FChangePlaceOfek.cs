@@ -17,7 +17,10 @@ namespace PlaceAstronomy.Jalterel
             place p = (Changer as dateAstronomy.Jalterel.FChangeItem.ItemsChanger<place>).ItemFromSource();
             FOfek f;
             if (p == null)
-                f = new FOfek();
+            {
+                NetunimXML.XMLExtension.ShowMessage(new Exception("לא נבחר מקום"));
+                return;
+            }
             else
                 f = new FOfek(p, p.OfekNire);
             if (f.ShowDialog() == DialogResult.Retry)
