@@ -64,7 +64,10 @@ namespace tests
             var jerusalem = place.places["ירושלים"];
             var times = new[] { new dateEzrahi(civil(21, 6, 2025), 0.2345, hour.Jalterel.seconds), new dateEzrahi(civil(21, 12, 2025), 0.7, hour.Jalterel.seconds) };
             string path = Path.Combine(Path.GetTempPath(), "ofek.nnr");
-            Assert.True(new XMLNetunim<netuneyOfek>(new[] { new netuneyOfek(times, jerusalem) }) { compress = true }.Save(path));
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try { Assert.True(new XMLNetunim<netuneyOfek>(new[] { new netuneyOfek(times, jerusalem) }) { compress = true }.Save(path)); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
             var back = new XMLNetunim<netuneyOfek>(path, true).list.Single();
             Assert.Same(jerusalem, back.parent);
             Assert.Equal(times.Select(t => Math.Round((double)t, 5)), back.list.Select(t => Math.Round((double)t, 5)));
