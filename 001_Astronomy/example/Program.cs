@@ -45,11 +45,20 @@ namespace example
                         else
                             sky(args[1], args[2], placeOf(args, 3), -1);
                         return 0;
+                    case "show" when args.Length >= 2 && args[1] == "ofek":
+                        showOfek(placeOf(args, 2));
+                        return 0;
+                    case "show" when args.Length >= 2 && args[1] == "places":
+                        showPlaces(args.Length > 2 && args[2] == "ofek");
+                        return 0;
+                    case "show" when args.Length >= 2 && args[1] == "shaon":
+                        Application.Run(new PlaceAstronomy.Jalterel.FChangeShaon(null));
+                        return 0;
                     case "show" when args.Length >= 2:
                         show(args[1], args.Length > 2 ? new date(daysOf(args[2])) : date.today);
                         return 0;
                 }
-                Console.WriteLine("usage: example day YYYY-MM-DD [place name] [--zmanim FILE.zmn] [--save FILE.zmn] | sky YYYY-MM-DD HH:MM [place name] [precise body 0-41] | show pickers|calendar|astronomy|meduyak [YYYY-MM-DD]");
+                Console.WriteLine("usage: example day YYYY-MM-DD [place name] [--zmanim FILE.zmn] [--save FILE.zmn] | sky YYYY-MM-DD HH:MM [place name] [precise body 0-41] | show pickers|calendar|astronomy|meduyak [YYYY-MM-DD] | show ofek [place name] | show places [ofek] | show shaon");
             }
             catch (FormatException e)
             {
@@ -213,6 +222,43 @@ namespace example
                     throw new FormatException("unknown window: " + window);
             }
             Application.Run(form);
+        }
+
+        static void showPlaces(bool ofek)
+        {
+            var take = new PlaceAstronomy.Jalterel.takePlace { ChangeOfek = ofek, Location = new System.Drawing.Point(10, 10) };
+            take.SelectedIndexChanged += (s, e) => Console.WriteLine("place: " + (take.place == null ? "none" : take.place.name + " (" + take.place.oreh
+                + ", " + take.place.rohav + ", zone " + take.place.Ezor + ", clock " + take.place.shaon + ")"));
+            take.buttonChangeClick += (s, e) => Console.WriteLine("editor: " + e.result);
+            var form = new Form { Text = "places", ClientSize = new System.Drawing.Size(200, 100) };
+            form.Controls.Add(take);
+            Application.Run(form);
+        }
+
+        static void showOfek(place Place)
+        {
+            var form = new PlaceAstronomy.Jalterel.FOfek(Place, Place.OfekNire);
+            Console.WriteLine("FOfek: " + form.ShowDialog() + ", " + Place.OfekNire);
+            kohav sun = new sunMeduyak(new dateLoasi(DateTime.Today.Day, DateTime.Today.Month, DateTime.Today.Year).days + 0.5, mode.All, Place);
+            Console.WriteLine("today: sunrise " + sun.zriha + ", over the visible horizon " + sun.zrihaNire + "; sunset " + sun.shkia + ", " + sun.shkiaNire);
+
+            // the horizon's points in the library's grid, printed through a print preview
+            var o = Place.OfekNire;
+            var data = new object[3, o.azimutT.Count + o.azimutD.Count + 1];
+            data[0, 0] = "אזימוט"; data[1, 0] = "רום"; data[2, 0] = "השמש הולכת";
+            for (int i = 0; i < o.azimutT.Count + o.azimutD.Count; i++)
+            {
+                bool t = i < o.azimutT.Count;
+                data[0, i + 1] = t ? o.azimutT[i] : o.azimutD[i - o.azimutT.Count];
+                data[1, i + 1] = t ? o.heightT[i] : o.heightD[i - o.azimutT.Count];
+                data[2, i + 1] = t ? "לצפון" : "לדרום";
+            }
+            var grid = new dateAstronomy.Jalterel.simpleGridText();
+            grid.setdata(data);
+            var document = new System.Drawing.Printing.PrintDocument { DocumentName = o.ToString() };
+            document.BeginPrint += (s, e) => grid.BeginPrint();
+            document.PrintPage += (s, e) => grid.PrintPage(e);
+            new PrintPreviewDialog { Document = document }.ShowDialog();
         }
     }
 }
