@@ -6,7 +6,14 @@ using System.Xml.Linq;
 using NetunimXML;
 using PlaceAstronomy;
 using PlaceAstronomy.Jalterel;
+using PlaceAstronomy.Shaon;
+using HebrewDate.Jalterel;
+using zmanim;
+using zmanim.Jalterel;
 using Xunit;
+
+// the forms of the editors, pickers and galgal share Mono's one WinForms loop, and the editors the library's lists
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace tests
 {
@@ -63,7 +70,6 @@ namespace tests
         public void PlaceEditorAddsChangesDeletesAndSaves()
         {
             string file = Path.GetTempFileName();
-            AXMLNetunim<place>.LastPath = file;
             using (var form = new FChangePlace(null))
             {
                 form.Show();
@@ -78,6 +84,7 @@ namespace tests
                 click(form, "Bok");
                 find<ComboBox>(form, "CBplace").SelectedItem = place.places["בדיקה ב"];
                 click(form, "Bdelete");
+                AXMLNetunim<place>.LastPath = file;
                 click(form, "Bsave");
                 place.places.Remove("בדיקה א");
             }
@@ -88,17 +95,63 @@ namespace tests
         }
 
         [Fact]
-        public void EditorShowsWhatIsMissingAndFocusesIt()
+        public void ClockEditorAddsRenamesAndDeletesARuleAPlaceFollows()
         {
-            using (var form = new FChangePlace(null))
+            string file = Path.GetTempFileName();
+            using (var form = new FChangeShaon(null))
             {
                 form.Show();
-                find<RadioButton>(form, "RBnew").Checked = true;
-                fill(form, "TBname", "בדיקה ג", "TBoreh", "35", "TBrohav", "צפון", "TBezor", "2", "TBgovah", "0");
-                Assert.Equal("לא נכתב מספר ברוחב", message(() => click(form, "Bok")));
-                Assert.True(find<TextBox>(form, "TBrohav").Focused);
-                Assert.False(place.places.ContainsKey("בדיקה ג"));
+                TakeDate start = find<TakeDate>(form, "start"), end = find<TakeDate>(form, "end");
+                fill(form, "TBname", "שעון בדיקה");
+                start.loasi = end.loasi = true;
+                start.day = 15; start.month = 3; end.day = 1; end.month = 10;
+                click(form, "Bok");
+                var test = new place(35, 31, 2, null, shaonKaits.sheonim["שעון בדיקה"], 0, "מקום שעון", false);
+                Assert.Equal(new double[] { 2, 3 }, new[] { test.ezor(civil(10, 3, 2025)), test.ezor(civil(20, 3, 2025)) });
+                fill(form, "TBname", "שעון בדיקה 2");
+                start.day = 5;
+                click(form, "Bok");
+                Assert.Equal("שעון בדיקה 2", test.shaon.name);
+                Assert.Equal(3, test.ezor(civil(10, 3, 2025)));
+                AXMLNetunim<shaonKaits>.LastPath = file;
+                click(form, "Bsave");
+                click(form, "Bdelete");
+                Assert.False(shaonKaits.sheonim.ContainsKey("שעון בדיקה 2"));
+                click(form, "Bsave");
             }
+            Assert.DoesNotContain("שעון בדיקה", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void EventEditorAddsChangesDeletesSavesAndNamesAMissingMonth()
+        {
+            string file = Path.GetTempFileName();
+            using (var form = new TakeEroua())
+            {
+                form.Show();
+                var when = find<TakeDate>(form, "takeDate1");
+                fill(form, "TBname", "אזכרה");
+                when.day = 10;
+                Assert.Equal("לא נבחר חודש", message(() => click(form, "Bok")));
+                Assert.True(find<ComboBox>(form, "CBmonth").Focused);
+                when.month = 10;
+                click(form, "Bok");
+                find<RadioButton>(form, "RBnew").Checked = true;
+                fill(form, "TBname", "יום הולדת");
+                when.loasi = true;
+                when.day = 23; when.month = 9;
+                click(form, "Bok");
+                click(form, "Bdelete");
+                find<ComboBox>(form, "comboBox1").SelectedIndex = ZmanErouaMishtamesh.listErouim.FindIndex(e => e.text == "אזכרה");
+                when.day = 11;
+                click(form, "Bok");
+                AXMLNetunim<erouaMishtamesh>.LastPath = file;
+                click(form, "Bsave");
+                ZmanErouaMishtamesh.listErouim.RemoveAll(e => e.text == "אזכרה");
+            }
+            var saved = new XMLNetunim<erouaMishtamesh>(file).list.Select(e => e.text + " " + e.yom + " " + e.hodesh + " " + e.loasi).ToList();
+            Assert.Contains("אזכרה 11 10 False", saved);
+            Assert.DoesNotContain("יום הולדת 23 9 True", saved);
         }
     }
 }

@@ -57,8 +57,11 @@ namespace example
                     case "show" when args.Length >= 2 && args[1] == "shaon":
                         Application.Run(new PlaceAstronomy.Jalterel.FChangeShaon(null));
                         return 0;
+                    case "show" when args.Length >= 2 && args[1] == "erouim":
+                        Application.Run(new zmanim.Jalterel.TakeEroua());
+                        return 0;
                 }
-                Console.WriteLine("usage: example day YYYY-MM-DD [place name] [--zmanim FILE.zmn] [--save FILE.zmn] | sky YYYY-MM-DD HH:MM [place name] [precise body 0-41] | show pickers | show ofek [place name] | show places [ofek] | show shaon");
+                Console.WriteLine("usage: example day YYYY-MM-DD [place name] [--zmanim FILE.zmn] [--save FILE.zmn] | sky YYYY-MM-DD HH:MM [place name] [precise body 0-41] | show pickers | show ofek [place name] | show places [ofek] | show shaon | show erouim");
             }
             catch (FormatException e)
             {
