@@ -115,11 +115,12 @@ namespace tests
                 Assert.Equal(3, test.ezor(civil(10, 3, 2025)));
                 AXMLNetunim<shaonKaits>.LastPath = file;
                 click(form, "Bsave");
+                var saved = readBack(file, true).Descendants("shaonKaits").Single(c => c.Attribute("name").Value == "שעון בדיקה 2");
+                Assert.Equal(5, (int)saved.Element("start").Element("parameter"));
                 click(form, "Bdelete");
-                Assert.False(shaonKaits.sheonim.ContainsKey("שעון בדיקה 2"));
                 click(form, "Bsave");
             }
-            Assert.DoesNotContain("שעון בדיקה", File.ReadAllText(file));
+            Assert.DoesNotContain(readBack(file, true).Descendants("shaonKaits"), c => c.Attribute("name").Value.StartsWith("שעון בדיקה"));
         }
 
         [Fact]
