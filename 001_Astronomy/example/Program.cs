@@ -233,7 +233,7 @@ namespace example
             take.SelectedIndexChanged += (s, e) => Console.WriteLine("place: " + (take.place == null ? "none" : take.place.name + " (" + take.place.oreh
                 + ", " + take.place.rohav + ", zone " + take.place.Ezor + ", clock " + take.place.shaon + ")"));
             take.buttonChangeClick += (s, e) => Console.WriteLine("editor: " + e.result);
-            var form = new Form { Text = "places", ClientSize = new System.Drawing.Size(200, 100) };
+            var form = new Form { Text = "places", ClientSize = new System.Drawing.Size(take.Right + 10, take.Bottom + 10) };
             form.Controls.Add(take);
             Application.Run(form);
         }
