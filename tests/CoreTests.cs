@@ -22,8 +22,14 @@ namespace tests
             var moon = kohavYashan.newStar(planets.Moon, time);
             var nextDay = kohavYashan.newStar(planets.Moon, time + 1);
             Assert.InRange(((double)nextDay.longitude - moon.longitude + 360) % 360, 11, 16);
-            foreach (planets p in new[] { planets.Merkury, planets.Venus, planets.Mars, planets.Jupiter, planets.Saturn })
-                Assert.InRange((double)kohavYashan.newStar(p, time).longitude, 0, 360);
+            var planet = new[] { planets.Merkury, planets.Venus, planets.Mars, planets.Jupiter, planets.Saturn };
+            for (int i = 0; i < planet.Length; i++)
+            {
+                var ancient = kohavYashan.newStar(planet[i], time);
+                Assert.InRange((double)ancient.longitude, 0, 360);
+                // each latitude follows the true one (Saturn −2.51°) within a degree
+                Assert.Equal(Astronomy.Meduyak.Diyuk.new_kohav(time, i, Astronomy.Meduyak.mode.All).latitude, ancient.latitude, 1.0);
+            }
         }
 
         [Fact]
@@ -102,6 +108,10 @@ namespace tests
             var sun = new Astronomy.Pashut.sun(civil(21, 12, 2025), jerusalem);
             Assert.InRange(((TimeSpan)sun.zriha).TotalMinutes, 6 * 60 + 35 - 2, 6 * 60 + 35 + 2);
             Assert.InRange(((TimeSpan)sun.shkia).TotalMinutes, 16 * 60 + 39 - 2, 16 * 60 + 39 + 2);
+            // from a height of 0 the rise and set over a height are the ordinary ones
+            var seaLevel = new Astronomy.Pashut.sun(civil(21, 12, 2025), new place(35.235f, 31.778f, 2, null, null, 0, "", false));
+            Assert.InRange((seaLevel.zrihaGovahHar.Value - seaLevel.zriha.Value) * 1440, -0.2, 0.2);
+            Assert.InRange((seaLevel.shkiaGovahHar.Value - seaLevel.shkia.Value) * 1440, -0.2, 0.2);
         }
 
         [Fact]

@@ -32,6 +32,14 @@ namespace tests
         }
 
         [Fact]
+        public void JupiterAndSaturnMagnitudes()
+        {
+            // ch. 41 (1984 formulae) with astronomia 4.3.0's VSOP87 and Saturn's ring: −2.095 and 0.602 on 23.9.2025
+            Assert.Equal(-2.095, at(3, 2460941.5).magnitude, 0.01);
+            Assert.Equal(0.602, at(4, 2460941.5).magnitude, 0.03);
+        }
+
+        [Fact]
         public void SunMoonAndNutation()
         {
             var sun = at(8, 2448908.5); // 25.b
@@ -86,6 +94,15 @@ namespace tests
                 Assert.InRange((double)body.RA, 0, 360);
                 Assert.InRange((double)body.Declination, -90, 90);
             }
+            // Vesta at opposition on 2–3 May 2025, magnitude 5.6
+            double may3 = civil(3, 5, 2025);
+            var vesta = Diyuk.new_kohav(may3, 14, mode.All);
+            Assert.InRange(((double)vesta.longitude - Diyuk.new_kohav(may3, 8, mode.All).longitude + 360) % 360, 179, 181);
+            Assert.Equal(5.6, vesta.magnitude, 0.1);
+            // Sirius's apparent place (ch. 23: proper motion, precession, nutation, aberration), astronomia 4.3.0's apparent.position
+            var sirius = at(15, 2448908.5);
+            Assert.Equal(101.212274, sirius.RA, 0.3 * second);
+            Assert.Equal(-16.702730, sirius.Declination, 0.3 * second);
         }
 
         [Fact]

@@ -93,10 +93,10 @@ namespace Astronomy.Meduyak
                     case planets.Merkury: return -0.42 + 5 * Math.Log10(HelioImAberation.distance * distance) + 0.038 * AE - 0.000273 * AE * AE + 0.000002 * AE * AE * AE;
                     case planets.Venus: return -4.40 + 5 * Math.Log10(HelioImAberation.distance * distance) + 0.0009 * AE + 0.000239 * AE * AE - 0.00000065 * AE * AE * AE;
                     case planets.Mars: return -1.52 + 5 * Math.Log10(HelioImAberation.distance * distance) + 0.016 * AE;
-                    case planets.Jupiter: return -9.40 + 5 * Math.Log10(HelioImAberation.distance * distance) + 0.05 * AE;
+                    case planets.Jupiter: return -9.40 + 5 * Math.Log10(HelioImAberation.distance * distance) + 0.005 * AE;
                     case planets.Saturn:
                         double F = Math.Abs(math.sin(SE) * math.cos((Degrees.degrees)latitude) * math.sin(longitude - ME) - math.cos(SE) * math.sin((Degrees.degrees)latitude));
-                        return -8.68 + 5 * Math.Log10(HelioImAberation.distance * distance) + 0.044 * AE - 2.6 * F + 1.25 * F * F;
+                        return -8.88 + 5 * Math.Log10(HelioImAberation.distance * distance) + 0.044 * AE - 2.6 * F + 1.25 * F * F;
                     case planets.Uranus: return -7.19 + 5 * Math.Log10(HelioImAberation.distance * distance);
                     case planets.Neptune: return -6.87 + 5 * Math.Log10(HelioImAberation.distance * distance);
                     default: throw new ArgumentOutOfRangeException();

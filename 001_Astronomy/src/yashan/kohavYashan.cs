@@ -23,7 +23,7 @@ namespace Astronomy.yashan
         /// <summary>גודל גלגל המניע במונחי מרכז העולם</summary>
         protected static double[] star_gadol = new double[] { 116.5, 683.8, 5277.9, 12147.8, 18009.5 };
         private static double[] base_govah = new double[] { 151.012135037458, 16.0121350374576, 76.5121350374576, 121.995468370791, 194.012135037458 };
-        private static double[] Sbase_rosh = new double[] { 61.012135037457995, -73.9878649625424, -13.487864962542403, 11.995468370791002, 154.012135037458 };
+        private static double[] Sbase_rosh = new double[] { 61.012135037457995, -73.9878649625424, -13.487864962542403, 11.995468370791002, 54.012135037458 };
         /// <summary>הטיית גלגל הקפה בגובה</summary>
         protected static double[] inclination_katan = new double[] { 6.25, 2.4689, 2.25, 2.5, 4.5 };
         /// <summary> הטיית גלגל המניע בגובה</summary>

@@ -1273,7 +1273,7 @@ namespace Astronomy
         {
             get
             {
-                var h = zman(-1, Days, 0.5667, true, view.geo, true, sugOfek.harhofman2);
+                var h = zman(-1, Days, 0, true, view.geo, true, sugOfek.harhofman2);
                 return h.HasValue ? (hour)h.Value : null;
             }
         }
@@ -1288,7 +1288,7 @@ namespace Astronomy
         {
             get
             {
-                var h = zman(1, Days, 0.5667, true, view.geo, true, sugOfek.harhofman2);
+                var h = zman(1, Days, 0, true, view.geo, true, sugOfek.harhofman2);
                 return h.HasValue ? (hour)h.Value : null;
             }
         }

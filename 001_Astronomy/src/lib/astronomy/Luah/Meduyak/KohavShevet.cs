@@ -82,10 +82,17 @@ namespace Astronomy.Meduyak
             RADeclination(out ra, out dec);
             coordinate3D result = new coordinate3D();
             result.distance = double.PositiveInfinity;
-            coordinate.transform_coordinateReverse(ra, dec, netiat_mazal, result);
+            coordinate.transform_coordinateReverse(ra, dec, new netiatMazal(days_grinich_ephemric).Value, result);
+            if (Mode.HasFlag(mode.Aberration))
+                Diyuk.aberation(days_grinich_ephemric, result, new sunMeduyak(cur_place, mode.None, days_grinich_ephemric).longitude);
             if (Mode.HasFlag(mode.Nutation))
                 result.longitude = (degrees)(result.longitude + new nutation(days_grinich_ephemric).Value);
             return result;
+        }
+
+        protected override degreesMinus newNetiyatMazal(double timeEG)
+        {
+            return new netiatMazal(timeEG, Mode.HasFlag(mode.Nutation)).Value;
         }
 
         public override Isun newSun()

@@ -33,14 +33,14 @@ namespace Astronomy.Meduyak
 
         static astroidYadoua()
         {
-            SSM   = new double[]{2.766412,2.773483,2.667458,2.3670775,2.572864   };
+            SSM   = new double[]{2.766412,2.773483,2.667458,2.3617075,2.572864   };
             Siii = new double[]{ 10.5835,  34.8425, 12.9711, 7.1346 , 5.3695       };
             Swww = new double[]{ 73.9844, 310.3944, 247.9936, 149.4585, 357.7118 };
             Seccen =new double[]{ 0.079116,  0.229937, 0.258898,0.089753, 0.193003     };
             Srosh = new double[]{ 80.4863,  173.1716,170.1326,103.951, 141.6928};
             Smmm = new double[]{ 189.2752, 175.4143, 73.8333, 213.2343481, 243.8043};
-            SGGG = new double[]{ 0.12, 0.11, 0.32, 0.15,0.32 }; // diameter in eretsehot radii
-            SHHH = new double[]{ 3.34,  4.13, 5.33, 6.85, 3.2 };
+            SGGG = new double[]{ 0.12, 0.11, 0.32, 0.32,0.15 }; // diameter in eretsehot radii
+            SHHH = new double[]{ 3.34,  4.13, 5.33, 3.2, 6.85 };
             SdateStart = new int[]{ 2104403, 2104403, 2104403, 2104403 };
         }
 
