@@ -1,3 +1,6 @@
+using System;
+using System.Drawing;
+using System.Linq;
 using HebrewDate;
 using HebrewDate.Jalterel.Calendar;
 using Xunit;
@@ -27,6 +30,19 @@ namespace tests
             cal.time = new date(1, 8, 5784);
             cal.changeYear(1);
             Assert.Equal("ניסן תשפ\"ה", cal.NameIvri);
+        }
+
+        [Fact]
+        public void ErevYomTovCellsHaveOneColour()
+        {
+            // ערב פסח 5786 whether Nisan is shown first or after Iyar
+            var calendar = new JaltereltHebrewCalendar(new date(1, 7, 5786));
+            Func<Color> erevPesach = () => calendar.Controls.OfType<JalterelMishbetsetDate>().Select(cell => cell.Controls["panel1"])
+                .Single(panel => panel.Visible && panel.Controls["Lholiday"].Text.Contains("ערב פסח")).BackColor;
+            Assert.Equal(Color.PaleGoldenrod, erevPesach());
+            calendar.changeMonth(1);
+            calendar.changeMonth(-1);
+            Assert.Equal(Color.PaleGoldenrod, erevPesach());
         }
     }
 }

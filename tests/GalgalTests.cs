@@ -60,6 +60,29 @@ namespace tests
         }
 
         [Fact]
+        public void TheMethodsDialogSetsTheMethods()
+        {
+            var before = (kohavYashan.ShitaM, kohavYashan.ShitaG);
+            try
+            {
+                using (var dialog = new Astronomy.yashan.jalterel.Shitot())
+                {
+                    dialog.Show();
+                    var ok = (System.Windows.Forms.Button)dialog.Controls["button1"];
+                    Assert.InRange(ok.Bottom, 0, dialog.ClientSize.Height); // the whole button shows
+                    ((System.Windows.Forms.RadioButton)dialog.Controls["groupBox1"].Controls["M6"]).Checked = true;
+                    ((System.Windows.Forms.RadioButton)dialog.Controls["groupBox2"].Controls["G2"]).Checked = true;
+                    ok.PerformClick();
+                }
+                Assert.Equal((shitaM.talmay, shitaG.Magih), (kohavYashan.ShitaM, kohavYashan.ShitaG));
+            }
+            finally
+            {
+                (kohavYashan.ShitaM, kohavYashan.ShitaG) = before;
+            }
+        }
+
+        [Fact]
         public void SavingWritesThePicture()
         {
             var picture = new tsiourKav(200, 150, 0.01);

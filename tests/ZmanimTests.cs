@@ -120,6 +120,8 @@ namespace tests
                 Assert.InRange(((double)sun.azimutT - (double)newYork.kivuTfila + 360) % 360, 179, 181);
             }
             Assert.NotEqual(direction.Result(civil(21, 6, 2025), newYork), direction.Result(civil(21, 12, 2025), newYork));
+            // in London in December neither the sun nor its shadow comes to the direction: no time
+            Assert.Equal("--:--", direction.Result(civil(21, 12, 2025), place.places["לונדון"]));
         }
 
         [Fact]

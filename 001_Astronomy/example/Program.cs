@@ -109,16 +109,19 @@ namespace example
             int roshHodesh = d.days - d.yom + 1;
             double raw = new molad(roshHodesh + 2, tirgum.None, 0).time;
             Console.WriteLine("molad: " + new date((int)raw) + ", " + new Hour.hourMolad(raw) + " from 18:00 (Jerusalem mean time)");
-            double ezrahi = new molad(roshHodesh + 2, tirgum.Ezrahi, roshHodesh, Place).time;
+            double ezrahi = new molad(roshHodesh + 2, tirgum.Ezrahi, raw, Place).time;
             Console.WriteLine("molad, place clock: " + new date((int)ezrahi) + " " + hourOf(ezrahi));
             double amiti = new moladAstronomy(ezrahi, new Astronomy.Pashut.sun(), new Astronomy.Pashut.moon(), Place, false).time;
             Console.WriteLine("true molad, place clock: " + new date((int)amiti) + " " + hourOf(amiti));
 
             string[] names = { "Nisan", "Tammuz", "Tishri", "Tevet" };
-            tkufa shmuel = new tkufatShmuel(d.shana, tirgum.Ezrahi, d.days, Place), ravAda = new tkufatRavAda(d.shana, tirgum.Ezrahi, d.days, Place);
+            tkufa rawShmuel = new tkufatShmuel(d.shana, tirgum.None), rawRavAda = new tkufatRavAda(d.shana, tirgum.None);
             foreach (int i in new[] { 2, 3, 0, 1 })
+            {
+                tkufa shmuel = new tkufatShmuel(d.shana, tirgum.Ezrahi, rawShmuel.time[i], Place), ravAda = new tkufatRavAda(d.shana, tirgum.Ezrahi, rawRavAda.time[i], Place);
                 Console.WriteLine("tkufat " + names[i] + ": Shmuel " + new date(shmuel.day[i]) + " " + hourOf(shmuel.time[i])
                     + " | Rav Ada " + new date(ravAda.day[i]) + " " + hourOf(ravAda.time[i]));
+            }
 
             kohav sun = new Astronomy.Pashut.sun(d.days + 0.5, Place), precise = new sunMeduyak(d.days + 0.5, mode.All, Place);
             Console.WriteLine("sunrise: " + sun.zriha + "  sunset: " + sun.shkia + "  (precise: " + precise.zriha + "  " + precise.shkia + ")");

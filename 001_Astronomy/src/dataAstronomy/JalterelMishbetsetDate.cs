@@ -61,7 +61,7 @@ namespace HebrewDate.Jalterel.Calendar
                 case sugDay.shabat: panel1.BackColor = Color.Aqua; break;
                 case sugDay.yomTov: panel1.BackColor = Color.PaleTurquoise; break;
                 case sugDay.tsom: panel1.BackColor = Color.PaleGreen; break;
-                case sugDay.holHamoed: panel1.BackColor = Color.PaleGoldenrod; break;
+                case sugDay.holHamoed: case sugDay.erevYomTov: panel1.BackColor = Color.PaleGoldenrod; break;
                 case sugDay.eroua: panel1.BackColor = Color.Bisque; break;
             }
             panel1.Visible = true;

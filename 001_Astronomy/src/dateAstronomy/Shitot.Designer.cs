@@ -261,6 +261,7 @@ namespace Astronomy.yashan.jalterel
 			// Shitot
 			// 
 			this.AcceptButton = this.button1;
+			this.AutoSize = true;
 			this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(331, 334);

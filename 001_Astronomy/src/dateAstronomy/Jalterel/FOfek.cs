@@ -98,12 +98,12 @@ namespace PlaceAstronomy.Jalterel
                 float yehidaW = (daf.Width - marginW * 2) / deltaW;
                 float yehidaH2 = (daf.Height - marginW) / deltaH;
 
-                int k = (int)((start1 + marginW / yehidaW) / delayGridW) + 1;
-                for (; k * delayGridW - marginW / yehidaW < end1; k++)
+                int k = (int)(start1 / delayGridW) + 1;
+                for (; k * delayGridW < end1; k++)
                     drawGridH(marginW + (k * delayGridW - start1) * yehidaW, k);
 
-                k = (int)((end2 + marginW / yehidaW) / delayGridW) + 1;
-                for (; k * delayGridW - marginW / yehidaW < start2; k++)
+                k = (int)(end2 / delayGridW) + 1;
+                for (; k * delayGridW < start2; k++)
                     drawGridH(marginW + center + (k * delayGridW - end2) * yehidaW, k);
 
                 k = (int)((minH - marginW / yehidaH2) / yehidaH) + 1;

@@ -46,7 +46,7 @@ namespace zmanim
             else
             {
                 tsel = true;
-                return theSun.new_kohav(time, Place).hourTselTfila.Value;
+                return theSun.new_kohav(time, Place).hourTselTfila?.Value;
             }
         }
         protected override object result(double time, place place)
