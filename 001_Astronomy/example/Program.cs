@@ -243,7 +243,7 @@ namespace example
 
         static void showOfek(place Place)
         {
-            var form = new PlaceAstronomy.Jalterel.FOfek(Place, Place.OfekNire);
+            using var form = new PlaceAstronomy.Jalterel.FOfek(Place, Place.OfekNire);
             Console.WriteLine("FOfek: " + form.ShowDialog() + ", " + Place.OfekNire);
             kohav sun = new sunMeduyak(new dateLoasi(DateTime.Today.Day, DateTime.Today.Month, DateTime.Today.Year).days + 0.5, mode.All, Place);
             Console.WriteLine("today: sunrise " + sun.zriha + ", over the visible horizon " + sun.zrihaNire + "; sunset " + sun.shkia + ", " + sun.shkiaNire);

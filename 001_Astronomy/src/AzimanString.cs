@@ -40,6 +40,14 @@ namespace zmanim
         private zmanString(XElement element)
             : base(element)
         {
+            options = (int?)element.Element("options") ?? 0;
+        }
+
+        public override XElement ToElement(string name = null)
+        {
+            var r = base.ToElement(name);
+            r.Add(new XElement("options", options));
+            return r;
         }
     }
 }

@@ -34,6 +34,8 @@ namespace dateAstronomy.Jalterel
          {
             components.Dispose();
          }
+         if (disposing && zipStrem != null)
+            zipStrem.Close();
          base.Dispose(disposing);
       }
 

@@ -20,6 +20,7 @@ namespace HebrewDate.Holiday
          }
          catch (System.Exception ex)
          {
+            listName = new Dictionary<hagim, string>();
             ex.ShowMessage();
          }
       }

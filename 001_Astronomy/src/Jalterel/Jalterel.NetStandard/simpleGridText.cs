@@ -109,7 +109,7 @@ namespace dateAstronomy.Jalterel
 					for (int x = 0; x < Items.GetLength(0); x++)
 					{
 
-						if (Items[x, y] == null)
+						if (Items[x, y] == null && x != 0)
 							continue;
 
 						if (x == 0)

@@ -175,7 +175,7 @@ namespace PlaceAstronomy.Ofek
             int mShana = 5000 + date.fromGimatria(text[0].Split(' ').Last()), meuberet = dateBsisi.meuberet(mShana) ? 1 : 0;
             int temp;
             int index = text.FindIndex(s => s.TrimStart(' ') != "" && int.TryParse(s.TrimStart(' ')[0].ToString(), out temp));
-            if (index == -1 || text.Count - index < 446 + meuberet * 30)
+            if (index == -1 || text.Count - index < 447 + meuberet * 30 + (sug == 2 ? 482 + meuberet * 31 : 0))
                 throw new InvalidCastException("אירעה טעות בהעקתה");
             var list = new List<HebrewDate.DateWithHour.dateEzrahi>();
             for (int q = 0; q < (sug == 2 ? 2 : 1); q++)

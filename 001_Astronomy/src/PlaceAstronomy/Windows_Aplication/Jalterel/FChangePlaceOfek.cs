@@ -25,6 +25,7 @@ namespace PlaceAstronomy.Jalterel
                 f = new FOfek(p, p.OfekNire);
             if (f.ShowDialog() == DialogResult.Retry)
                 DialogResult = DialogResult.Retry;
+            f.Dispose();
         }
 
         private void RBmodify_CheckedChanged(object sender, EventArgs e)

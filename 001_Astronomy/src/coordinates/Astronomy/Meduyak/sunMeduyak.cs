@@ -62,13 +62,13 @@ namespace Astronomy.Meduyak
                 + 0.023 * math.sin(247.5418 + JCE * 299295.6151)
                 + 0.023 * math.sin(325.1526 + JCE * 315559.5560)
                 + 0.021 * math.sin(155.1241 + JCE * 675553.2846)
-                + 7.3111 * JCE * math.sin(333.4515 + JCE * 35993.7286)
+                + 7.3111 * JCE * math.sin(333.4515 + JCE * 359993.7286)
                 + 0.305 * JCE * math.sin(330.9814 + JCE * 719987.4571)
                 + 0.010 * JCE * math.sin(328.5170 + JCE * 1079981.1857)
-                + 0.309 * Math.Pow(JCE, 2) * math.sin(241.4518 + JCE * 35993.7286)
+                + 0.309 * Math.Pow(JCE, 2) * math.sin(241.4518 + JCE * 359993.7286)
                 + 0.021 * Math.Pow(JCE, 2) * math.sin(205.0482 + JCE * 719987.4571)
                 + 0.004 * Math.Pow(JCE, 2) * math.sin(297.8610 + JCE * 4452671.1152)
-                + 0.010 * Math.Pow(JCE, 3) * math.sin(154.7066 + JCE * 35993.7286);
+                + 0.010 * Math.Pow(JCE, 3) * math.sin(154.7066 + JCE * 359993.7286);
             return val;
         }
 

@@ -47,8 +47,8 @@ namespace zmanim.Netunim
 
         protected override bool Load(XElement element)
         {
-            zman.Clear();
             if (!base.Load(element)) return false;
+            zman.Clear();
             zman.addNewRange(list);
             return true;
         }
