@@ -29,6 +29,26 @@ namespace tests
                 Assert.InRange((double)ancient.longitude, 0, 360);
                 // each latitude follows the true one (Saturn −2.51°) within a degree
                 Assert.Equal(Astronomy.Meduyak.Diyuk.new_kohav(time, i, Astronomy.Meduyak.mode.All).latitude, ancient.latitude, 1.0);
+                // every body measures the one sidereal time of the sky
+                Assert.Equal(sun.ZmanSiderali(time), ancient.ZmanSiderali(time), 9);
+            }
+            // a body stepped in time keeps its place: each rises at New York within the hour of the true one (Mercury 43 minutes early)
+            var newYork = place.places["ניו יורק"];
+            var body = new[] { (planets.sun, 8), (planets.Moon, 9), (planets.Merkury, 0), (planets.Mars, 2) };
+            foreach (var (sug, index) in body)
+                Assert.InRange((kohavYashan.newStar(sug, time, newYork).zriha.Value - Astronomy.Meduyak.Diyuk.new_kohav(time, index, Astronomy.Meduyak.mode.All, newYork).zriha.Value) * 24, -1, 1);
+            // reduced to the ecliptic, the moon's mean longitude moves by less than 0.2° and its apogee stays
+            kohavYashan.hashpaatOrehRohav = true;
+            try
+            {
+                var reduced = (moonYashan)kohavYashan.newStar(planets.Moon, time);
+                double apogee = reduced.govah;
+                Assert.InRange(Math.Abs((double)(Degrees.degreesMinus)(reduced.katanLongitude - reduced.mean)), 0.001, 0.2);
+                Assert.Equal(apogee, (double)reduced.govah);
+            }
+            finally
+            {
+                kohavYashan.hashpaatOrehRohav = false;
             }
         }
 
@@ -41,6 +61,9 @@ namespace tests
             var back = new dateLoasi(roshHashana);
             Assert.Equal((23, 9, 2025), (back.day, back.month, back.year));
             Assert.Equal("שלישי א' תשרי ה'-תשפ\"ו", roshHashana.ToString());
+            Assert.Equal(5786, date.fromGimatria(date.gimatria(5786)));
+            dateBsisi.day_shavoua(roshHashana.days, out byte weekday, out int week);
+            Assert.Equal(roshHashana.days, dateBsisi.shavoua_day(week, weekday));
         }
 
         [Fact]
@@ -62,6 +85,8 @@ namespace tests
             Assert.Equal(evening.days + 1, (evening + 1).days);
             Assert.Equal(evening.days + 1, (new HebrewDate.DateWithHour.dateEzrahi(evening.days) + 1).days);
             Assert.Equal(1, evening.yomAddToIvri);
+            Assert.Equal(evening.shkia.Value, new HebrewDate.DateWithHour.dateEzrahi(evening).shkia.Value);
+            Assert.StartsWith("למחרת בערב בשעה", new HebrewDate.DateWithHour.dateEzrahi(evening.days + 1, 0.9, newYork).Send(evening));
         }
 
         [Fact]

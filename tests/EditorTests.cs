@@ -36,9 +36,9 @@ namespace tests
         }
 
         /// <summary>
-        /// Runs the action and closes the message box it opens, returning its text.
+        /// Runs the action and closes the message boxes it opens with the answer given, returning the last one's text.
         /// </summary>
-        static string message(Action action)
+        static string message(Action action, DialogResult answer = DialogResult.Cancel)
         {
             string text = null;
             var timer = new Timer { Interval = 100 };
@@ -47,7 +47,7 @@ namespace tests
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
                 {
                     text = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
-                    box.Close();
+                    box.DialogResult = answer;
                 }
             };
             timer.Start();
@@ -150,6 +150,42 @@ namespace tests
             var saved = new XMLNetunim<erouaMishtamesh>(file).list.Select(e => e.text + " " + e.yom + " " + e.hodesh + " " + e.loasi).ToList();
             Assert.Contains("אזכרה 11 10 False", saved);
             Assert.DoesNotContain("יום הולדת 23 9 True", saved);
+        }
+
+        [Fact]
+        public void AFailedSaveOrLoadKeepsTheList()
+        {
+            string missing = Path.Combine(Path.GetTempPath(), "no such folder", "list.kal");
+            // "save the changes?" yes, and the save fails: the editor stays open
+            using (var form = new TakeEroua())
+            {
+                form.Show();
+                AXMLNetunim<erouaMishtamesh>.LastPath = missing;
+                AXMLNetunim<erouaMishtamesh>.changed = true;
+                message(form.Close, DialogResult.Yes);
+                Assert.True(form.Visible);
+                AXMLNetunim<erouaMishtamesh>.changed = false;
+            }
+            zman.Clear();
+            new zmanHag(true, "היום", zman.tnaeyJalterel.allways).Add();
+            string file = Path.GetTempFileName();
+            Assert.True(zman.save(file));
+            new zmanHag(false, "חדש", zman.tnaeyJalterel.allways).Add();
+            // nor does a table, before loading another
+            AXMLNetunim<zman>.LastPath = missing;
+            AXMLNetunim<zman>.changed = true;
+            message(() => Assert.False(zman.load(file, "לוח")), DialogResult.Yes);
+            AXMLNetunim<zman>.changed = false;
+            // a file that is missing leaves the list as it was
+            var list = new zmanim.Netunim.NetunimZman(zman.AllZmanim.ToList());
+            message(() => Assert.False(list.Load(missing)));
+            Assert.Equal(2, list.list.Count);
+            // one element saved from an empty list, and a shorter list saved over a longer one
+            Assert.True(new zmanim.Netunim.NetunimZman(new zman[0].ToList()) { single = true }.Save(file));
+            Enumerable.Range(0, 1000).Select(i => "line " + i).saveCompressed(file);
+            new[] { "line" }.saveCompressed(file);
+            Assert.Equal(new[] { "line" }, Compress.loadCompressed(file));
+            Assert.True(new FileInfo(file).Length < 100);
         }
     }
 }

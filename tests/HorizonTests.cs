@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
 using Astronomy.Meduyak;
 using HebrewDate;
 using HebrewDate.DateWithHour;
@@ -10,6 +12,7 @@ using Hour;
 using NetunimXML;
 using PlaceAstronomy;
 using PlaceAstronomy.Ofek;
+using dateAstronomy.Jalterel;
 using Xunit;
 
 namespace tests
@@ -71,6 +74,35 @@ namespace tests
             var back = new XMLNetunim<netuneyOfek>(path, true).list.Single();
             Assert.Same(jerusalem, back.parent);
             Assert.Equal(times.Select(t => Math.Round((double)t, 5)), back.list.Select(t => Math.Round((double)t, 5)));
+        }
+
+        static int rowClicked(simpleGridText grid, int y)
+        {
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, y, 0) });
+            return grid.selected.Y;
+        }
+
+        [Fact]
+        public void TheEditorsGridPlacesItsRowsAndScrollsToTheLast()
+        {
+            using (var form = new Form { ClientSize = new System.Drawing.Size(400, 300) })
+            {
+                // as the horizon editor's grids: a 25-pixel header row, set before the data comes
+                var grid = new simpleGridText { HeaderRowHeight = 25, Dock = DockStyle.Fill };
+                form.Controls.Add(grid);
+                form.Show();
+                grid.setdata(new object[2, 40]);
+                grid.setCell(1, 39, "last");
+                Assert.Equal("last", grid.columns(1)[39]);
+                Assert.Equal("last", grid.getCell(1, 39));
+                Assert.Equal(2, rowClicked(grid, 57)); // rows 1 and 2 start at 25 and 55
+                grid.HeaderRowHeight = 20;
+                Assert.Equal(2, rowClicked(grid, 52));
+                // scrolled to the end, the bottom line is the last row's
+                var bar = grid.Controls.OfType<VScrollBar>().Single();
+                bar.Value = bar.Maximum - bar.LargeChange + 1;
+                Assert.Equal(39, rowClicked(grid, grid.ClientSize.Height - 3));
+            }
         }
     }
 }

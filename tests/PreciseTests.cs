@@ -122,6 +122,13 @@ namespace tests
                     if (i < 10) Assert.Equal(a.magnitude, b.magnitude, 0.001);
                 }
             }
+            // bases taken over from an interpolator two intervals behind, the last two stepped on from them
+            var venus = at(1, 2448908.5);
+            var behind = KohavInter.New(venus);
+            var ahead = KohavInter.New(venus.new_kohav(venus.DaysEG + 30));
+            ahead.hatemBaseLeaher(behind);
+            double then = ahead.DaysEG + 0.7 * ahead.intervalInterpoulatsia;
+            Assert.Equal(venus.new_kohav(then).longitude, ahead.new_kohav(then).longitude, 0.05 * second);
         }
     }
 

@@ -169,6 +169,8 @@ namespace tests
             Assert.Equal(new[] { "x.......", ".x......", "..x.....", "...x....", "....x...", ".....x..", "......x.", ".x.....x" }, shown);
             Assert.Equal("xxxxxxxx", string.Concat(days.Select(day => new zmanTextKavoua("x", "", zman.fromInt(0)).Result(day, jerusalem))));
             Assert.Equal("", string.Concat(days.Select(day => new zmanTextKavoua("x", "", zman.fromInt(1)).Result(day, jerusalem))));
+            // weekdays, hol hamoed, erev yom tov, yom tov and events
+            Assert.Equal("x...xxxx", string.Concat(days.Select(day => new zmanTextKavoua("x", "", zman.fromInt(8)).Result(day, jerusalem).ToString() == "x" ? "x" : ".")));
         }
 
         [Fact]

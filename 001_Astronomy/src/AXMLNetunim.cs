@@ -90,7 +90,7 @@ namespace NetunimXML
             if (!changed) return false;
             switch (warning("נעשו שינוים ב" + nameElement + ".\nהאם תרצה לשמור את השינויים?"))
             {
-                case DialogResult.Yes: mysave(saveLastPath ? LastPath : null); break;
+                case DialogResult.Yes: return !mysave(saveLastPath ? LastPath : null);
                 case DialogResult.No: break;
                 case DialogResult.Cancel: return true;
             }
@@ -120,7 +120,7 @@ namespace NetunimXML
 
         public virtual XElement outputElements()
         {
-            if (singleElement) return list[0].ToElement();
+            if (singleElement && list.Count > 0) return list[0].ToElement();
             var res = new XElement(NameListElement);
             foreach (var u in list)
                 res.Add(u.ToElement());
@@ -130,7 +130,6 @@ namespace NetunimXML
         public bool Load(string path = null, string nameElement = null, bool saveLastPath = true)
         {
             if (nameElement != null && bdokChanged(nameElement, saveLastPath)) return false;
-            if (list != null) list.Clear();
             XElement c = new XElement("temp");
             if (path == null)
             {
@@ -139,6 +138,7 @@ namespace NetunimXML
                     return false;
             }
             else if (!XMLExtension.TryLoad(c, path, compressed)) return false;
+            if (list != null) list.Clear();
             if (!load(c)) return false;
             changed = false;
             LastPath = path;

@@ -87,6 +87,7 @@ namespace dateAstronomy.Jalterel
             set
             {
                 HeightRows[0] = value;
+                initialiseDisFromStart(true);
             }
         }
         private int fixColumnWidth { get { return HeaderColumnFix ? (int)WidthColumns[0] : 0; } }
@@ -202,7 +203,7 @@ namespace dateAstronomy.Jalterel
             switch (number.CompareTo(0))
             {
                 case 1:
-                    lastLeftColumn = LeftColumnsFromStart.Last() + DefaultWidthColumn;
+                    lastLeftColumn = LeftColumnsFromStart.Last() + WidthColumns.Last();
                     for (int i = 0; i < number; i++)
                     {
                         WidthColumns.Add(DefaultWidthColumn);
@@ -218,7 +219,7 @@ namespace dateAstronomy.Jalterel
             switch (number.CompareTo(0))
             {
                 case 1:
-                    lastLeftColumn = TopRowsFromStart.Last() + DefaultHeightRow;
+                    lastLeftColumn = TopRowsFromStart.Last() + HeightRows.Last();
                     for (int i = 0; i < number; i++)
                     {
                         HeightRows.Add(DefaultHeightRow);
@@ -336,14 +337,14 @@ namespace dateAstronomy.Jalterel
         /// </summary>
         public object getCell(int x, int y)
         {
-            return Items[y, x];
+            return Items[x, y];
         }
         /// <summary>
         /// modfier une cellule
         /// </summary>
         public void setCell(int x, int y, object newValue)
         {
-            Items[y, x] = newValue;
+            Items[x, y] = newValue;
             if(AutoSizeColumns) arrangeWidthColumn(x, false);
         }
 
@@ -355,7 +356,8 @@ namespace dateAstronomy.Jalterel
         }
         private void editSizeDaf()
         {
-            if (Width > 0 && Height > 0)daf = new Bitmap(Width, Height);
+            canvas.Dispose();
+            if (Width > 0 && Height > 0) { daf.Dispose(); daf = new Bitmap(Width, Height); }
             canvas = Graphics.FromImage(daf);
             refresh();}
         protected override void OnPaint(PaintEventArgs pe) { if (daf != null)pe.Graphics.DrawImageUnscaled(daf, 0, 0);}
@@ -363,7 +365,7 @@ namespace dateAstronomy.Jalterel
         public virtual void refresh()
         {
             if (dontRefresh) return;
-            if(Parent!=null) canvas.FillRectangle(new SolidBrush(Parent.BackColor ),0, 0, Width, Height);
+            if(Parent!=null) using (var brush = new SolidBrush(Parent.BackColor)) canvas.FillRectangle(brush, 0, 0, Width, Height);
             arangeCellsView();
             for (int i = 0; i < cellsVIew.Width; i++)
             {
@@ -424,6 +426,7 @@ namespace dateAstronomy.Jalterel
             G.FillRectangle(brush, left, top, WidthColumns[x], HeightRows[y]);
             G.DrawRectangle(penGrid, left, top, WidthColumns[x], HeightRows[y]);
             if (Items[x, y] != null) drawObectInCell(G, x, y, left, top,brush,print);
+            if (brush != HeaderColor && brush != BackColor) brush.Dispose();
         }/// <summary>
          /// Donne la couleur de chaque cellule
          /// </summary>
@@ -542,8 +545,9 @@ namespace dateAstronomy.Jalterel
             else 
             {
                 if (topStart > LargeChange) VSB.Value = topStart= (int)LargeChange;
-                VSB.LargeChange = Math.Min(clientHeight, (int)LargeChange) / 2;
-                VSB.Maximum = (int)LargeChange + VSB.LargeChange;
+                int mi = Math.Min(clientHeight, (int)LargeChange) / 2;
+                VSB.Maximum = (int)LargeChange + mi;
+                VSB.LargeChange = mi;
                VSB.Visible = true;
             }
 

@@ -191,6 +191,7 @@ namespace HebrewDate
                 if ((a = Array.IndexOf(gimatriaA, s)) != -1) ans += a;
                 else      if ((a = Array.IndexOf(gimatriaB, s)) != -1) ans += a*10;
                 else      if ((a = Array.IndexOf(gimatriaC, s)) != -1) ans += a*100;
+                else      if (s == "-") ans *= 1000;
             }
             return ans;
         }

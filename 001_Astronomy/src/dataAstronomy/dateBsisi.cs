@@ -212,7 +212,7 @@ namespace HebrewDate
         }
         public static int shavoua_day(int Num_shavoua, int Yom_shavoua)
         {
-            return Num_shavoua * 7 + Yom_shavoua - 2;
+            return Num_shavoua * 7 + Yom_shavoua + 2;
         }
     }
 }

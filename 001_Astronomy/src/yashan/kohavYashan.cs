@@ -59,7 +59,7 @@ namespace Astronomy.yashan
             return coordinate3D.transformeView((coordinate3D)this, (object)theSun as coordinate3D);
         }
 
-        public override kohav new_kohav(double timeEG, place cur_place = null) { return new kohavYashan(timeEG, sug, cur_place); }
+        public override kohav new_kohav(double timeEG, place cur_place = null) { return new kohavYashan(timeEG, sug, cur_place ?? this.cur_place); }
 
         /// <summary>משהב את מיקום הכוכב במועד נתון</summary>
         /// <param name="days_grinich_ephemric">ימי גריניץ אפמריס נוכחי</param>
@@ -252,7 +252,7 @@ namespace Astronomy.yashan
         [System.ComponentModel.DisplayName("מרחק ההקפה")]
         public virtual double katanDitance { get; protected set; }
 
-        protected double base_sun { get { var t1 = timeRambam * mahalah; switch (ShitaM) { case shitaM.rambam100: case shitaM.rambam354: case shitaM.raabah: default: return 7 + 3 / 60.0 + 32 / 3600.0 + t1; case shitaM.albatani: return 7.062389781 + t1; case shitaM.YesodOlam: return 5.44153090593653 + t1; case shitaM.talmay: return 0.98710615598975 + t1; } } }
+        protected double base_sun { get { var t1 = timeRambam * mahal_sun; switch (ShitaM) { case shitaM.rambam100: case shitaM.rambam354: case shitaM.raabah: default: return 7 + 3 / 60.0 + 32 / 3600.0 + t1; case shitaM.albatani: return 7.062389781 + t1; case shitaM.YesodOlam: return 5.44153090593653 + t1; case shitaM.talmay: return 0.98710615598975 + t1; } } }
         protected double mahal_sun { get { switch (ShitaM) { case shitaM.rambam100: default: return 0.9856472222222222; case shitaM.albatani: return 0.9856517698473937; case shitaM.rambam354: return 0.985652071563089; case shitaM.YesodOlam: return 0.985634858712011; case shitaM.raabah: return 0.9856352784419662; case shitaM.talmay: return 0.9856352784419662; } } }
         public override Isun newSun() { return new sunYashan(Days, cur_place); }
     }

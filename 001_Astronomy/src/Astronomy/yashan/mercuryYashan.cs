@@ -14,7 +14,7 @@ namespace Astronomy.yashan
 
         public override kohav new_kohav(double timeEG, PlaceAstronomy.place cur_place = null)
         {
-            return new mercuryYashan(timeEG, cur_place);
+            return new mercuryYashan(timeEG, cur_place ?? this.cur_place);
         }
 
         public override double yetsiatMerkaz

@@ -120,7 +120,7 @@ namespace Astronomy.interPoulatsia
         {
             for (int i = 0; i < Base.Length; i++)
                 if (i < Base.Length - 2) Base[i] = other.Base[i + 2];
-                else Base[i] = Base[i].new_kohav(Base[i].DaysEG + intervalInterpoulatsia, Base[1].cur_place);
+                else Base[i] = Base[i].new_kohav(Base[i - 1].DaysEG + intervalInterpoulatsia, Base[1].cur_place);
 
             DaysEG = Base[2].DaysEG;
         }

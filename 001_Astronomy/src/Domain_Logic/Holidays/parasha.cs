@@ -31,7 +31,7 @@ namespace HebrewDate.Holiday
         public parasha(date d, place place, bool ashkenaz)
         {
             if(dayParshot.ContainsKey((int)d.hodeshNisan) && dayParshot[(int)d.hodeshNisan].ContainsKey((int)d.yom))
-               value= dayParshot[(int)d.hodeshNisan][(int)d.yom].matim(d, place).shabat;
+               value= dayParshot[(int)d.hodeshNisan][(int)d.yom].matim(d, place)?.shabat;
         }
 
         public override string ToString()

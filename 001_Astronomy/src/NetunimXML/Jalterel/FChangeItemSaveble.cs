@@ -137,14 +137,14 @@ namespace NetunimXML.Jalterel
             }
 
             /// <summary>
-            /// שואל אם לשמור שינויים; נכונה אם המשתמש ביטל
+            /// שואל אם לשמור שינויים; נכונה אם המשתמש ביטל או שהשינויים לא נשמרו
             /// </summary>
             bool bdokChanged()
             {
                 if (!AXMLNetunim<T>.changed) return false;
                 switch (AXMLNetunim<T>.warning("נעשו שינוים ב" + nameListItemToCheckLoad + ".\nהאם תרצה לשמור את השינויים?"))
                 {
-                    case DialogResult.Yes: Bsave_Click(null, EventArgs.Empty); break;
+                    case DialogResult.Yes: Bsave_Click(null, EventArgs.Empty); return AXMLNetunim<T>.changed;
                     case DialogResult.Cancel: return true;
                 }
                 return false;

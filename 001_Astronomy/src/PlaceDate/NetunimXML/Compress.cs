@@ -42,7 +42,7 @@ namespace NetunimXML
 
         public static void saveCompressed(this IEnumerable<string> list, string path)
         {
-            using (var destination = new StreamWriter(new GZipStream(new FileStream(path, FileMode.OpenOrCreate), CompressionMode.Compress)))
+            using (var destination = new StreamWriter(new GZipStream(new FileStream(path, FileMode.Create), CompressionMode.Compress)))
             {
                 foreach (string s in list)
                     destination.WriteLine(s);
@@ -83,9 +83,9 @@ namespace NetunimXML
                         int readedNow;
                         do
                         {
-                            Array.Resize(ref r, bufferSize *= 2);
+                            if (position == r.Length) Array.Resize(ref r, bufferSize *= 2);
                             position += (readedNow = s.Read(r, position, r.Length - position));
-                        } while (readedNow >= bufferSize/2);
+                        } while (readedNow > 0);
 
                     }
                     catch (InvalidDataException)

@@ -140,7 +140,7 @@ namespace zmanim
                 return t;
             holiday h = new holiday(d, (thePlace == null ? place.fix_place : thePlace), false);
             if (tnayJalterel.HasFlag(tnaeyJalterel.hol) &&
-                (d.yom_shavoua == 0 || d.yom_shavoua == 6 || h.SugYom == sugDay.yomTov))
+                (d.yom_shavoua == 0 || d.yom_shavoua == 6 || h.SugYom == sugDay.yomTov && !tnayJalterel.HasFlag(tnaeyJalterel.yomTov)))
                 return false;
             switch (h.SugYom)
             {
@@ -231,7 +231,7 @@ namespace zmanim
 
         public static bool load(string path = null, string name = null, bool saveLastPath = true)
         {
-            return new NetunimZman().Load(path, name, saveLastPath);
+            return new NetunimZman(AllZmanim).Load(path, name, saveLastPath);
         }
 
         public static bool save(string path = null)

@@ -113,7 +113,7 @@ namespace PlaceAstronomy.Jalterel
                     drawGridW(marginH + top, k, yehidaH, marginW, true);
                     drawGridW(marginH + top, k, yehidaH, marginW, false);
                 }
-                canvas.DrawLine(new Pen(Brushes.Black, 3), center, 0, center, daf.Height);
+                using (var pen = new Pen(Brushes.Black, 3)) canvas.DrawLine(pen, center, 0, center, daf.Height);
                 PointF a; a = new PointF();
                 for (k = 0; k < azimut.Count; k++)
                 {
@@ -308,6 +308,7 @@ namespace PlaceAstronomy.Jalterel
             if (this.pathWeb != null)
                 WF.Navigate(this.pathWeb);
             this.pathWeb = null;
+            WF.Tag = null;
             WF.ShowDialog();
             if (!(WF.Tag is DialogResult))
                 return;

@@ -117,6 +117,7 @@ namespace HebrewDate.DateWithHour
             this.days = old.days;
             this.Ona = old.Ona;
             this.Dshaa = old.Dshaa;
+            this.cur_place = old.cur_place;
         }
 
         public static dateEzrahi today()
@@ -246,7 +247,10 @@ namespace HebrewDate.DateWithHour
         {
             string Ans = "";
             if (this.days == start.days + 1)
+            {
+                if (Ona == null) convertShaaToOna();
                 Ans = "למחרת " + nameOna(Ona.Value) + " ב";
+            }
             return Ans +
                 "שעה " + Dshaa;
         }

@@ -113,7 +113,7 @@ namespace Astronomy.yashan
 
         public override kohav new_kohav(double timeEG, place cur_place = null)
 	    {
-		    return new sunYashan(timeEG,cur_place);
+		    return new sunYashan(timeEG,cur_place ?? this.cur_place);
 	    }
 
 	    protected override coordinate3D days_longitude_latitude(double days_grinich_ephemric)

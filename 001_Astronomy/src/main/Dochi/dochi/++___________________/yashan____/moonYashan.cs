@@ -20,7 +20,7 @@ namespace Astronomy.yashan
         /// <param name="timeEG">הזמן באפמריות\נוצרים</param>
         /// <param name="cur_place">המקום הנוכחי</param>
         /// <returns>הירח בזמן המבוקש</returns>
-        public override kohav new_kohav(double timeEG, PlaceAstronomy.place cur_place = null) { return new moonYashan(timeEG, cur_place); }
+        public override kohav new_kohav(double timeEG, PlaceAstronomy.place cur_place = null) { return new moonYashan(timeEG, cur_place ?? this.cur_place); }
         /// <summary>
         /// ימימון ,אורך ורוחב
         /// </summary>
@@ -255,7 +255,7 @@ namespace Astronomy.yashan
                 if (hashpaatOrehRohav)
                 {
                     double meanGal = (double)maslulRohavAlGal(mean);
-                    govah = (degrees)(base_rosh + math.atan(math.cos((degrees)inclinationGadol) * math.tan(meanGal)) + (meanGal > 90 && meanGal < 270 ? 180 : 0) + mahalr);
+                    return (degrees)(base_rosh + math.atan(math.cos((degrees)inclinationGadol) * math.tan(meanGal)) + (meanGal > 90 && meanGal < 270 ? 180 : 0) + mahalr);
                 }
                 return mean;
             }
