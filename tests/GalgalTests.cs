@@ -56,6 +56,11 @@ namespace tests
                 Assert.True(Math.Abs(after.X - before.X) + Math.Abs(after.Y - before.Y) > 10);
                 Assert.Equal(Color.Plum.ToArgb(), window.picture.daf.GetPixel(after.X, after.Y).ToArgb());
                 Assert.NotEqual(Color.Plum.ToArgb(), window.picture.daf.GetPixel(before.X, before.Y).ToArgb());
+                // a new size draws on a new picture, and the old one is let go
+                var shown = window.picture.daf;
+                window.Width += 40;
+                Assert.NotSame(shown, window.picture.daf);
+                Assert.Throws<ArgumentException>(() => shown.Width);
             }
         }
 

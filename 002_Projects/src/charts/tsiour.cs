@@ -223,17 +223,18 @@ namespace galgal
             ellipse(Rmazalot, brush, merkaz, start);
             canvas.TranslateTransform(merkaz.X, merkaz.Y);
             canvas.RotateTransform((float)(255.0 + start));
+            using var pen = new Pen(Brushes.Black, 2);
             for (int i = 0; i < 12; i++)
             {
                 canvas.RotateTransform(30);
-                canvas.DrawPie(new Pen(Brushes.Black, 2), grads_data, 105, 30);
+                canvas.DrawPie(pen, grads_data, 105, 30);
                 var mazal = gvulMazalot.name((gvul)i);
                 var size = TextRenderer.MeasureText(mazal, myFixFont);
                 canvas.DrawString(mazal, myFixFont, Brushes.White, Mat_Drawstring.X - size.Width / 2, Mat_Drawstring.Y - size.Height / 2);
             }
             Rmazalot = (float)((star.godelGalgal + star.godelHakafa * godel + star.yetsiatMerkaz) * ERETS) + 1;
             grads_data = new RectangleF(-Rmazalot, -Rmazalot, Rmazalot * 2, Rmazalot * 2);
-            canvas.DrawEllipse(new Pen(Brushes.Black, 2), grads_data);
+            canvas.DrawEllipse(pen, grads_data);
             canvas.ResetTransform();
         }
 
@@ -429,7 +430,7 @@ namespace galgal
         }
         protected void FixeddrawString(PointF place, string text, float radIgoul, Brush color)
         {
-            var Efont = new Font("Arial", (int)Math.Min(ERETS * 200, 9) + 3, FontStyle.Regular);
+            using var Efont = new Font("Arial", (int)Math.Min(ERETS * 200, 9) + 3, FontStyle.Regular);
             var size = (SizeF)TextRenderer.MeasureText(text, Efont);
             var size11 = new SizeF(-size.Width / 2, radIgoul);
             canvas.DrawString(text, Efont, color, place + size11);
@@ -451,13 +452,15 @@ namespace galgal
         internal void changeSize(Size size)
         {
             if (size.Height == 0 || size.Width == 0) return;
+            this.canvas.Dispose();
+            this.daf.Dispose();
             this.daf = new Bitmap(this.width = size.Width, this.height = size.Height);
             this.canvas = Graphics.FromImage(daf);
         }
 
         public void save()
         {
-            SaveFileDialog file = new SaveFileDialog();
+            using var file = new SaveFileDialog();
             if (file.ShowDialog() == DialogResult.OK) this.daf.Save(file.FileName);
         }
 

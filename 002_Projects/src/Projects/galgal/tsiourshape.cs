@@ -18,6 +18,7 @@ namespace galgal
             pathBrush.SurroundColors = new Color[] {Color.Black ,Color.Red ,Color.Black ,Color.Black ,Color.Black ,Color.Black ,Color.Black ,Color.Black ,Color.Black ,Color.Black};
             pathBrush.WrapMode = WrapMode.Tile;
             pathBrush.CenterColor = Color.Blue;
+            Bhakafa.Dispose();
             Bhakafa = pathBrush;
             return false;
         }
