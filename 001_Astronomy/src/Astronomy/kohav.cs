@@ -143,7 +143,7 @@ namespace Astronomy
         public virtual double metsaMifgash(Func<kohav, double> thunatStar, double timeEG, double mevukash, double epsilon = 5E-323,
             double epsilonYeush = 5E-324)
         {
-            const int maxIteartion = 1000;
+            const int maxIteration = 1000;
 
             /*בשביל חישוב מצב התמדה*/
             degreesMinus last = 180;
@@ -151,7 +151,7 @@ namespace Astronomy
             /*-*/
 
 
-            for (int i = 0; i < maxIteartion && Math.Abs(last) > epsilon; i++)
+            for (int i = 0; i < maxIteration && Math.Abs(last) > epsilon; i++)
             {
                 double yChek = thunatStar(new_kohav(timeEG));
 
@@ -186,10 +186,10 @@ namespace Astronomy
         public double metsaMifgashBen2(kohav iti, Func<kohav, double> thunatStar, double timeEG, double deltaMevukash, double epsilon,
             double epsilonYeush)
         {
-            const int maxIteartion = 1000;
+            const int maxIteration = 1000;
             degreesMinus last = 180;
             degreesMinus current = 180;
-            for (int i = 0; i < maxIteartion && Math.Abs(last) > epsilon; i++)
+            for (int i = 0; i < maxIteration && Math.Abs(last) > epsilon; i++)
             {
                 degreesMinus deltaCur = thunatStar(new_kohav(timeEG)) - thunatStar(iti.new_kohav(timeEG));
                 last = Math.Abs(deltaCur) - deltaMevukash;
@@ -323,15 +323,15 @@ namespace Astronomy
             return new deltaT((int)time).Value;
         }
 
-        private place bk;
+        private place pcur_place;
 
         /// <summary>
         /// המקום הנוכחי
         /// </summary>
         public place cur_place
         {
-            get => bk;
-            private set => bk = value;
+            get => pcur_place;
+            private set => pcur_place = value;
         }
 
         private Isun ptheSun;
