@@ -46,20 +46,20 @@ namespace Astronomy
 
         public static coordinate transform_coordinate(double longitude, double latitude, double netiat_mazal, double deltaEquinox = 0)
         {
-            double x = math.cos(longitude);
+            double cosLongitude = math.cos(longitude);
             double sinLongitude = math.sin(longitude);
             double cosNetiat_mazal = math.cos(netiat_mazal);
 
-            return new coordinate(math.atan((sinLongitude * cosNetiat_mazal - math.tan(latitude) * math.sin(netiat_mazal)) / x) + (x < 0 ? 180 : 0),
+            return new coordinate(math.atan((sinLongitude * cosNetiat_mazal - math.tan(latitude) * math.sin(netiat_mazal)) / cosLongitude) + (cosLongitude < 0 ? 180 : 0),
                 math.asin(math.sin(latitude) * cosNetiat_mazal + math.cos(latitude) * math.sin(netiat_mazal) * sinLongitude)
                 );
         }
 
         public static void transform_coordinate(double longitude, double latitude, double netiat_mazal, out degreesRA RA, out degreesMinus dec)
         {
-            coordinate cee = transform_coordinate(longitude, latitude, netiat_mazal);
-            RA = new degreesRA(cee.longitude);
-            dec = cee.latitude;
+            coordinate transformed = transform_coordinate(longitude, latitude, netiat_mazal);
+            RA = new degreesRA(transformed.longitude);
+            dec = transformed.latitude;
         }
 
         public coordinate transform_coordinate(double netiat_mazal)
@@ -69,15 +69,15 @@ namespace Astronomy
 
         public static void transform_coordinateReverse(double RA, double dec, double netiat_mazal, coordinate old)
         {
-            coordinate constalition = transform_coordinate(RA, dec, -netiat_mazal);
-            old.longitude = constalition.longitude;
-            old.latitude = constalition.latitude;
+            coordinate transformed = transform_coordinate(RA, dec, -netiat_mazal);
+            old.longitude = transformed.longitude;
+            old.latitude = transformed.latitude;
         }
         public static void transform_coordinateReverse(double RA, double dec, double netiat_mazal, out degrees longitude, out degreesMinus latitude)
         {
-            coordinate constalition = transform_coordinate(RA, dec, -netiat_mazal);
-            longitude = constalition.longitude;
-            latitude = constalition.latitude;
+            coordinate transformed = transform_coordinate(RA, dec, -netiat_mazal);
+            longitude = transformed.longitude;
+            latitude = transformed.latitude;
         }
         public override string ToString()
         {
