@@ -7,7 +7,7 @@ namespace Astronomy.interPoulatsia
 {
     public class KohavInter : kohavLehet 
     {
-        private sunInterpoulatsia kis;
+        private sunInterpoulatsia sunInter;
 
         public static new KohavInter New(kohav sug)
         {
@@ -40,7 +40,7 @@ namespace Astronomy.interPoulatsia
             : base(newPlace, planets.None, timeEG)          
         {
             Base = makor.Base;
-            kis = makor.kis;
+            sunInter = makor.sunInter;
         }
         protected override degreesMinus newNetiyatMazal(double timeEG)
         {
@@ -62,8 +62,8 @@ namespace Astronomy.interPoulatsia
         }
         public override Isun newSun()
         {
-            if (kis == null) kis = new sunInterpoulatsia(Base[2].newSun());
-            return kis.new_kohav(DaysEG, null) as Isun;
+            if (sunInter == null) sunInter = new sunInterpoulatsia(Base[2].newSun());
+            return sunInter.new_kohav(DaysEG, null) as Isun;
         }
 
 
@@ -132,22 +132,22 @@ namespace Astronomy.interPoulatsia
 
             var ps = parameters.ToArray();
 
-            double stayl1 = (degreesMinus)(ps[1] - ps[0]);
-            double stayl2 = (degreesMinus)(ps[2] - ps[1]);
-            double stayl3 = (degreesMinus)(ps[3] - ps[2]);
-            double stayl4 = (degreesMinus)(ps[4] - ps[3]);
+            double delta1 = (degreesMinus)(ps[1] - ps[0]);
+            double delta2 = (degreesMinus)(ps[2] - ps[1]);
+            double delta3 = (degreesMinus)(ps[3] - ps[2]);
+            double delta4 = (degreesMinus)(ps[4] - ps[3]);
 
 
-            var derevaSecond = (stayl3 - stayl2);
-            var derevatFirst2 = derevaSecond - (stayl2 - stayl1);
-            var derevatFurth2 = stayl4 - stayl3 - derevaSecond;
-            var derevatFurth = derevatFurth2 - derevatFirst2;
+            var deltaSecond = (delta3 - delta2);
+            var deltaThird1 = deltaSecond - (delta2 - delta1);
+            var deltaThird2 = delta4 - delta3 - deltaSecond;
+            var deltaFourth = deltaThird2 - deltaThird1;
 
             double t = x / Base[0].intervalInterpoulatsia;
             double t2 = t * t;
             double t3 = t2 * t;
-            return t * ((stayl2 + stayl3) / 2 - (derevatFirst2 + derevatFurth2) / 12) + t2 * (
-                        derevaSecond / 2 - derevatFurth / 24) + t3 * (derevatFirst2 + derevatFurth2) / 12 + t3 * t * (derevatFurth) / 24 + ps[2];
+            return t * ((delta2 + delta3) / 2 - (deltaThird1 + deltaThird2) / 12) + t2 * (
+                        deltaSecond / 2 - deltaFourth / 24) + t3 * (deltaThird1 + deltaThird2) / 12 + t3 * t * (deltaFourth) / 24 + ps[2];
         }
         protected virtual double intervalLivnotHadash { get { return intervalInterpoulatsia; } }
         
