@@ -47,12 +47,12 @@ namespace Astronomy.Pashut
         {
             sun sun = new sun(--days, cur_place); moon moon = new moon(days, cur_place);
             if (((moon.longitude - sun.longitude + 360) % 360) > 180) return false;
-            var ne = sun.shkia;
-            var l = moon.shkia;
-            if (l == null) return false;
-            var ot = days + ne.Value + 0.6 * (l.Value - ne.Value);
-            sun = new sun(ot, cur_place);
-            moon = new moon(ot, cur_place);
+            var shkiatShemesh = sun.shkia;
+            var shkiatYareah = moon.shkia;
+            if (shkiatYareah == null) return false;
+            var zmanBdika = days + shkiatShemesh.Value + 0.6 * (shkiatYareah.Value - shkiatShemesh.Value);
+            sun = new sun(zmanBdika, cur_place);
+            moon = new moon(zmanBdika, cur_place);
             double sHidot = coordinate.elongation(sun.azimut, sun.heightT, moon.azimut, moon.heightT);
             double diff = moon.heightT - sun.heightT;
             return sHidot > 30 || diff + 0.8 * sHidot > 20;
