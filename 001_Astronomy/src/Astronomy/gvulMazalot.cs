@@ -8,13 +8,13 @@ namespace Astronomy
     public class gvulMazalot : coordinate
     {
         static string[] names = {"טלה", "שור", "תאומים", "סרטן", "אריה", "בתולה", "מאזניים", "עקרב", "קשת", "גדי", "דלי", "דגים"};
-        gvul kb;
+        gvul psug;
 
         public gvulMazalot(gvul sug)
         {
             this.sug = sug;
         }
-        public gvul sug { get { return kb; } protected set{ kb = value; } }
+        public gvul sug { get { return psug; } protected set{ psug = value; } }
 
         public override Degrees.degrees longitude
         {

@@ -2,7 +2,7 @@ namespace Astronomy
 {
    class zmanSiderali
    {
-      Degrees.degreesRA de;
+      Degrees.degreesRA pValue;
       public zmanSiderali(double days_grinich)
       {
          decimal T=((decimal)days_grinich + 347997.5m - 2451545M)/36525;
@@ -10,6 +10,6 @@ namespace Astronomy
          Value = (Degrees.degreesRA)(double)GMST;
       }
 
-      public Degrees.degreesRA Value { get => de; set => de=value; }
+      public Degrees.degreesRA Value { get => pValue; set => pValue=value; }
    }
 }
