@@ -52,30 +52,30 @@ namespace Degrees
             if (Kvutsut == 0) return Value.ToString("F" + Decimals.ToString());
 
             var separs = separartors;
-            var doubles = new List<string>();
+            var parts = new List<string>();
             double faku = Value / DiviseValueForString;
             if (faku < 0)
             {
-                doubles.Add("-");
+                parts.Add("-");
                 faku = -faku;
             }
             double bneMate = math.powI(60, Kvutsut);
             faku = Math.Round(faku * bneMate, Decimals) / bneMate;
             if (faku > 360 / DiviseValueForString - 1e-16) faku = 0;
             int sug = (int)faku;
-            doubles.Add(sug.ToString() + separs[0]);
+            parts.Add(sug.ToString() + separs[0]);
 
             int Sokef=1;
             while (Sokef < Kvutsut)
             {
                 faku = (faku - sug) * 60;
                 sug = (int)faku;
-                doubles.Add(sug.ToString("00") + separs[Sokef++]);
+                parts.Add(sug.ToString("00") + separs[Sokef++]);
             }
 
             faku = (faku - sug) * 60;
-            doubles.Add((faku < 10 ? "0" : "") + faku.ToString("F" + Decimals.ToString()) + separs[Sokef]);
-            return String.Join(" ", doubles.ToArray());
+            parts.Add((faku < 10 ? "0" : "") + faku.ToString("F" + Decimals.ToString()) + separs[Sokef]);
+            return String.Join(" ", parts.ToArray());
         }
 
 
