@@ -200,7 +200,7 @@ namespace Astronomy
                 current = last;
                 degreesMinus deltaNext = thunatStar(new_kohav(timeEG + shniya)) - thunatStar(iti.new_kohav(timeEG + shniya));
 
-                double shipua = new degreesMinus((double)deltaNext - (double)deltaCur) / shniya;
+                double shipua = new degreesMinus(deltaNext - deltaCur) / shniya;
 
                 timeEG += last / shipua * (deltaCur > 0 ? -1 : 1);
             }

@@ -16,7 +16,7 @@ namespace Astronomy
             place cur_place = theSun.cur_place;
             var mean = theSun.mean;
 
-            double vShana = math.cos((double)mean - 128) / 2;
+            double vShana = math.cos(mean - 128) / 2;
             double vYamim = math.cos((days - (int)days) * 360 + cur_place.oreh - 218) / 2;
             pressure = 1010 + 10 * math.sin(2 * cur_place.rohav);
             if (cur_place.rohav < -45) pressure += (cur_place.rohav + 45) / 3;

@@ -28,7 +28,7 @@ namespace Astronomy
         public degrees mean { get { return parent.theSun.mean + 180; } }
 
         public coordinate3D days_longitude_latitude(Isun theSun,double distance) 
-        {return new coordinate3D((degrees)theSun.longitude + 180, (degreesMinus)(-(degrees)theSun.latitude), distance); }
+        {return new coordinate3D(theSun.longitude + 180, (degreesMinus)(-(degrees)theSun.latitude), distance); }
 
         /// <summary>
         /// קוטר גלגלי

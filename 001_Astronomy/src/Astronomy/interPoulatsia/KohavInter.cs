@@ -96,7 +96,7 @@ namespace Astronomy.interPoulatsia
         {
             get
             {
-                return Base[2] is Itsel ? interPoulatsia(Base.Select(b => (double)b.radGuf)) : Base[2].radGuf;
+                return Base[2] is Itsel ? interPoulatsia(Base.Select(b => b.radGuf)) : Base[2].radGuf;
             }
         }
 

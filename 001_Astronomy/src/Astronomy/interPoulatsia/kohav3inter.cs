@@ -14,7 +14,7 @@ namespace Astronomy.interPoulatsia
             : base(sug, true)
         {
             for (int i = 0; i < Bases.Length; i++)
-                Bases[i] = (KohavInter)pNew(sug.new_kohav(sug.DaysEG + (i - 1) * 2 * sug.intervalInterpoulatsia));
+                Bases[i] = pNew(sug.new_kohav(sug.DaysEG + (i - 1) * 2 * sug.intervalInterpoulatsia));
             Bases[0].Base.CopyTo(Base, 0);
         }
         public kohav3inter(kohav3inter makor, double timeEG, PlaceAstronomy.place newPlace)
