@@ -31,8 +31,7 @@ namespace Number
                 return false;
             else
             {
-                NullableNumber<T> other1 = other as NullableNumber<T>;
-                return other1.Value.Equals(Value);
+                return (other as NullableNumber<T>).Value.Equals(Value);
             }
 		}
 		public override int GetHashCode() {return Value.GetHashCode();}
