@@ -33,8 +33,8 @@ namespace Astronomy.Meduyak
             mTv[1] = (days_grinich_ephemric + 347997.5 - 2451545) / 365250.0;
             for (int i = 2; i < 6; i++) mTv[i] = mTv[1] * mTv[i - 1];
             return new coordinate3D(
-                (Degrees.degrees)(hishuvmiparameter(L_par, mTv) / 100000000/0.017453292519943295),
-                (Degrees.degreesMinus)(hishuvmiparameter(B_par, mTv) / 100000000/ 0.017453292519943295),
+                (Degrees.degrees)(hishuvmiparameter(L_par, mTv) / 100000000/math.RAD),
+                (Degrees.degreesMinus)(hishuvmiparameter(B_par, mTv) / 100000000/ math.RAD),
                 hishuvmiparameter(R_par, mTv) / 100000000
                 );
         }

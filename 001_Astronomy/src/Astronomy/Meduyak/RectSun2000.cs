@@ -41,8 +41,8 @@ namespace Astronomy.Meduyak
             B[3] = 276 * Math.Cos(0.595 + 6283.076 * T) + 17 * Math.Cos(3.14 + 0 * T) + 4 * Math.Cos(0.12 + 12566.15 * T);
             B[4] = 6 * Math.Cos(2.27 + 6283.08 * T) + 1 * Math.Cos(0 + 0 * T);
 
-            LongitudeEarth = (L[0] + L[1] * T + L[2] * math.powI(T, 2) + L[3] * math.powI(T, 3) + L[4] * math.powI(T, 4)) / 100000000 / 0.017453292519943295;
-            double B2 = (B[0] + B[1] * T + B[2] * math.powI(T, 2) + B[3] * math.powI(T, 3) + B[4] * math.powI(T, 4)) / 100000000 / 0.017453292519943295;
+            LongitudeEarth = (L[0] + L[1] * T + L[2] * math.powI(T, 2) + L[3] * math.powI(T, 3) + L[4] * math.powI(T, 4)) / 100000000 / math.RAD;
+            double B2 = (B[0] + B[1] * T + B[2] * math.powI(T, 2) + B[3] * math.powI(T, 3) + B[4] * math.powI(T, 4)) / 100000000 / math.RAD;
             double R2 = (R[0] + R[1] * T + R[2] * math.powI(T, 2) + R[3] * math.powI(T, 3) + R[4] * math.powI(T, 4)) / 100000000;
             double X0 = R2 * math.cos(B2) * math.cos(LongitudeEarth);
             double Y0 = R2 * math.cos(B2) * math.sin(LongitudeEarth);

@@ -182,7 +182,7 @@ namespace Astronomy.Meduyak
             double E00 = E0;
             for (i = 0; i < 8; i++)
             {
-                E = M + eccent / 0.017453292519943295 * math.sin(E);
+                E = M + eccent / math.RAD * math.sin(E);
                 if ((E00 - E0) * (E0 - E) > 0)
                     E = E + (E - E0) * (E0 - E) / (E00 - E0);
                 E00 = E0;
