@@ -73,7 +73,7 @@ namespace Astronomy.Meduyak
         }
 
         protected virtual int numStar { get { return (int)sug; } }
-        public override double radGuf { get { switch (sug) { case planets.Merkury: return (double)2439.5; case planets.Venus: return (double)6051.661; case planets.Mars: return 1698.1 * 2; case planets.Jupiter: return (double)71492; case planets.Saturn: return 60267.83963; case planets.Uranus: return 25558.98316; case planets.Neptune: return 24764; default: throw new ArgumentOutOfRangeException(); } } }
+        public override double radGuf { get { switch (sug) { case planets.Merkury: return 2439.5; case planets.Venus: return 6051.661; case planets.Mars: return 1698.1 * 2; case planets.Jupiter: return (double)71492; case planets.Saturn: return 60267.83963; case planets.Uranus: return 25558.98316; case planets.Neptune: return 24764; default: throw new ArgumentOutOfRangeException(); } } }
 
         public override double magnitude
         {//from formulas by wikipedia 3 jun 19 & https://www.cosmos.esa.int/web/gaia-users/article/colour-calibration-gi-em-conversions-g (12 jun 19)

@@ -29,7 +29,7 @@ namespace Astronomy.Meduyak.jalterel
         {
             base.timePicker1_dateChanged(sender, parent, e);
             if (propertyGrid2 != null) propertyGrid2.SelectedObject =
-                    kohavSeleted2 = ((Astronomy.kohav)kohavSeleted2.new_kohav(timePicker1.time - kohavSeleted2.transferTime)) as Astronomy.interPoulatsia.KohavInter;
+                    kohavSeleted2 = kohavSeleted2.new_kohav(timePicker1.time - kohavSeleted2.transferTime) as Astronomy.interPoulatsia.KohavInter;
         }
 
         private void InitializeComponent()
