@@ -136,8 +136,7 @@ namespace Astronomy.Meduyak
 			{
 				var nut = new nutation(days_grinich_ephemric);
 				ans.longitude = (Degrees.degrees)(ans.longitude + nut.Value);
-				coordinate3D pShap3 = HelioImAberation;
-				pShap3.longitude = (Degrees.degrees)(HelioImAberation.longitude + nut.Value);
+				HelioImAberation.longitude = (Degrees.degrees)(HelioImAberation.longitude + nut.Value);
 			}
             return ans;
         }
