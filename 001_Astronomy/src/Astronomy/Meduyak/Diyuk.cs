@@ -164,10 +164,10 @@ namespace Astronomy.Meduyak
 			this.Nutation=Nutation;
 		}
 		
-		bool Nutation1;
+		bool pNutation;
 		public bool Nutation {
-			get { return Nutation1; }
-			set { Nutation1 = value; }
+			get { return pNutation; }
+			set { pNutation = value; }
 		}
 		
 		public static kohav new_kohav (double time, int sug, mode Mode,place cur_place=null)

@@ -105,7 +105,7 @@ namespace Astronomy.Meduyak
         }
         protected override coordinate3D days_longitude_latitude(double days_grinich_ephemric)
         {
-            double ofsetConst = 0;
+            double lightTime = 0;
             double timeEG = days_grinich_ephemric;
             theEarth = new Erets(cur_place, Mode == mode.Short ? mode.Short : mode.LP, timeEG);
             double distanceEarthFromSun = theEarth.distanceHelioCentric;
@@ -113,14 +113,14 @@ namespace Astronomy.Meduyak
             for (int iteration = 0; iteration < 2; iteration++)
             {
                 if (iteration > 0)
-                    if (Aberation) timeEG = days_grinich_ephemric - ofsetConst; else break;
+                    if (Aberation) timeEG = days_grinich_ephemric - lightTime; else break;
                 HelioImAberation = helioCentricPositionLP(timeEG);
                 coordinate3D cd2 = coordinate3D.transformeView(HelioImAberation, theEarth.HelioCentric);
                 ans.longitude = cd2.longitude;
                 ans.latitude = cd2.latitude;
                 if (iteration == 0)
                     ans.distance = cd2.distance;
-                ofsetConst = 0.0057755183 * ans.distance;
+                lightTime = 0.0057755183 * ans.distance;
 
             }
             if (Mode != mode.Short && Mode != mode.LP)

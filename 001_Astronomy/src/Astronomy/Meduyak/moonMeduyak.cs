@@ -44,40 +44,40 @@ namespace Astronomy.Meduyak
         {
             coordinate3D res = new coordinate3D();
             if (!Aberation) days_grinich_ephemric += 385000.57 / UA * 0.0057755183;
-            double[] DeltaT = new double[4]; DeltaT[0] = (days_grinich_ephemric + 347997.5 - 2451545) / 36525;
+            double[] powersT = new double[4]; powersT[0] = (days_grinich_ephemric + 347997.5 - 2451545) / 36525;
             for (int i = 1; i < 4; ++i)
-                DeltaT[i] = DeltaT[i - 1] * DeltaT[0];
-            var L = hishuvmiparameter(L_parMoon, DeltaT, Math.Sin);
-            var B = hishuvmiparameter(B_parMoon, DeltaT, Math.Sin);
-            var D = hishuvmiparameter(R_parMoon, DeltaT, Math.Cos);
-            res.longitude = mean + L[0] + 0.001 * (L[1] + DeltaT[0] * L[2] + 0.0001 * DeltaT[1] * L[3]) -
-                0.00019524 - 0.00001059 * math.sin(225 + 477198.9 * DeltaT[0]);
-            res.latitude = B[0] + 0.001 * (B[1] + DeltaT[0] * B[2] + 0.0001 * DeltaT[1] * B[3]) -
-                0.00001754 * math.sin(183.3 + 483202 * DeltaT[0]);
+                powersT[i] = powersT[i - 1] * powersT[0];
+            var L = hishuvmiparameter(L_parMoon, powersT, Math.Sin);
+            var B = hishuvmiparameter(B_parMoon, powersT, Math.Sin);
+            var D = hishuvmiparameter(R_parMoon, powersT, Math.Cos);
+            res.longitude = mean + L[0] + 0.001 * (L[1] + powersT[0] * L[2] + 0.0001 * powersT[1] * L[3]) -
+                0.00019524 - 0.00001059 * math.sin(225 + 477198.9 * powersT[0]);
+            res.latitude = B[0] + 0.001 * (B[1] + powersT[0] * B[2] + 0.0001 * powersT[1] * B[3]) -
+                0.00001754 * math.sin(183.3 + 483202 * powersT[0]);
             if (Nutation) res.longitude = (double)res.longitude + new nutation(days_grinich_ephemric).Value;
-            res.distance = (385000.57 + D[0] + D[1] + DeltaT[0] * D[2] + 0.0001 * DeltaT[1] * D[3] +
-                0.0708 * math.cos(225 + 477198.9 * DeltaT[0])) / UA;
+            res.distance = (385000.57 + D[0] + D[1] + powersT[0] * D[2] + 0.0001 * powersT[1] * D[3] +
+                0.0708 * math.cos(225 + 477198.9 * powersT[0])) / UA;
             return res;
         }
 
         private double[] hishuvmiparameter(double[][,] makor, double[] mT, Func<double, double> func)
         {
             double[] res = new double[4];
-            var L = (Mode == mode.Short) ? new int[] { 20, 20, 0, 0 } : makor.Select(aray => aray.GetLength(0)).ToArray();
-            for (int i = 0; i < L[0]; ++i)
+            var lengths = (Mode == mode.Short) ? new int[] { 20, 20, 0, 0 } : makor.Select(aray => aray.GetLength(0)).ToArray();
+            for (int i = 0; i < lengths[0]; ++i)
             {
                 res[0] += makor[0][i, 0] * func(makor[0][i, 1] + makor[0][i, 2] * mT[0] +
                        makor[0][i, 3] * mT[1] + makor[0][i, 4] * mT[2] + makor[0][i, 5] * mT[3]);
             }
-            for (int j = 0; j < L[1]; ++j)
+            for (int j = 0; j < lengths[1]; ++j)
             {
                 res[1] += makor[1][j, 0] * func(makor[1][j, 1] + makor[1][j, 2] * mT[0]);
             }
-            for (int j = 0; j < L[2]; ++j)
+            for (int j = 0; j < lengths[2]; ++j)
             {
                 res[2] += makor[2][j, 0] * func(makor[2][j, 1] + makor[2][j, 2] * mT[0]);
             }
-            for (int j = 0; j < L[3]; ++j)
+            for (int j = 0; j < lengths[3]; ++j)
             {
                 res[3] += makor[3][j, 0] * func(makor[3][j, 1] + makor[3][j, 2] * mT[0]);
             }

@@ -61,19 +61,19 @@ namespace Astronomy.Meduyak
             double J = 34.35 + 3034.9057 * T;
             double S = 50.08 + 1222.1138 * T;
             double P = 238.96 + 144.96 * T;
-            double temp1 = 0, temp2 = 0, temp3 = 0;
+            double sumLongitude = 0, sumLatitude = 0, sumDistance = 0;
             for (int i = 0; i < par_pluto.GetLength(0); i++)
             {
                 double sin =math.sin(par_pluto[i, 0] * J + par_pluto[i, 1] * S + par_pluto[i, 2] * P);
                 double cos =math.cos(par_pluto[i, 0] * J + par_pluto[i, 1] * S + par_pluto[i, 2] * P);
-                temp1 += par_pluto[i, 3] * sin + par_pluto[i, 4] * cos;
-                temp2 += par_pluto[i, 5] * sin + par_pluto[i, 6] * cos;
-                temp3 += par_pluto[i, 7] * sin + par_pluto[i, 8] * cos;
+                sumLongitude += par_pluto[i, 3] * sin + par_pluto[i, 4] * cos;
+                sumLatitude += par_pluto[i, 5] * sin + par_pluto[i, 6] * cos;
+                sumDistance += par_pluto[i, 7] * sin + par_pluto[i, 8] * cos;
             }
 
-            res.longitude = temp1 / 1e6 + 238.958116 + 144.96 * T;
-            res.latitude = temp2 / 1e6-3.908239;
-            res.distance = 40.7241346 + temp3 / 1e7;
+            res.longitude = sumLongitude / 1e6 + 238.958116 + 144.96 * T;
+            res.latitude = sumLatitude / 1e6-3.908239;
+            res.distance = 40.7241346 + sumDistance / 1e7;
             
             precession.precesion_longitude(2103547.5, days_grinich_ephemric, res);
             return res;

@@ -6,12 +6,12 @@ namespace Astronomy.Meduyak.jalterel
 {
     public class FormAstronomyMeduyak : Astronomy.Jalterel.FormAstronomy
     {
-        private Astronomy.interPoulatsia.KohavInter kohavSeleted2;
+        private Astronomy.interPoulatsia.KohavInter kohavSelected2;
         private System.Windows.Forms.PropertyGrid propertyGrid2;
         public FormAstronomyMeduyak()
         {
             InitializeComponent();
-            kohavSeleted2 = Astronomy.interPoulatsia.KohavInter.New(kohavSelected);
+            kohavSelected2 = Astronomy.interPoulatsia.KohavInter.New(kohavSelected);
         }
 
         protected override Astronomy.kohav star(int index)
@@ -22,14 +22,14 @@ namespace Astronomy.Meduyak.jalterel
         protected override void refresh()
         {
             base.refresh();
-            if (comboBox1.SelectedIndex != -1) propertyGrid2.SelectedObject = kohavSeleted2 =
+            if (comboBox1.SelectedIndex != -1) propertyGrid2.SelectedObject = kohavSelected2 =
                     Astronomy.interPoulatsia.KohavInter.New(kohavSelected);
         }
         protected override void timePicker1_dateChanged(object sender, object parent, EventArgs e)
         {
             base.timePicker1_dateChanged(sender, parent, e);
             if (propertyGrid2 != null) propertyGrid2.SelectedObject =
-                    kohavSeleted2 = kohavSeleted2.new_kohav(timePicker1.time - kohavSeleted2.transferTime) as Astronomy.interPoulatsia.KohavInter;
+                    kohavSelected2 = kohavSelected2.new_kohav(timePicker1.time - kohavSelected2.transferTime) as Astronomy.interPoulatsia.KohavInter;
         }
 
         private void InitializeComponent()
