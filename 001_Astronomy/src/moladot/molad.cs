@@ -19,9 +19,9 @@ namespace moladot
 
         double timeShaonezor;
 
-        double hc;
+        double pTime;
 
-        public double time { get { return hc; } protected set { hc = value; } }
+        public double time { get { return pTime; } protected set { pTime = value; } }
 
         public int day { get { return (int)time; } }
 

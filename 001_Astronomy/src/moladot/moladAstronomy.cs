@@ -20,8 +20,8 @@ namespace moladot
         protected override void hashev(double days)
         {
             kohav sun = theSun.new_kohav(days, Place), moon = theMoon.new_kohav(days, Place);
-            double linn = 1.0 / 7200, onn = linn / 10;
-            time = moon.metsaMifgashBen2(sun, thuna, days, nigud ? 180 : 0, linn, onn);
+            double intervalError = 1.0 / 7200, error = intervalError / 10;
+            time = moon.metsaMifgashBen2(sun, thuna, days, nigud ? 180 : 0, intervalError, error);
         }
         protected virtual Func<kohav, double> thuna
         {

@@ -14,23 +14,23 @@ namespace tkufot
 		private double timeShaonezor;
 		protected abstract double LentghYear { get; }
 		protected abstract double startTkufa { get; }
-		private double[] dj;
+		private double[] pTime;
 		/// <summary>
 		/// ùòä äùðä éåí áî''å
 		/// </summary>
 		public double[] time
 		{
-		  get { return dj; }
-		  private set { dj = value; }
+		  get { return pTime; }
+		  private set { pTime = value; }
 		}
-		private int[] dk;
+		private int[] pDay;
 		/// <summary>
 		/// éåí ùáå 
 		/// </summary>
 		public int[] day
 		{
-			get { return dk; }
-			private set { dk = value; }
+			get { return pDay; }
+			private set { pDay = value; }
 		}
 		#endregion parameters
 
