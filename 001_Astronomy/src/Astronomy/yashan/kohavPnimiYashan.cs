@@ -4,7 +4,7 @@ namespace Astronomy.yashan
 {
     public abstract class kohavPnimiYashan : kohavYashan
     {
-        protected kohavPnimiYashan(double time, planets sug, place sur_place) : base(time, sug, sur_place) { }
+        protected kohavPnimiYashan(double time, planets sug, place cur_place) : base(time, sug, cur_place) { }
         protected override double Base { get { return base_sun; } }
         protected override double mahalah { get { return mahal_sun; } }
 

@@ -30,8 +30,8 @@ namespace Astronomy.yashan
         protected static double[] inclination_gadol = new double[] { 0.75, 0.16666, 1, 1.5, 2.5 };
         #endregion
         public static bool hashpaatOrehRohav { get; set; }
-        public kohavYashan(double time, planets sug, place sur_place)
-            : base(time, sug, sur_place)
+        public kohavYashan(double time, planets sug, place cur_place)
+            : base(time, sug, cur_place)
         { pThis = days_longitude_latitude(DaysEG); }
 
         public static kohavYashan newStar(planets sug, double time, place cur_place = null)
@@ -252,7 +252,7 @@ namespace Astronomy.yashan
         [System.ComponentModel.DisplayName("מרחק ההקפה")]
         public virtual double katanDitance { get; protected set; }
 
-        protected double base_sun { get { var t1 = timeRambam * mahal_sun; switch (ShitaM) { case shitaM.rambam100: case shitaM.rambam354: case shitaM.raabah: default: return 7 + 3 / 60.0 + 32 / 3600.0 + t1; case shitaM.albatani: return 7.062389781 + t1; case shitaM.YesodOlam: return 5.44153090593653 + t1; case shitaM.talmay: return 0.98710615598975 + t1; } } }
+        protected double base_sun { get { var mahalTimeRambam = timeRambam * mahal_sun; switch (ShitaM) { case shitaM.rambam100: case shitaM.rambam354: case shitaM.raabah: default: return 7 + 3 / 60.0 + 32 / 3600.0 + mahalTimeRambam; case shitaM.albatani: return 7.062389781 + mahalTimeRambam; case shitaM.YesodOlam: return 5.44153090593653 + mahalTimeRambam; case shitaM.talmay: return 0.98710615598975 + mahalTimeRambam; } } }
         protected double mahal_sun { get { switch (ShitaM) { case shitaM.rambam100: default: return 0.9856472222222222; case shitaM.albatani: return 0.9856517698473937; case shitaM.rambam354: return 0.985652071563089; case shitaM.YesodOlam: return 0.985634858712011; case shitaM.raabah: return 0.9856352784419662; case shitaM.talmay: return 0.9856352784419662; } } }
         public override Isun newSun() { return new sunYashan(Days, cur_place); }
     }
