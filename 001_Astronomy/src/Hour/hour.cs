@@ -219,11 +219,11 @@ namespace Hour
         /// <returns>החלקים והרגעים כטקסט</returns>
         protected string sheerit(double value)
         {
-            int rega = (int)value;
-            string ret = ", " + rega + " חלקים";
-            double seconds = (value - rega) * 76;
-            if (seconds > 0.5)
-                ret += ", " + (int)(seconds) + " רגעים";
+            int halakim = (int)value;
+            string ret = ", " + halakim + " חלקים";
+            double regaim = (value - halakim) * 76;
+            if (regaim > 0.5)
+                ret += ", " + (int)(regaim) + " רגעים";
             return ret;
         }
         /// <summary>
