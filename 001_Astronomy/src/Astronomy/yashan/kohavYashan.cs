@@ -56,7 +56,7 @@ namespace Astronomy.yashan
 
         public override coordinate3D helioCentricPosition(double days_grinich_ephemric)
         {
-            return coordinate3D.transformeView((coordinate3D)this, (object)theSun as coordinate3D);
+            return coordinate3D.transformeView(this, theSun as coordinate3D);
         }
 
         public override kohav new_kohav(double timeEG, place cur_place = null) { return new kohavYashan(timeEG, sug, cur_place ?? this.cur_place); }
