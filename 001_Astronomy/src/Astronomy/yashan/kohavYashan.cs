@@ -78,9 +78,7 @@ namespace Astronomy.yashan
             katanLatitude = hashevRohavHakafa(malro);
             if (hashpaatOrehRohav) katanLongitude = (Degrees.degrees)(base_rosh + math.atan(math.cos((Degrees.degrees)inclinationGadol) * math.tan(malro)) + (!(malro > 90 && malro < 270) ? 0 : 180) + mahalr);
 
-            coordinate3D temp = new coordinate3D((Degrees.degrees)(katanLongitude + 180), (Degrees.degreesMinus)(-katanLatitude), katanDitance);
-
-            coordinate3D pGeo = temp.transformeView(hakafa);
+            coordinate3D pGeo = new coordinate3D((Degrees.degrees)(katanLongitude + 180), (Degrees.degreesMinus)(-katanLatitude), katanDitance).transformeView(hakafa);
 
             if (hashpaatOrehRohav) mMenatmaslulnahon = (Degrees.degreesMinus)(pGeo.longitude - katanLongitude);
             else
