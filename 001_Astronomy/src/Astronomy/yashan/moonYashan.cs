@@ -151,13 +151,13 @@ namespace Astronomy.yashan
         {
             get
             {
-                double timeFromOponEclip = timeRambam * mahalah;
+                double mahalTimeRambam = timeRambam * mahalah;
                 switch (ShitaM)
                 {
-                    case shitaM.albatani: return 31.2751822487161 + timeFromOponEclip;
-                    case shitaM.YesodOlam: return 29.9764626373878 + timeFromOponEclip;
-                    case shitaM.talmay: return 25.098596446478 + timeFromOponEclip;
-                    default: return 31.245277777777776 + timeFromOponEclip;
+                    case shitaM.albatani: return 31.2751822487161 + mahalTimeRambam;
+                    case shitaM.YesodOlam: return 29.9764626373878 + mahalTimeRambam;
+                    case shitaM.talmay: return 25.098596446478 + mahalTimeRambam;
+                    default: return 31.245277777777776 + mahalTimeRambam;
                 }
             }
         }
