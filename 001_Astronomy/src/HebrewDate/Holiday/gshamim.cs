@@ -12,15 +12,15 @@ namespace HebrewDate.Holiday
 
         public gshamim(date d, place the_place)
         {
-            byte num_hodechNicsan = d.hodeshNisan;
-            hazkaratGeshem = !(num_hodechNicsan <= 7 && !(num_hodechNicsan == 1 && d.yom < 15)) || num_hodechNicsan == 7 && d.yom > 21;
+            byte hodeshNisan = d.hodeshNisan;
+            hazkaratGeshem = !(hodeshNisan <= 7 && !(hodeshNisan == 1 && d.yom < 15)) || hodeshNisan == 7 && d.yom > 21;
             if (the_place.houl)
             {
                 int tkufatNisan = new tkufot.tkufatShmuel(d.shana, moladot.tirgum.None, 0).day[2] + 59;
-                shelatGeshem = num_hodechNicsan > 7 && tkufatNisan <= d.days || num_hodechNicsan == 1 && d.yom < 15;
+                shelatGeshem = hodeshNisan > 7 && tkufatNisan <= d.days || hodeshNisan == 1 && d.yom < 15;
             }
             else
-                shelatGeshem = !(num_hodechNicsan <= 8 && !(num_hodechNicsan == 8 && d.yom > 6)) || num_hodechNicsan == 1 && d.yom < 15;
+                shelatGeshem = !(hodeshNisan <= 8 && !(hodeshNisan == 8 && d.yom > 6)) || hodeshNisan == 1 && d.yom < 15;
         }
 
 

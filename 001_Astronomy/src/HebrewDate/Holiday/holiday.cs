@@ -27,8 +27,8 @@ namespace HebrewDate.Holiday
 
 
 
-      static bool cy;
-      static public bool tsioni { get => cy; set => cy = value; }
+      static bool ptsioni;
+      static public bool tsioni { get => ptsioni; set => ptsioni = value; }
 
       List<hagim> results;
       public IEnumerable<hagim> Hagim { get { return results; } }

@@ -14,14 +14,14 @@ namespace HebrewDate.Holiday
         public int value;
 
 
-        static bool gershayim1;
+        static bool pgershayim;
         /// <summary>
         /// האם להחזיר עם גרשיים
         /// </summary>
         public static bool gershayim
         {
-            get { return gershayim1; }
-            set { gershayim1 = value; }
+            get { return pgershayim; }
+            set { pgershayim = value; }
         }
 
         public omer()

@@ -13,20 +13,20 @@ namespace HebrewDate.Holiday
         }
         private int hishuv(date d)
         {
-            var Siofshavua = d.yom_shavoua == 6 ? 0 : 2;
+            var sofShavua = d.yom_shavoua == 6 ? 0 : 2;
             switch (d.hodeshNisan)
             {
                 case 1: return 1;
                 case 2:
                     if (d.yom == 14 || d.yom == 18) return 1;
-                    if (d.yom == 13 || d.yom == 17) return Siofshavua;
+                    if (d.yom == 13 || d.yom == 17) return sofShavua;
                     break;
                 case 3:
                     if (d.yom < 13) return 1;
                     break;
                 case 5:
                     if (d.yom == 9 || (d.yom == 10 && d.yom_shavoua == 1)) return 1;
-                    if (d.yom == 8) return Siofshavua;
+                    if (d.yom == 8) return sofShavua;
                     break;
                 case 6:
                     if (d.yom == 29) return 1;
@@ -36,26 +36,26 @@ namespace HebrewDate.Holiday
                     break;
                 case 9:
                     if (d.yom > 24) return 1;
-                    if (d.yom == 24) return Siofshavua;
+                    if (d.yom == 24) return sofShavua;
                     break;
                 case 10:
                     if (d.yom < (date.haser(d.num_hodesh - 1) ? 4 : 3)) return 1;
                     break;
                 case 11:
                     if (d.yom == 15) return 1;
-                    if (d.yom == 14) return Siofshavua;
+                    if (d.yom == 14) return sofShavua;
                     break;
                 case 12:
                 case 13:
                     if (d.yom == 14 || d.yom == 15) return 1;
-                    if (d.yom == 13) return Siofshavua;
+                    if (d.yom == 13) return sofShavua;
                     break;
             }
             switch (d.yom)
             {
                 case 1:
                 case 30: return 1;
-                case 29: return Siofshavua;
+                case 29: return sofShavua;
             }
             return 0;
         }
