@@ -9,9 +9,9 @@ namespace HebrewDate.Jalterel.Calendar
 
         private const int RowCount = 6, ColumnCount = 7;
         protected MishbetsetDate[] yemeyHahodesh;
-        private MishbetsetDate[,] hd; public MishbetsetDate[,] yamim { get { return hd; } protected set { hd = value; } }
-        private bool he; public bool ivri { get { return he; } protected set { he = value; } }
-        private int hf; public int maxcount { get { return hf; } protected set { hf = value; } }
+        private MishbetsetDate[,] pyamim; public MishbetsetDate[,] yamim { get { return pyamim; } protected set { pyamim = value; } }
+        private bool pivri; public bool ivri { get { return pivri; } protected set { pivri = value; } }
+        private int pmaxcount; public int maxcount { get { return pmaxcount; } protected set { pmaxcount = value; } }
         /// <summary>
         /// This constructor is to design mode
         /// </summary>
@@ -128,7 +128,7 @@ namespace HebrewDate.Jalterel.Calendar
 
 
 
-        private date hg; protected date firstDate { get { return hg; } set { hg = value; } }
+        private date pfirstDate; protected date firstDate { get { return pfirstDate; } set { pfirstDate = value; } }
         protected date lastDate
         {
             get

@@ -17,15 +17,15 @@ namespace HebrewDate.Jalterel.DatePicker
 
 		protected override string[] stringsHodesh(ref int newHodesh)
 		{
-			bool haver = dateBsisi.meuberet(shana);
-			oreh_shana = haver ? 13 : 12;
-			if (haver && Thodesh.Items.Count - 2 != 13 && newHodesh > 5)
+			bool meuberet = dateBsisi.meuberet(shana);
+			oreh_shana = meuberet ? 13 : 12;
+			if (meuberet && Thodesh.Items.Count - 2 != 13 && newHodesh > 5)
 				newHodesh += 1;
-			else if (!haver && Thodesh.Items.Count - 2 == 13 && newHodesh > 6)
+			else if (!meuberet && Thodesh.Items.Count - 2 == 13 && newHodesh > 6)
 				newHodesh -= 1;
 			string[] result = new string[oreh_shana + 2];
 			for (int i = 1; i <= oreh_shana; i++)
-				result[i] = date.Shodesh(oreh_shana + 1 - i, haver);
+				result[i] = date.Shodesh(oreh_shana + 1 - i, meuberet);
 			return result;
 		}
 		protected override string StringYom(int i)
