@@ -19,11 +19,11 @@ namespace HebrewDate
         }
 
         public const int addToDateTime = 1373428;
-        int bf;
+        int pdays;
         public int days
         {
-            get { return bf; }
-            protected set { bf = value; }
+            get { return pdays; }
+            protected set { pdays = value; }
         }
 
         byte pyom = 0;
@@ -101,24 +101,24 @@ namespace HebrewDate
             double yh = (int)((1 + 235 * (Shana - 1)) / 19);
             double molaD = (765433 * yh + 63924) / 25920;
             double yy = molaD % 7;
-            int freq = 0;
+            int dehiya = 0;
             switch ((int)yy)//סידורי מולד מחושב מיום שלישי
             {
                 case 1:
                 case 4:
                 case 6:
-                    freq = 1;
+                    dehiya = 1;
                     break;
                 case 2:
                     if (yy >= 2.8977237654320986 && pesaHach > 4 && pesaHach < 12)
-                        freq = 1;
+                        dehiya = 1;
                     break;
                 case 3:
                     if (yy >= 3.6328703703703704 && pesaHach < 12)
-                        freq = 2;
+                        dehiya = 2;
                     break;
             }
-            return (int)molaD + freq - a;
+            return (int)molaD + dehiya - a;
         }
 
         public static float seder(float Shana)

@@ -221,23 +221,23 @@ namespace HebrewDate.DateWithHour
         public Isaveble FromElement(XElement element)
         {
             int d = (int)element.Element("days");
-            XElement dd = element.Element("Dshaa");
-            XElement e = element.Element("ona");
-            XElement f = element.Element("place");
-            place g = f == null ? null : place.places[f.Value];
-            if (e != null)
+            XElement eDshaa = element.Element("Dshaa");
+            XElement eOna = element.Element("ona");
+            XElement ePlace = element.Element("place");
+            place makom = ePlace == null ? null : place.places[ePlace.Value];
+            if (eOna != null)
             {
-                ona o = (ona)Enum.Parse(typeof(ona), e.Value);
-                if (dd != null)
-                    return new dateEzrahi(d, (double)dd,
-                        o == ona.day, g);
+                ona o = (ona)Enum.Parse(typeof(ona), eOna.Value);
+                if (eDshaa != null)
+                    return new dateEzrahi(d, (double)eDshaa,
+                        o == ona.day, makom);
                 else
                     return new dateEzrahi(d, o);
             }
             else
             {
-                if (dd != null)
-                    return new dateEzrahi(d, (double)dd, g);
+                if (eDshaa != null)
+                    return new dateEzrahi(d, (double)eDshaa, makom);
                 else
                     return new dateEzrahi(d);
             }
