@@ -154,7 +154,7 @@ namespace HebrewDate
             else a = 0;
             Days++;
             int yh = (int)(25920.0 * Days / 765433);
-            Shana = (int)((19 * yh + 252) / 235);
+            Shana = (19 * yh + 252) / 235;
             int plus = meuberet(Shana) ? 1 : 0;
             int molad = yomRH(Shana);
             float seder = (yomRH(Shana + 1) - molad) % 10 - 4;

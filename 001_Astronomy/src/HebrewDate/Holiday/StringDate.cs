@@ -38,7 +38,7 @@ namespace HebrewDate.Holiday
       if (pratim.HasFlag(Thuna.week))
         res.Add(nameMon ? date.Sshabat[d.yom_shavoua] : gim((d.yom_shavoua + 6) % 7 + 1));
       if (pratim.HasFlag(Thuna.yom))
-        res.Add(gim((int)d.yom));
+        res.Add(gim(d.yom));
       if (pratim.HasFlag(Thuna.hodesh))
         res.Add(nameMon ? date.Shodesh(d.num_hodesh) : d.hodesh.ToString());
       if (pratim.HasFlag(Thuna.shana))

@@ -141,10 +141,10 @@ namespace HebrewDate.Holiday
                   case 14: results.Add(hagim.erevSukot); sugyom = sugDay.erevYomTov; return;
                   case 15: results.Add(hagim.sukot1); sugyom = sugDay.yomTov; return;
                   case 16: if (houl) { results.Add(hagim.sukot2); sugyom = sugDay.yomTov; } else { results.Add(hagim.holHamoedSukot1); sugyom = sugDay.holHamoed; } return;
-                  case 17: results.Add((hagim)(hagim.erevSukot + 4) - i); sugyom = sugDay.holHamoed; return;
-                  case 18: results.Add((hagim)(hagim.erevSukot + 5) - i); sugyom = sugDay.holHamoed; return;
-                  case 19: results.Add((hagim)(hagim.erevSukot + 6) - i); sugyom = sugDay.holHamoed; return;
-                  case 20: results.Add((hagim)(hagim.erevSukot + 7) - i); sugyom = sugDay.holHamoed; return;
+                  case 17: results.Add(hagim.erevSukot + 4 - i); sugyom = sugDay.holHamoed; return;
+                  case 18: results.Add(hagim.erevSukot + 5 - i); sugyom = sugDay.holHamoed; return;
+                  case 19: results.Add(hagim.erevSukot + 6 - i); sugyom = sugDay.holHamoed; return;
+                  case 20: results.Add(hagim.erevSukot + 7 - i); sugyom = sugDay.holHamoed; return;
 
                   case 21: results.Add(hagim.hoshanRaba); sugyom = sugDay.erevYomTov; return;
                   case 22: results.Add(hagim.shminiAtseret); sugyom = sugDay.yomTov; return;

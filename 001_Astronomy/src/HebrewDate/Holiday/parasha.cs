@@ -30,8 +30,8 @@ namespace HebrewDate.Holiday
 
         public parasha(date d, place place, bool ashkenaz)
         {
-            if(dayParshot.ContainsKey((int)d.hodeshNisan) && dayParshot[(int)d.hodeshNisan].ContainsKey((int)d.yom))
-               value= dayParshot[(int)d.hodeshNisan][(int)d.yom].matim(d, place)?.shabat;
+            if(dayParshot.ContainsKey(d.hodeshNisan) && dayParshot[d.hodeshNisan].ContainsKey(d.yom))
+               value= dayParshot[d.hodeshNisan][d.yom].matim(d, place)?.shabat;
         }
 
         public override string ToString()

@@ -60,14 +60,14 @@ namespace HebrewDate.Jalterel.Calendar
 
                 if (ivri)
                 {
-                    firstDate = new date(1, (int)value.hodesh, value.shana);
+                    firstDate = new date(1, value.hodesh, value.shana);
                     maxcount = date.haser(value.num_hodesh) ? 29 : 30;
                 }
                 else
                 {
                     var d = (Loasi.dateLoasi)value;
-                    d = new Loasi.dateLoasi(1, (int)d.month, d.year);
-                    firstDate = (date)d;
+                    d = new Loasi.dateLoasi(1, d.month, d.year);
+                    firstDate = d;
                     maxcount = Loasi.dateLoasi.daysInMonth(d.month, d.year);
                 }
                 #endregion
@@ -95,7 +95,7 @@ namespace HebrewDate.Jalterel.Calendar
         public byte month
         {
             get { return ivri ? firstDate.hodesh : ((Loasi.dateLoasi)firstDate).month; }
-            set { changeMonth((int)(value - month)); }
+            set { changeMonth(value - month); }
 
         }
 
@@ -123,7 +123,7 @@ namespace HebrewDate.Jalterel.Calendar
                 time = new date(1, hodesh, firstDate.shana + shinuy);
             }
             else
-                time = new Loasi.dateLoasi(1,(int)month, Shana + shinuy);
+                time = new Loasi.dateLoasi(1,month, Shana + shinuy);
         }
 
 
