@@ -113,8 +113,7 @@ namespace HebrewDate
 
         public static double operator -(date a, date b)
         {
-            double Ans = a.days - b.days;
-            return Ans;
+            return a.days - b.days;
         }
 
         public static bool haser(int Num_hodesh)

@@ -107,9 +107,7 @@ namespace HebrewDate.DateWithHour
 
         public static implicit operator dateEzrahi(DateTime makor)
         {
-            int d = (int)(makor.Ticks / TimeSpan.TicksPerDay + addToDateTime);
-            double dd = makor.TimeOfDay.TotalDays;
-            return new dateEzrahi(d, dd, hour.Jalterel.none);
+            return new dateEzrahi((int)(makor.Ticks / TimeSpan.TicksPerDay + addToDateTime), makor.TimeOfDay.TotalDays, hour.Jalterel.none);
         }
 
         public dateEzrahi(dateEzrahi old)
