@@ -13,7 +13,7 @@ namespace NetunimXML
         public static bool changed;
         protected static T empty = default(T);
 
-        List<T> hh;
+        List<T> items;
 
         static AXMLNetunim() { dateAstronomy.BdikatKod.bdikatKod(); }
 
@@ -76,8 +76,8 @@ namespace NetunimXML
         }
         public List<T> list
         {
-            get { return hh; }
-            set { hh = value; }
+            get { return items; }
+            set { items = value; }
         }
         public void takeElements(IEnumerable<T> list)
         {

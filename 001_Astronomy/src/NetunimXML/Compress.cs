@@ -52,14 +52,14 @@ namespace NetunimXML
 
         public static List<string> loadCompressed(string path)
         {
-            List<string> lr = new List<string>();
+            List<string> lines = new List<string>();
 
             using (var source = new StreamReader(new GZipStream(new FileStream(path, FileMode.Open), CompressionMode.Decompress)))
             {
                 while (!source.EndOfStream)
-                    lr.Add(source.ReadLine());
+                    lines.Add(source.ReadLine());
             }
-            return lr;
+            return lines;
         }
 
         public static byte[] ConpressedFileToBuffer(string path, out int position)
