@@ -30,7 +30,7 @@ namespace PlaceAstronomy.Jalterel
         public ofek theQfek { get; private set; }
         public netuneyOfek netunim { get; private set; }
         bool changed = false;
-        ofek baseQfek;
+        ofek baseOfek;
 
         Bitmap daf;
         Graphics canvas;
@@ -46,14 +46,14 @@ namespace PlaceAstronomy.Jalterel
         {
             InitializeComponent();
             this.WF = new dateAstronomy.Jalterel.webForm();
-            Button buti = new Button();
-            buti.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            buti.Location = new Point(10, 1);
-            buti.Size = new Size(82, 23);
-            buti.Text = "העתק נתונים";
-            buti.Click += new EventHandler(this.end_Click);
-            WF.Controls.Add(buti);
-            buti.BringToFront();
+            Button copyButton = new Button();
+            copyButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            copyButton.Location = new Point(10, 1);
+            copyButton.Size = new Size(82, 23);
+            copyButton.Text = "העתק נתונים";
+            copyButton.Click += new EventHandler(this.end_Click);
+            WF.Controls.Add(copyButton);
+            copyButton.BringToFront();
             this.changePathWeb();
             penGrid.DashStyle = DashStyle.Dash;
             daf = new Bitmap(pictureBox1.Width, pictureBox1.Height);
@@ -64,8 +64,8 @@ namespace PlaceAstronomy.Jalterel
 
         public FOfek(place thePlace, ofek theOfek) : this()
         {
-            this.baseQfek = theOfek.Clone();
-            this.theQfek = this.baseQfek.Clone();
+            this.baseOfek = theOfek.Clone();
+            this.theQfek = this.baseOfek.Clone();
             this.shaonEnabledStored = thePlace.shaonEnabled;
             this.netunim = new netuneyOfek(new LinkedList<dateEzrahi>(), thePlace);
             this.gridAzimutSetData();
@@ -142,10 +142,10 @@ namespace PlaceAstronomy.Jalterel
         {
             string num = (i * delayH).ToString();
             SizeF t = TextRenderer.MeasureText(num, this.Font);
-            float lefti = zriha ? 0 : daf.Width / 2;
-            float right = lefti + daf.Width / 2;
-            canvas.DrawLine(penGrid, lefti + marginW, top, right, top);
-            canvas.DrawString(num, this.Font, gridColor, lefti, top - t.Height / 2);
+            float left = zriha ? 0 : daf.Width / 2;
+            float right = left + daf.Width / 2;
+            canvas.DrawLine(penGrid, left + marginW, top, right, top);
+            canvas.DrawString(num, this.Font, gridColor, left, top - t.Height / 2);
         }
         private int index(List<float> azimut)
         {
@@ -199,8 +199,8 @@ namespace PlaceAstronomy.Jalterel
         private void targemAll()
         {
             if (this.netunim == null) return;
-            if (baseQfek != null)
-                theQfek = baseQfek.Clone();
+            if (baseOfek != null)
+                theQfek = baseOfek.Clone();
             theQfek.addAnother(this.netunim.ToOfek(out dateNekudotT, out dateNekudotD));
             this.gridAzimutSetData();
         }
@@ -220,10 +220,10 @@ namespace PlaceAstronomy.Jalterel
         private void button2_Click(object sender, EventArgs e)
         {
             this.checkBox1.Checked = false;
-            XMLNetunim<netuneyOfek> qfekim = new XMLNetunim<netuneyOfek>() { compress = true, extension = "קובץ של כל העולם|*.kal|קובץ נתונים של מקום אחד|*.nnr|כל הקבצים|*.*" };
-            if (!qfekim.Load())
+            XMLNetunim<netuneyOfek> ofakim = new XMLNetunim<netuneyOfek>() { compress = true, extension = "קובץ של כל העולם|*.kal|קובץ נתונים של מקום אחד|*.nnr|כל הקבצים|*.*" };
+            if (!ofakim.Load())
                 return;
-            this.netunim = qfekim.list.FirstOrDefault(no => no.parent == netunim.parent);
+            this.netunim = ofakim.list.FirstOrDefault(no => no.parent == netunim.parent);
             if (netunim == null) this.netunim = new netuneyOfek(new LinkedList<dateEzrahi>(), theQfek.parent);
             this.gridDatesSetData(true);
         }
@@ -265,10 +265,10 @@ namespace PlaceAstronomy.Jalterel
             }
             dateEzrahi de = netunim.list[gridDates.selected.Y - 1];
             netunim.list.Remove(de);
-            bool d = dateNekudotD.ContainsKey(de);
-            float f = d ? dateNekudotD[de] : dateNekudotT[de];
-            int i = d ? theQfek.azimutD.IndexOf(f) : theQfek.azimutT.IndexOf(f);
-            if (d)
+            bool darom = dateNekudotD.ContainsKey(de);
+            float azimut = darom ? dateNekudotD[de] : dateNekudotT[de];
+            int i = darom ? theQfek.azimutD.IndexOf(azimut) : theQfek.azimutT.IndexOf(azimut);
+            if (darom)
             {
                 theQfek.azimutD.RemoveAt(i);
                 theQfek.heightD.RemoveAt(i);
@@ -284,7 +284,7 @@ namespace PlaceAstronomy.Jalterel
         private void button3_Click(object sender, EventArgs e)
         {
             this.netunim.list.Clear();
-            this.baseQfek.Clear();
+            this.baseOfek.Clear();
             this.gridDatesSetData(true);
         }
 
@@ -292,8 +292,8 @@ namespace PlaceAstronomy.Jalterel
         {
             try
             {
-                int i = RBzriha.Checked ? 0 : RBshkia.Checked ? 1 : 2;
-                netunim = netuneyOfek.fromCopy(Clipboard.GetText(), theQfek.parent, i);
+                int sug = RBzriha.Checked ? 0 : RBshkia.Checked ? 1 : 2;
+                netunim = netuneyOfek.fromCopy(Clipboard.GetText(), theQfek.parent, sug);
             }
             catch (InvalidCastException ex)
             {
@@ -315,8 +315,8 @@ namespace PlaceAstronomy.Jalterel
 
             try
             {
-                int i = RBzriha.Checked ? 0 : RBshkia.Checked ? 1 : 2;
-                netunim = netuneyOfek.fromHtml(WF.Document.Body.OuterText, theQfek.parent, i);
+                int sug = RBzriha.Checked ? 0 : RBshkia.Checked ? 1 : 2;
+                netunim = netuneyOfek.fromHtml(WF.Document.Body.OuterText, theQfek.parent, sug);
             }
             catch (InvalidCastException ex)
             {

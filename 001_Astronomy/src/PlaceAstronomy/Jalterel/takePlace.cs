@@ -240,27 +240,27 @@ namespace PlaceAstronomy.Jalterel
         {
             CBplace.RightToLeft = RBivri.Checked ? RightToLeft.Yes : RightToLeft.No;
             place cur = place == null ? place.fix_place : place;
-            place[] List;
+            place[] items;
             if (RadioButtonVisible)
             {
                 if (RBivri.Checked == RBloasi.Checked)
                     return;
-                List = (from p in place.places.Values
+                items = (from p in place.places.Values
                         where RBivri.Checked != p.houl
                         select p).ToArray();
             }
-            else List = (from p in place.places.Values
+            else items = (from p in place.places.Values
                          select p).ToArray();
             if (Reindex)
             {
-                CBplace.SetItems(List);
+                CBplace.SetItems(items);
                 if (CBplace.Items.Contains(cur))
                     place = cur;
             }
             else
             {
                 CBplace.Items.Clear();
-                CBplace.Items.AddRange(List);
+                CBplace.Items.AddRange(items);
             }
         }
         /// <summary>

@@ -23,9 +23,9 @@ namespace PlaceAstronomy.Ofek
         public XElement ToElement(string name = null)
         {
             var result = new XElement(NameElement, new XAttribute("place", parent.name));
-            foreach (var VARIABLE in list)
+            foreach (var d in list)
             {
-                result.Add(new XElement("date", ((double)VARIABLE).ToString("F6", System.Globalization.CultureInfo.InvariantCulture)));
+                result.Add(new XElement("date", ((double)d).ToString("F6", System.Globalization.CultureInfo.InvariantCulture)));
 
             }
             return result;

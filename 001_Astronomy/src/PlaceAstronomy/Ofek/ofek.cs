@@ -48,11 +48,11 @@ namespace PlaceAstronomy.Ofek
             return govahOfek;
         }
        
-        private place fc;
+        private place parentPlace;
         public place parent
         {
-            get { return fc; }
-            set { fc = value; }
+            get { return parentPlace; }
+            set { parentPlace = value; }
         }
 
         public List<float> azimutT = new List<float>();
@@ -97,16 +97,16 @@ namespace PlaceAstronomy.Ofek
 
         private void addAnother(List<float> Nazimut, List<float> Nheight, List<float> azimut, List<float> height)
         {
-            SortedDictionary<float, float> hive = new SortedDictionary<float, float>();
+            SortedDictionary<float, float> nekudot = new SortedDictionary<float, float>();
             for (int i = 0; i < azimut.Count; i++)
-                hive.Add(azimut[i], height[i]);
+                nekudot.Add(azimut[i], height[i]);
             for (int i = 0; i < Nazimut.Count; i++)
-                if (!hive.ContainsKey(Nazimut[i]))
-                    hive.Add(Nazimut[i], Nheight[i]);
+                if (!nekudot.ContainsKey(Nazimut[i]))
+                    nekudot.Add(Nazimut[i], Nheight[i]);
             azimut.Clear();
-            azimut.AddRange(hive.Keys);
+            azimut.AddRange(nekudot.Keys);
             height.Clear();
-            height.AddRange(hive.Values);
+            height.AddRange(nekudot.Values);
         }
         public void Clear()
         {
