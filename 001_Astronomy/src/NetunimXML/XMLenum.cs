@@ -37,8 +37,7 @@ namespace NetunimXML
         {
             string loadPath = "";
             XElement tmp = new XElement(typeof(T).ToString());
-            bool openFile = tmp.Load("", "בחירת רשימה", compressed, defaultDirectory, ref loadPath);
-            if (!openFile)
+            if (!tmp.Load("", "בחירת רשימה", compressed, defaultDirectory, ref loadPath))
                 return false;
 
             return Load(tmp);
@@ -47,8 +46,7 @@ namespace NetunimXML
         public bool Load(string path)
         {
             XElement tmp = new XElement(typeof(T).Name + "All");
-            bool openFile = tmp.TryLoad(path, compressed);
-            if (!openFile)
+            if (!tmp.TryLoad(path, compressed))
                 return false;
 
             return Load(tmp);

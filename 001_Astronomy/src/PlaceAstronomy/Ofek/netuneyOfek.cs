@@ -213,9 +213,8 @@ namespace PlaceAstronomy.Ofek
         private bool isTsafon(HebrewDate.DateWithHour.dateEzrahi d, out KeyValuePair<float, float> result)
         {
             theSun = new sunMeduyak((double)d, mode.All, parent);
-            var Nekoda = new KeyValuePair<float, float>((float)Math.Round(theSun.azimutT, 5),
+            result = new KeyValuePair<float, float>((float)Math.Round(theSun.azimutT, 5),
                 (float)Math.Round((Degrees.degrees)theSun.heightT + (Degrees.degrees)theSun.SDT, 5));
-            result = Nekoda;
             return (Degrees.degrees)theSun.RA < 90 || (Degrees.degrees)theSun.RA > 270;
         }
         public void Add(HebrewDate.DateWithHour.dateEzrahi d)

@@ -178,8 +178,7 @@ namespace PlaceAstronomy.Ofek
             SortedDictionary<float, float> nekudotD = new SortedDictionary<float, float>();
             foreach (var n in element.Element("nekudotD").Elements("nekuda"))
                 nekudotD.Add((float)n.Element("azimut"), (float)n.Element("height"));
-            ofek ret = new ofek(null, nekudotT, nekudotD);
-            return ret;
+            return new ofek(null, nekudotT, nekudotD);
         }
         
         public string NameElement

@@ -102,10 +102,9 @@ namespace PlaceAstronomy.Shaon
         }
         public NetunimXML.Isaveble FromElement(XElement Xshaon)
         {
-            shaonKaits shaon = new shaonKaits(Xshaon.Element("start").Elements().Select(x => (int)x).ToArray(), (bool)Xshaon.Element("start").Attribute("loasi"),
+            return new shaonKaits(Xshaon.Element("start").Elements().Select(x => (int)x).ToArray(), (bool)Xshaon.Element("start").Attribute("loasi"),
                 Xshaon.Element("end").Elements("parameter").Select(x => (int)x).ToArray(), (bool)Xshaon.Element("end").Attribute("loasi"), Xshaon.Attribute("name").Value,
                  false) { ID = (int)Xshaon.Element("ID") };
-            return shaon;
         }
         public string NameListElement
         {
