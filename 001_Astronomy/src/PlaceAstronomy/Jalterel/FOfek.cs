@@ -134,7 +134,7 @@ namespace PlaceAstronomy.Jalterel
         private void drawGridH(float left, int i)
         {
             canvas.DrawLine(penGrid, left, marginH, left, daf.Height);
-            string num = (i * 10).ToString();
+            string num = (i * delayGridW).ToString();
             SizeF t = TextRenderer.MeasureText(num, this.Font);
             canvas.DrawString(num, this.Font, gridColor, left - t.Width / 2, 0);
         }

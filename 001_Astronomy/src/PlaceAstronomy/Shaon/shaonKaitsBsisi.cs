@@ -61,7 +61,7 @@ namespace PlaceAstronomy.Shaon
         protected virtual int goremYear(int d, bool loasi)
         {
             Calendar theCal = loasi ? (Calendar)new GregorianCalendar() : new HebrewCalendar();
-            return theCal.GetYear(new DateTime((d - 1373428)* 864000000000L));
+            return theCal.GetYear(new DateTime((d - dateBsisi.addToDateTime)* TimeSpan.TicksPerDay));
         }
         protected virtual int newDateGvul(int days, int[] parameters, bool loasi)
         {
@@ -70,13 +70,13 @@ namespace PlaceAstronomy.Shaon
 
             int year = goremYear(days, loasi);
             DateTime X = new DateTime(year, parameters[1], parameters[0], theCal);
-            double diff = X.Ticks / 864000000000.0 + 1373428;
+            double diff = X.Ticks / 864000000000.0 + dateBsisi.addToDateTime;
             if (Math.Abs(diff - (double)days) > theCal.GetDaysInYear(year) / 2)
                 X = new DateTime(year + ((double)days).CompareTo(diff), parameters[1], parameters[0], theCal); 
 
             if (parameters[2] != 0)
                 X = X.AddDays((parameters[2] + 7 - (int)X.DayOfWeek) % 7);
-            return (int)(X.Ticks/ 864000000000.0) + 1373428 - 11;
+            return (int)(X.Ticks/ 864000000000.0) + dateBsisi.addToDateTime - 11;
         }
     }
 }
