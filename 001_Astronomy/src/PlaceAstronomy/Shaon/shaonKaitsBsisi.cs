@@ -71,7 +71,7 @@ namespace PlaceAstronomy.Shaon
             int year = goremYear(days, loasi);
             DateTime X = new DateTime(year, parameters[1], parameters[0], theCal);
             double diff = X.Ticks / 864000000000.0 + dateBsisi.addToDateTime;
-            if (Math.Abs(diff - (double)days) > theCal.GetDaysInYear(year) / 2)
+            if (Math.Abs(diff - days) > theCal.GetDaysInYear(year) / 2)
                 X = new DateTime(year + ((double)days).CompareTo(diff), parameters[1], parameters[0], theCal); 
 
             if (parameters[2] != 0)
