@@ -93,7 +93,7 @@ namespace PlaceAstronomy.Jalterel
 
                 float deltaW = Math.Max(end1 - start1, start2 - end2) * 2;
                 float deltaH = maxH - minH;
-                if (deltaH < 1) { deltaH = 1; maxH = minH + 1; }
+                if (deltaH < minTvahH) { deltaH = minTvahH; maxH = minH + minTvahH; }
                 float yehidaH = 0.25f * (deltaH > 3 ? 4 : 1);
                 float yehidaW = (daf.Width - marginW * 2) / deltaW;
                 float yehidaH2 = (daf.Height - marginW) / deltaH;
