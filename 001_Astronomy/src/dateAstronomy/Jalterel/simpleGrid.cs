@@ -367,15 +367,15 @@ namespace dateAstronomy.Jalterel
             if (dontRefresh) return;
             if(Parent!=null) using (var brush = new SolidBrush(Parent.BackColor)) canvas.FillRectangle(brush, 0, 0, Width, Height);
             arangeCellsView();
-            for (int i = 0; i < cellsVIew.Width; i++)
+            for (int i = 0; i < cellsView.Width; i++)
             {
-                tsayerColumn(cellsVIew.Left + i);
+                tsayerColumn(cellsView.Left + i);
             }
             tsayerColumn(0);
             Refresh();
         }
         private Graphics canvas;
-        private Rectangle cellsVIew;
+        private Rectangle cellsView;
         private Bitmap daf;
         private void arangeCellsView()
         {
@@ -387,13 +387,13 @@ namespace dateAstronomy.Jalterel
             if (RightView> columnsCount) RightView = columnsCount;
             int BottomView = TopRowsFromStart.indexLastSorted(f => f < topStart + clientHeight) + 1;
             if (BottomView > rowsCount) BottomView = rowsCount;
-            cellsVIew = new Rectangle(LeftView, TopView, RightView-LeftView, BottomView-TopView);
+            cellsView = new Rectangle(LeftView, TopView, RightView-LeftView, BottomView-TopView);
         }
         protected virtual void tsayerColumn(int index)
         {
-            for (int i = 0; i < cellsVIew.Height; i++)
+            for (int i = 0; i < cellsView.Height; i++)
             {
-                tsayerCell(index, cellsVIew.Top + i);
+                tsayerCell(index, cellsView.Top + i);
             }
             tsayerCell(index, 0);
         }
@@ -446,12 +446,12 @@ namespace dateAstronomy.Jalterel
         protected void arrangeWidthColumn(int x,bool range)
         {
             if (dontRefresh) return;
-            float maxWidth=0,e;
+            float maxWidth=0,width;
             for (int i = 0; i < rowsCount; i++)
             {
                 if (Items[x,i] == null) continue;
-                e = mesureWidthItem(x, i);
-                if (e > maxWidth) maxWidth = e;
+                width = mesureWidthItem(x, i);
+                if (width > maxWidth) maxWidth = width;
             }
             if (maxWidth < 1) maxWidth = DefaultWidthColumn;
             maxWidth += penGrid.Width;
@@ -516,8 +516,8 @@ namespace dateAstronomy.Jalterel
         private void arangeHSB()
         {
             if (dontRefresh || clientWidth <= 0) return;
-            float LargeChange = LeftColumnsFromStart[columnsCount - 1] + WidthColumns[columnsCount - 1] - clientWidth;
-            if (LargeChange <= 0)
+            float maxScroll = LeftColumnsFromStart[columnsCount - 1] + WidthColumns[columnsCount - 1] - clientWidth;
+            if (maxScroll <= 0)
             {
                 HSB.Visible = false;
                 leftStart = 0;
@@ -525,18 +525,18 @@ namespace dateAstronomy.Jalterel
             }
             else
             {
-                if (leftStart > LargeChange) HSB.Value =leftStart= (int)LargeChange;
-                int mi = Math.Min(clientWidth, (int)LargeChange) / 2;
-                HSB.Maximum = (int)LargeChange + mi;
-                HSB.LargeChange = mi;
+                if (leftStart > maxScroll) HSB.Value =leftStart= (int)maxScroll;
+                int largeChange = Math.Min(clientWidth, (int)maxScroll) / 2;
+                HSB.Maximum = (int)maxScroll + largeChange;
+                HSB.LargeChange = largeChange;
                 HSB.Visible = true;
              }
         }
         private void arangeVSB()
         {
             if (dontRefresh || clientHeight <= 0) return;
-            float LargeChange = TopRowsFromStart[rowsCount - 1] + HeightRows[rowsCount - 1] - clientHeight;
-            if (LargeChange <= 0)
+            float maxScroll = TopRowsFromStart[rowsCount - 1] + HeightRows[rowsCount - 1] - clientHeight;
+            if (maxScroll <= 0)
             {
                 VSB.Visible = false;
                 topStart = 0;
@@ -544,10 +544,10 @@ namespace dateAstronomy.Jalterel
             }
             else 
             {
-                if (topStart > LargeChange) VSB.Value = topStart= (int)LargeChange;
-                int mi = Math.Min(clientHeight, (int)LargeChange) / 2;
-                VSB.Maximum = (int)LargeChange + mi;
-                VSB.LargeChange = mi;
+                if (topStart > maxScroll) VSB.Value = topStart= (int)maxScroll;
+                int largeChange = Math.Min(clientHeight, (int)maxScroll) / 2;
+                VSB.Maximum = (int)maxScroll + largeChange;
+                VSB.LargeChange = largeChange;
                VSB.Visible = true;
             }
 
@@ -593,39 +593,39 @@ namespace dateAstronomy.Jalterel
         }
         public void PrintPage(PrintPageEventArgs e)
         {
-            int yy = printX, xx = 0, YY = printY;
+            int firstX = printX, nextX = 0, firstY = printY;
             if (HeaderRowFix) printY = 0;
             if (HeaderColumnFix) printX = 0;
             printXPos = 0;printYPos = 0;
-            bool outWhitX= false;
+            bool outWithX= false;
             while (true)switch (printCell(e))
             {
         //ecrire une cellule normale
                     case 0:
                     printXPos += WidthColumns[printX];
-                    if (printX < yy) printX = yy;
+                    if (printX < firstX) printX = firstX;
                     else printX++;
                     break;
                     //changer ligne apres debordement en X
                     case 4:
                     printXPos = 0;
                     printYPos += HeightRows[printY];
-                    if (printY < YY) printY = YY;
+                    if (printY < firstY) printY = firstY;
                     else printY++;
-                    xx = printX;
-                    printX = HeaderColumnFix ? 0 : yy;
+                    nextX = printX;
+                    printX = HeaderColumnFix ? 0 : firstX;
                     break;
                     //depasser le dernier colonne
                     case 2:
-                    outWhitX = true;
+                    outWithX = true;
                     goto case 4;
                     //depasser le dernier page
                     case 3:
-                    e.HasMorePages = goToAnotherPage(outWhitX?1:0,xx, YY);
+                    e.HasMorePages = goToAnotherPage(outWithX?1:0,nextX, firstY);
                     return;
                     //finir le printage
                     case 1:
-                    e.HasMorePages = goToAnotherPage(outWhitX?2:0,xx, YY);
+                    e.HasMorePages = goToAnotherPage(outWithX?2:0,nextX, firstY);
                     return;
             }
         }
@@ -730,18 +730,18 @@ namespace dateAstronomy.Jalterel
         private void ChangeRangeSelected(int y)
         {
             dontRefresh = true;
-            int x = MouseFromSelected(false);
-            int se = (clientHeight - (HeaderRowFix ? (int)HeightRows[0] : 0)) * y;
-            int dif = MouseFromSelected(false) + se;
-            int sec = PointFromMouse(new Point(0, dif)).Y;
-            if (y < 0 && sec < rowsCount - 1 && (sec != 0 || topStart + dif > 0)) sec++;
-            if (sec == 0 && HeaderRowFix) sec = 1;
-            selected = new Point(selected.X, sec);
-            int ex = MouseFromSelected(false);
-            int n = topStart + ex - x;
-            if (n < 0) topStart = 0;
-            else if (n > VSB.Maximum - VSB.LargeChange) topStart = VSB.Visible ?  VSB.Maximum - VSB.LargeChange : 0;
-            else topStart = n;
+            int oldTop = MouseFromSelected(false);
+            int distance = (clientHeight - (HeaderRowFix ? (int)HeightRows[0] : 0)) * y;
+            int targetTop = MouseFromSelected(false) + distance;
+            int newRow = PointFromMouse(new Point(0, targetTop)).Y;
+            if (y < 0 && newRow < rowsCount - 1 && (newRow != 0 || topStart + targetTop > 0)) newRow++;
+            if (newRow == 0 && HeaderRowFix) newRow = 1;
+            selected = new Point(selected.X, newRow);
+            int newTop = MouseFromSelected(false);
+            int newTopStart = topStart + newTop - oldTop;
+            if (newTopStart < 0) topStart = 0;
+            else if (newTopStart > VSB.Maximum - VSB.LargeChange) topStart = VSB.Visible ?  VSB.Maximum - VSB.LargeChange : 0;
+            else topStart = newTopStart;
             dontRefresh = false;
             refresh();
         }
