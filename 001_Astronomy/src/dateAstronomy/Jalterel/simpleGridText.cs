@@ -21,7 +21,7 @@ namespace dateAstronomy.Jalterel
 		protected Font printFont;
 
 
-		bool ei;
+		bool pTextCentered;
 
 		[DefaultValue(true)]
 		[System.ComponentModel.Category("Apparence")]
@@ -29,9 +29,9 @@ namespace dateAstronomy.Jalterel
 		{
 			get
 			{
-				return ei;
+				return pTextCentered;
 			}
-			set { ei = value; }
+			set { pTextCentered = value; }
 		}
 
 		[System.ComponentModel.Category("Comportement")]

@@ -22,8 +22,8 @@ namespace dateAstronomy.Jalterel
       private System.Windows.Forms.Button Bbackward;
       protected bool alTiga;
       private string nameZip;
-      private GZipStream zipStrem;
-      private bool dd;
+      private GZipStream zipStream;
+      private bool enableClose;
 
       /// <summary>
       /// Clean up any resources being used.
@@ -34,8 +34,8 @@ namespace dateAstronomy.Jalterel
          {
             components.Dispose();
          }
-         if (disposing && zipStrem != null)
-            zipStrem.Close();
+         if (disposing && zipStream != null)
+            zipStream.Close();
          base.Dispose(disposing);
       }
 
@@ -97,7 +97,7 @@ namespace dateAstronomy.Jalterel
          this.SourcePath.Size = new System.Drawing.Size(579, 21);
          this.SourcePath.TabIndex = 2;
          this.SourcePath.SelectedIndexChanged += new System.EventHandler(this.SourcePath_SelectedIndexChanged);
-         this.SourcePath.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBox1_KeyDown);
+         this.SourcePath.KeyDown += new System.Windows.Forms.KeyEventHandler(this.SourcePath_KeyDown);
          // 
          // label1
          // 
@@ -144,12 +144,12 @@ namespace dateAstronomy.Jalterel
       public void Navigate(string url)
       {
          SourcePath.Text = url;
-         ChangrUrl();
+         ChangeUrl();
       }
 
 
       [DefaultValue(true)]
-      public bool EnableClose { get => dd; set => dd=value; }
+      public bool EnableClose { get => enableClose; set => enableClose=value; }
 
       public webForm()
       {
@@ -160,13 +160,13 @@ namespace dateAstronomy.Jalterel
       {
          webBrowser1.Url = new Uri(Uri);
       }
-      private void textBox1_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+      private void SourcePath_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
       {
          if (e.KeyCode == Keys.Return)
-            ChangrUrl();
+            ChangeUrl();
 
       }
-      void ChangrUrl()
+      void ChangeUrl()
       {
          Uri url;
          if (Uri.TryCreate(SourcePath.Text, UriKind.Absolute, out url))
@@ -184,7 +184,7 @@ namespace dateAstronomy.Jalterel
       private void SourcePath_SelectedIndexChanged(object sender, EventArgs e)
       {
          if (!alTiga)
-            ChangrUrl();
+            ChangeUrl();
       }
 
       private void Bforward_Click(object sender, EventArgs e)
@@ -207,9 +207,9 @@ namespace dateAstronomy.Jalterel
             {
                if (File.Exists(file))
                {
-                  if (zipStrem != null)
-                     zipStrem.Close();
-                  webBrowser1.DocumentStream = zipStrem = new GZipStream(new FileStream(file, FileMode.Open), CompressionMode.Decompress);
+                  if (zipStream != null)
+                     zipStream.Close();
+                  webBrowser1.DocumentStream = zipStream = new GZipStream(new FileStream(file, FileMode.Open), CompressionMode.Decompress);
                   e.Cancel = true;
                   nameZip = desurl.LocalPath;
                }
