@@ -56,12 +56,12 @@ namespace zmanim
 
         private static void LoadErouim()
         {
-            string set = System.Environment.CurrentDirectory + path;
-            if (System.IO.File.Exists(set))
-                listErouim = new XMLNetunim<erouaMishtamesh>(set, false, false).list;
+            string fullPath = System.Environment.CurrentDirectory + path;
+            if (System.IO.File.Exists(fullPath))
+                listErouim = new XMLNetunim<erouaMishtamesh>(fullPath, false, false).list;
             else
             {
-                NetunimXML.AXMLNetunim<erouaMishtamesh>.LastPath = set;
+                NetunimXML.AXMLNetunim<erouaMishtamesh>.LastPath = fullPath;
                 listErouim = new List<erouaMishtamesh>();
             }
         }

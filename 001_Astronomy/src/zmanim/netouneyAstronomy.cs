@@ -18,11 +18,11 @@ namespace zmanim
 
         public static string nampPropertie(PropertyInfo PropertyKohav)
         {
-            object[] r = PropertyKohav.GetCustomAttributes(typeof(DisplayNameAttribute), true);
-            if (r.Length == 0)
+            object[] attributes = PropertyKohav.GetCustomAttributes(typeof(DisplayNameAttribute), true);
+            if (attributes.Length == 0)
                 return PropertyKohav.Name;
             else
-                return (r[0] as DisplayNameAttribute).DisplayName;
+                return (attributes[0] as DisplayNameAttribute).DisplayName;
         }
 
         public static IEnumerable<string> NameProperties
@@ -56,13 +56,13 @@ namespace zmanim
             if (place == null)
                 place = place.fix_place;
             kohav curStar = star.new_kohav(time, place);
-            object temp = properties[index].GetValue(curStar, null);
-            if (temp is degrees)
-                return (temp as degrees).ToString(2, 2);
-            else if(temp is double)
-                return ((double)temp).ToString("F6");
+            object value = properties[index].GetValue(curStar, null);
+            if (value is degrees)
+                return (value as degrees).ToString(2, 2);
+            else if(value is double)
+                return ((double)value).ToString("F6");
             else
-                return temp;
+                return value;
         }
 
         public override Isaveble FromElement(XElement element)

@@ -32,12 +32,12 @@ namespace zmanim
             allways = hol | shishi | shabat | ragil | tsom | holHamoed | erevYomTov | yomTov | eroua
         }
 
-        private tnaeyJalterel tn;
+        private tnaeyJalterel pTnayJalterel;
 
         public tnaeyJalterel tnayJalterel
         {
-            get { return tn; }
-            set { tn = value; }
+            get { return pTnayJalterel; }
+            set { pTnayJalterel = value; }
         }
 
         public static List<zman> AllZmanim = new List<zman>();

@@ -5,9 +5,9 @@ namespace zmanim
 {
     public static class zmanBanuy
     {
-        private const zman.tnaeyJalterel tn =zman.tnaeyJalterel.Never;
-        private const zman.tnaeyJalterel ta = zman.tnaeyJalterel.allways;
-        private const Hour.hour.Jalterel hs = Hour.hour.Jalterel.seconds;
+        private const zman.tnaeyJalterel tnayNever =zman.tnaeyJalterel.Never;
+        private const zman.tnaeyJalterel tnayAllways = zman.tnaeyJalterel.allways;
+        private const Hour.hour.Jalterel hourSeconds = Hour.hour.Jalterel.seconds;
         
         public enum ShotHayom
         {
@@ -134,15 +134,15 @@ namespace zmanim
             return ((zmanHour)(boker ? nets(Astronomy.sugOfek.astronomy, p, Hour.hour.Jalterel.seconds, zman.tnaeyJalterel.Never) : shkia(Astronomy.sugOfek.astronomy, p, Hour.hour.Jalterel.seconds, zman.tnaeyJalterel.Never)) ).ID;
         }
 
-        public static zman amudHashahar(sugDakot SD, mil Mil, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
+        public static zman amudHashahar(sugDakot SD, mil Mil, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hourSeconds, zman.tnaeyJalterel t = tnayAllways)
         {
             return gvulYom(true,"עמוד השחר", SD, Mil, p, h, t);
         }
-        public static zman RabenuTam(sugDakot SD, mil Mil, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
+        public static zman RabenuTam(sugDakot SD, mil Mil, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hourSeconds, zman.tnaeyJalterel t = tnayAllways)
         {
             return gvulYom(false, "רבינו תם", SD, Mil, p, h, t);
         }
-        public static zman Geonim(sugDakot SD, mil Mil, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
+        public static zman Geonim(sugDakot SD, mil Mil, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hourSeconds, zman.tnaeyJalterel t = tnayAllways)
         {
             double kamut = 0;
             switch (SD)
@@ -170,47 +170,47 @@ namespace zmanim
             }
             return gvulYom(kamut, false, "צאת הכוכבים", SD, Mil, p, h, t);
         }
-        public static zman tsetHakohavim(double maalot, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
+        public static zman tsetHakohavim(double maalot, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hourSeconds, zman.tnaeyJalterel t = tnayAllways)
         {
             return new zmanMaalot(maalot, 1, false, Astronomy.kohav.view.topo, Astronomy.sugOfek.astronomy, "צאת הכוכבים", h, p, t).Add();
         }
-        public static zman shaaZman(ShotHayom SH, double shaa, string name, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
+        public static zman shaaZman(ShotHayom SH, double shaa, string name, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hourSeconds, zman.tnaeyJalterel t = tnayAllways)
         {
             return shaaZman(SH, shaa, name, sugDakot.maalot, (SH==ShotHayom.MA_lehumra ? mil._24 : mil._18), p, h, t);
         }
-        public static zman shaaZman(ShotHayom SH, double shaa, string name, sugDakot SD, mil Mil, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
+        public static zman shaaZman(ShotHayom SH, double shaa, string name, sugDakot SD, mil Mil, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hourSeconds, zman.tnaeyJalterel t = tnayAllways)
         {
             if (SH == ShotHayom.GRA)
                 return new zmanZmaniot(zmanOfek(true, p), zmanOfek(false, p), shaa/12, false, name, h, p, t);
-            return new zmanZmaniot(((zmanHour)amudHashahar(SD, Mil, p, hs, zman.tnaeyJalterel.Never)).ID,
-                                   ((zmanHour)(SH == ShotHayom.MA_lehumra ? tsetHakohavim(6.45, p, hs, zman.tnaeyJalterel.Never) 
-                                              : RabenuTam(SD, Mil, p, hs, zman.tnaeyJalterel.Never))).ID,
+            return new zmanZmaniot(((zmanHour)amudHashahar(SD, Mil, p, hourSeconds, zman.tnaeyJalterel.Never)).ID,
+                                   ((zmanHour)(SH == ShotHayom.MA_lehumra ? tsetHakohavim(6.45, p, hourSeconds, zman.tnaeyJalterel.Never) 
+                                              : RabenuTam(SD, Mil, p, hourSeconds, zman.tnaeyJalterel.Never))).ID,
                                                                                                 shaa / 12, false, name, h, p, t);
         }
 
-        public static zman KriatShma(ShotHayom SH ,PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
+        public static zman KriatShma(ShotHayom SH ,PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hourSeconds, zman.tnaeyJalterel t = tnayAllways)
         {
             return shaaZman(SH ,3 , "זמן ק\"ש", p, h, t);
         }
-        public static zman tfila(ShotHayom SH, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
+        public static zman tfila(ShotHayom SH, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hourSeconds, zman.tnaeyJalterel t = tnayAllways)
         {
             return shaaZman(SH, 4, "זמן תפילה", p, h, t);
         }
-        public static zman musaf(PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
+        public static zman musaf(PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hourSeconds, zman.tnaeyJalterel t = tnayAllways)
         {
             return shaaZman(ShotHayom.GRA, 7, "זמן מוסף", p, h, t);
         }
 
-        public static zman thilatMinha(PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
+        public static zman thilatMinha(PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hourSeconds, zman.tnaeyJalterel t = tnayAllways)
         {
             return new zmanLehoumra(true, new[]
                 {
-                    ((zmanHour)shaaZman(ShotHayom.GRA, 6.5, "" , p, h, tn).Add()).ID,
-                    ((zmanHour)(new zmanShavot(((zmanHour)hatsot(p, h, tn)).ID, 5d / 240,
-                                                  false, "", h, p, tn)).Add()).ID
+                    ((zmanHour)shaaZman(ShotHayom.GRA, 6.5, "" , p, h, tnayNever).Add()).ID,
+                    ((zmanHour)(new zmanShavot(((zmanHour)hatsot(p, h, tnayNever)).ID, 5d / 240,
+                                                  false, "", h, p, tnayNever)).Add()).ID
                 }, "תחילת זמן מנחה", h, p, t);
         }
-        public static zman plagHaminha(ShotHayom SH, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
+        public static zman plagHaminha(ShotHayom SH, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hourSeconds, zman.tnaeyJalterel t = tnayAllways)
         {
             return shaaZman(SH, 10.75, "פלג המנחה", p, h, t);
         }
@@ -221,7 +221,7 @@ namespace zmanim
             Tsom,
             RT
         }
-        public static zman tsetHakohavim(sihtaTsetKohavim TS, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
+        public static zman tsetHakohavim(sihtaTsetKohavim TS, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hourSeconds, zman.tnaeyJalterel t = tnayAllways)
         {
             double maalot = 0;
             switch (TS)
@@ -241,23 +241,23 @@ namespace zmanim
             }
             return tsetHakohavim(maalot, p, h, t);
         }
-        public static zman hanahatTfilin(PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
+        public static zman hanahatTfilin(PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hourSeconds, zman.tnaeyJalterel t = tnayAllways)
         {
             return new zmanMaalot(11.5, -1, false, Astronomy.kohav.view.topo, Astronomy.sugOfek.astronomy, "הנחת תפילין", h, p, t).Add();
         }
-        public static zman nets(Astronomy.sugOfek ofek , PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
+        public static zman nets(Astronomy.sugOfek ofek , PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hourSeconds, zman.tnaeyJalterel t = tnayAllways)
         {
             return new zmanMaalot(0.517, -1, true, Astronomy.kohav.view.topo, ofek, "זריחה", h, p, t).Add();
         } 
-        public static zman shkia(Astronomy.sugOfek ofek , PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
+        public static zman shkia(Astronomy.sugOfek ofek , PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hourSeconds, zman.tnaeyJalterel t = tnayAllways)
         {
             return new zmanMaalot(0.517, 1, true, Astronomy.kohav.view.topo, ofek, "שקיעה", h, p, t).Add();
         }
-        public static zman hatsot(PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
+        public static zman hatsot(PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hourSeconds, zman.tnaeyJalterel t = tnayAllways)
         {
             return new zmanMaalot(-90, 0, false, Astronomy.kohav.view.geo, Astronomy.sugOfek.astronomy, "חצות", h, p, t).Add();
         }
-        public static zman zmanYareah(moladot.tirgum Tirgum, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hs, zman.tnaeyJalterel t = ta)
+        public static zman zmanYareah(moladot.tirgum Tirgum, PlaceAstronomy.place p = null, Hour.hour.Jalterel h = hourSeconds, zman.tnaeyJalterel t = tnayAllways)
         {
             return new zmanMoladTkufa(true, Tirgum, true , "זמני הלבנה", h, p, t).Add();
         }

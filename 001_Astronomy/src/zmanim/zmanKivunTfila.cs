@@ -37,11 +37,11 @@ namespace zmanim
             Place = takePlace(Place);
             if (moon)
                 return theMoon.new_kohav(time, Place).hourTfila?.Value;
-            var shem = theSun.new_kohav(time, Place).hourTfila;
-            if (shem != null)
+            var sunHourTfila = theSun.new_kohav(time, Place).hourTfila;
+            if (sunHourTfila != null)
             {
                 tsel = false;
-                return shem.Value;
+                return sunHourTfila.Value;
             }
             else
             {

@@ -17,8 +17,8 @@ namespace zmanim
 
         private const double halfMonth = 14.765297067901235;
         public readonly delay Delay;
-        private bool it;
-        public bool BshkiaMoon { get => it; private set => it = value; }
+        private bool bshkiaMoon;
+        public bool BshkiaMoon { get => bshkiaMoon; private set => bshkiaMoon = value; }
         public enum delay { None, yamim3, yamim7, yamim15, yamim14 }
         #endregion //properties
         public zmanLevana() : base() { }

@@ -56,8 +56,8 @@ namespace zmanim
                     if (zmanHour.ZmanimHour[elem] is zmanParent)
                     {
                         yield return zmanHour.ZmanimHour[elem];
-                        foreach (zmanHour I in (zmanHour.ZmanimHour[elem] as zmanParent).foreFathers())
-                            yield return I;
+                        foreach (zmanHour ancestor in (zmanHour.ZmanimHour[elem] as zmanParent).foreFathers())
+                            yield return ancestor;
                     }
                     else
                         yield return zmanHour.ZmanimHour[elem];

@@ -46,10 +46,10 @@ namespace zmanim
         /// </summary>
         public override double? hishuv(double time, place Place, bool iteratsia = true)
         {
-            bool HashevNifradParent2 = HashevNifradParent && iteratsia;
+            bool hashevNifrad = HashevNifradParent && iteratsia;
             var iterations = iteratsia && !HashevNifradParent ? theSun.max_iteration() : 1;
             for (int i = 0; i < iterations; i++)
-                if (!metsaResultBerega(takePlace(Place), HashevNifradParent2, ref time, i))
+                if (!metsaResultBerega(takePlace(Place), hashevNifrad, ref time, i))
                     return null;
             return time;
         }

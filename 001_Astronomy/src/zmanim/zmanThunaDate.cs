@@ -39,11 +39,11 @@ namespace zmanim
             : base(element)
         {
 
-            var tt = (Holiday.Thuna)System.Enum.Parse(typeof(Holiday.Thuna), element.Element("Thuna").Value);
+            var thuna = (Holiday.Thuna)System.Enum.Parse(typeof(Holiday.Thuna), element.Element("Thuna").Value);
 
             var sep = element.Element("Separator").Value;
             if (sep == "") sep = " ";
-            sug = tt;
+            sug = thuna;
             separator = sep;
         }
 

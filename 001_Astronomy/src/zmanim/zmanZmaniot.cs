@@ -27,11 +27,11 @@ namespace zmanim
 		{
 			if (!(zmanHour.ZmanimHour.ContainsKey(start) && zmanHour.ZmanimHour.ContainsKey(end)))
 				return false;
-			double? pratim1 = zmanHour.ZmanimHour[start].Hishuv (time, Place, HashevNifradParent);
-			double? pratim2 = zmanHour.ZmanimHour[end].Hishuv (time, Place, HashevNifradParent);
-			if (!pratim1.HasValue || !pratim2.HasValue) 
+			double? hishuvStart = zmanHour.ZmanimHour[start].Hishuv (time, Place, HashevNifradParent);
+			double? hishuvEnd = zmanHour.ZmanimHour[end].Hishuv (time, Place, HashevNifradParent);
+			if (!hishuvStart.HasValue || !hishuvEnd.HasValue) 
 				return false;
-			double ans = pratim1.Value + (pratim2.Value - pratim1.Value) * tosefet;
+			double ans = hishuvStart.Value + (hishuvEnd.Value - hishuvStart.Value) * tosefet;
 			if (i > 0)
 				ans = (int)time - (int)ans + ans;
 			time = ans;
