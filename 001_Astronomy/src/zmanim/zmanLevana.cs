@@ -34,8 +34,7 @@ namespace zmanim
         public override double? hishuv(double time, place Place, bool iteratsia = true)
         {
             Place = takePlace(Place);
-            var Molad = new moladot.molad(time + 2 + (week ? 6 : 0), Tirgum, time, Place, theSun);
-            double timeP = Molad.time;
+            double timeP = new moladot.molad(time + 2 + (week ? 6 : 0), Tirgum, time, Place, theSun).time;
             switch (Delay)
             {
                 case delay.yamim3: timeP += 3; break;

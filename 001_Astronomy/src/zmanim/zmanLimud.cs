@@ -41,9 +41,9 @@ namespace zmanim
 
             switch (sug)
             {
-                case sugLimud.dafY: var dafY = new HebrewDate.Holiday.dafYomiYerushalmi((int)time); return dafY.Tostring(week, gershayim);
-                case sugLimud.dafB: var dafB = new HebrewDate.Holiday.dafYomiBavli((int)time); return dafB.Tostring(week, gershayim);
-                case sugLimud.mishna: var mishna = new HebrewDate.Holiday.MishnaYomit((int)time); return mishna.Tostring(week, gershayim);
+                case sugLimud.dafY: return new HebrewDate.Holiday.dafYomiYerushalmi((int)time).Tostring(week, gershayim);
+                case sugLimud.dafB: return new HebrewDate.Holiday.dafYomiBavli((int)time).Tostring(week, gershayim);
+                case sugLimud.mishna: return new HebrewDate.Holiday.MishnaYomit((int)time).Tostring(week, gershayim);
                 default:
                     throw new ArgumentOutOfRangeException();
             }

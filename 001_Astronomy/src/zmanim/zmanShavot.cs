@@ -57,8 +57,7 @@ namespace zmanim
         protected virtual bool metsaResultBerega(place Place, bool HashevNifradParent, ref double time, int i)
         {
             if (!zmanHour.ZmanimHour.ContainsKey(start)) return false;
-            var zmanimHour = zmanHour.ZmanimHour[start];
-            var ho = zmanimHour.Hishuv(time, Place, HashevNifradParent);
+            var ho = zmanHour.ZmanimHour[start].Hishuv(time, Place, HashevNifradParent);
             if (!ho.HasValue)
                 return false;
             double res = ho.Value + tosefet;

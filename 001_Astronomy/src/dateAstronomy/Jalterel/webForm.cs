@@ -175,8 +175,7 @@ namespace dateAstronomy.Jalterel
          }
          else
          {
-            string s = Uri.UriSchemeHttp + Uri.SchemeDelimiter + SourcePath.Text;
-            if (Uri.TryCreate(s, UriKind.Absolute, out url))
+            if (Uri.TryCreate(Uri.UriSchemeHttp + Uri.SchemeDelimiter + SourcePath.Text, UriKind.Absolute, out url))
                webBrowser1.Navigate(url);
          }
       }

@@ -128,8 +128,7 @@ namespace zmanim.Jalterel
             {
                 if (parent.takeDate1.day < 1) throw new dateAstronomy.Jalterel.FChangeItem.ItemsChanger<erouaMishtamesh>.ChangeItemException("לא נבחר יום", parent.takeDate1);
                 if (parent.takeDate1.month < 1) throw new dateAstronomy.Jalterel.FChangeItem.ItemsChanger<erouaMishtamesh>.ChangeItemException("לא נבחר חודש", parent.takeDate1.CBmonth);
-                var newItem = new erouaMishtamesh(parent.takeDate1.day, parent.takeDate1.month, parent.takeDate1.loasi, parent.TBname.Text);
-                return newItem;
+                return new erouaMishtamesh(parent.takeDate1.day, parent.takeDate1.month, parent.takeDate1.loasi, parent.TBname.Text);
             }
             protected override bool ChangeItem(erouaMishtamesh newItem, erouaMishtamesh oldItem)
             {
