@@ -14,7 +14,7 @@ namespace zmanim
     {
         public readonly byte index;
         public readonly bool moon;
-        private kohav star { get { return moon?(kohav)zmanHour.StheMoon:zmanHour.StheSun as kohavLehet; } }
+        private kohav star { get { return moon?zmanHour.StheMoon:zmanHour.StheSun as kohavLehet; } }
 
         public static string nampPropertie(PropertyInfo PropertyKohav)
         {
