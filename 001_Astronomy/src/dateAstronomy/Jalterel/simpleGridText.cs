@@ -75,10 +75,7 @@ namespace dateAstronomy.Jalterel
 			string texto = ToString(Items[x, y]);
 
 			//dibujamos el texto
-			TextFormatFlags flag = TextFormatFlags.NoFullWidthCharacterBreak |
-			TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak |
-			TextFormatFlags.WordEllipsis | TextFormatFlags.PreserveGraphicsTranslateTransform |
-			TextFormatFlags.NoPadding;
+			TextFormatFlags flag = flagBase;
 
 			if (TextCentered)
 				flag |= TextFormatFlags.HorizontalCenter;
