@@ -389,7 +389,7 @@ namespace galgal
 
         protected SizeF pointStar(yashan.kohavYashan cur_star, int _180 = 0)
         {
-            return size(cur_star.distance * cur_star.UA / cur_star.ERETS * ERETS, (double)(cur_star.longitude + _180));
+            return size(cur_star.distance * cur_star.UA / cur_star.ERETS * ERETS, cur_star.longitude + _180);
         }
         protected SizeF pointHakafa(yashan.kohavYashan cur_star)
         {

@@ -69,7 +69,7 @@ namespace galgal
             {
                 return starCenter== planets.None
                     ? gCoordinate.mazalot 
-                    : (gCoordinate)(kohav)stars[starCenter];
+                    : (gCoordinate)stars[starCenter];
             }
         }
 

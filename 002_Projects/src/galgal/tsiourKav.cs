@@ -42,7 +42,7 @@ namespace galgal
             PointF Mhakafa = merkaz + pointHakafa(star);
             if (rakHakafa)
             {
-                drawEllipse((float)radius, Pgadol, merkaz, star.lonkatanMemerkazo);
+                drawEllipse(radius, Pgadol, merkaz, star.lonkatanMemerkazo);
                 PointF MigulKatan = merkaz + pointHakafa2(star);
                 ellipsePoint(MigulKatan, 10);
                 if (star.sug == planets.Merkury)
@@ -54,7 +54,7 @@ namespace galgal
                 }
                 else drawEllipse(yetsiat_merkaz, Phakafa2, MigulKatan, star.govah - 180 + 360);
             }
-            else drawEllipse((float)radius, Pgadol, Mgadol, star.lonkatanMemerkazo);
+            else drawEllipse(radius, Pgadol, Mgadol, star.lonkatanMemerkazo);
             ellipsePoint(Mhakafa, 10);
             if (star.sug != planets.sun || sunYashan.mode == sunYashan.tsura.hakafa)
                 drawEllipse(ovi / 2, Phakafa, Mhakafa, maslulnahon);
