@@ -277,8 +277,7 @@ namespace galgal
                 ellipse(ovi / 2, Bhakafa, Mhakafa, maslulnahon + lonkatan, Mhakafa);
                 ellipse(radius - ovi / 2, Brum, Mgadol, star.govah, merkaz, yetsiat_merkaz);
             }
-            var Rha_Maslul = radius - ovi / 2 - yetsiat_merkaz;
-            ellipse(Rha_Maslul, Bempty, merkaz);
+            ellipse(radius - ovi / 2 - yetsiat_merkaz, Bempty, merkaz);
             endtsiour(Mgadol, Mhakafa, star, yetsiat_merkaz, yahid);
         }
 
@@ -432,8 +431,7 @@ namespace galgal
         {
             using var Efont = new Font("Arial", (int)Math.Min(ERETS * 200, 9) + 3, FontStyle.Regular);
             var size = (SizeF)TextRenderer.MeasureText(text, Efont);
-            var size11 = new SizeF(-size.Width / 2, radIgoul);
-            canvas.DrawString(text, Efont, color, place + size11);
+            canvas.DrawString(text, Efont, color, place + new SizeF(-size.Width / 2, radIgoul));
         }
 
         protected void drawEquant(yashan.kohavYashan star)
