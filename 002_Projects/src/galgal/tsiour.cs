@@ -163,7 +163,7 @@ namespace galgal
 
         #endregion c-tors
 
-        private void initialise(bool LinearGradientBrush, int width, int height, double ERETS)
+        private void initialise(bool linearGradient, int width, int height, double ERETS)
         {
             for (int i = 7; i > 0; i--)
             {
@@ -177,7 +177,7 @@ namespace galgal
 
             this.daf = new Bitmap(width, height);
             this.canvas = Graphics.FromImage(daf);
-            if (LinearGradientBrush)
+            if (linearGradient)
             {
                 (Bgadol as LinearGradientBrush).SetBlendTriangularShape(0.5f, 0.5f);
                 (Bmazalot as LinearGradientBrush).SetBlendTriangularShape(0.5f, 0.5f);
@@ -218,8 +218,8 @@ namespace galgal
         {
             var star = stars[planets.Saturn];
             float Rmazalot = (float)((star.godelGalgal + star.godelHakafa * (godel + 1) + star.yetsiatMerkaz) * ERETS);
-            RectangleF grads_data = new RectangleF(-Rmazalot, -Rmazalot, Rmazalot * 2, Rmazalot * 2);
-            Point Mat_Drawstring = new Point(0, (int)(-Rmazalot + star.godelHakafa * ERETS / 2.0));
+            RectangleF rect = new RectangleF(-Rmazalot, -Rmazalot, Rmazalot * 2, Rmazalot * 2);
+            Point point = new Point(0, (int)(-Rmazalot + star.godelHakafa * ERETS / 2.0));
             ellipse(Rmazalot, brush, merkaz, start);
             canvas.TranslateTransform(merkaz.X, merkaz.Y);
             canvas.RotateTransform((float)(255.0 + start));
@@ -227,14 +227,14 @@ namespace galgal
             for (int i = 0; i < 12; i++)
             {
                 canvas.RotateTransform(30);
-                canvas.DrawPie(pen, grads_data, 105, 30);
+                canvas.DrawPie(pen, rect, 105, 30);
                 var mazal = gvulMazalot.name((gvul)i);
                 var size = TextRenderer.MeasureText(mazal, myFixFont);
-                canvas.DrawString(mazal, myFixFont, Brushes.White, Mat_Drawstring.X - size.Width / 2, Mat_Drawstring.Y - size.Height / 2);
+                canvas.DrawString(mazal, myFixFont, Brushes.White, point.X - size.Width / 2, point.Y - size.Height / 2);
             }
             Rmazalot = (float)((star.godelGalgal + star.godelHakafa * godel + star.yetsiatMerkaz) * ERETS) + 1;
-            grads_data = new RectangleF(-Rmazalot, -Rmazalot, Rmazalot * 2, Rmazalot * 2);
-            canvas.DrawEllipse(pen, grads_data);
+            rect = new RectangleF(-Rmazalot, -Rmazalot, Rmazalot * 2, Rmazalot * 2);
+            canvas.DrawEllipse(pen, rect);
             canvas.ResetTransform();
         }
 

@@ -52,7 +52,7 @@ namespace galgal
     }
     class tsiour3D:tsiour
     {
-        gCoordinate w;
+        gCoordinate _pointView;
         public tsiour3D(int width, int height, double ERETS) : base(width, height, ERETS)
         {
             
@@ -62,7 +62,7 @@ namespace galgal
             starCenter = old.starCenter;
             starMetsuyar = old.starMetsuyar;
         }
-        public gCoordinate pointView { get { return w; } set { w = value; } }
+        public gCoordinate pointView { get { return _pointView; } set { _pointView = value; } }
         private gCoordinate CcenterTsiour
         {
             get
@@ -115,14 +115,14 @@ namespace galgal
             for (int j = 0; j < 6; j++)
             {
                 var radius2 = radius;
-                double Mshener;
-                double s;
+                double kivun;
+                double minorRadius;
                 SizeF Pmerkaz2;
                 pointView.ellipse(center, ref radius2, center.transformeViewReverse(list[j]),
-                    CcenterTsiour, ERETS, out s, out Mshener, out Pmerkaz2);
+                    CcenterTsiour, ERETS, out minorRadius, out kivun, out Pmerkaz2);
                 ellipse(3, Brushes.Gray, merkaz + pointView.point(center.transformeViewReverse(list[j]), ERETS));
                 var angle = Astronomy.coordinate.elongation(pointView.transformeView(center.transformeViewReverse(list[j])).longitude, pointView.transformeView(center.transformeViewReverse(list[j])).latitude, pointView.transformeView(center).longitude, pointView.transformeView(center).latitude);
-                drawEllipse(radius2, s, pen, merkaz + Pmerkaz2, Mshener);
+                drawEllipse(radius2, minorRadius, pen, merkaz + Pmerkaz2, kivun);
             }
                 var centerPoint = merkaz + pointView.point(center, ERETS);
             canvas.DrawRectangle(Pens.Green, (int)(centerPoint.X-radius), (int)(centerPoint.Y - radius), (int)(radius*2), (int)(radius*2));
